@@ -360,7 +360,7 @@ namespace Q6000
 					}
 				}
 				if (m_numberRecords != 0) {
-					int kind = Global.Variables.curveDictionary [m_numberRecords].SampleType;
+					string kind = Global.Variables.curveDictionary [m_numberRecords].SampleType;
 					Prepare_Spectrum_Curve (m_numberRecords);
 				}
 			}

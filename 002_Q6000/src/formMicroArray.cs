@@ -127,24 +127,24 @@ namespace Q6000
       // nmcMaxAbsorbance_ValueChanged and cboOpticPath_SelectedIndexChanged return early while it
       // is set, so the Value, SelectedIndex and size assignments made during construction and load
       // don't redraw or drop the blank.
-      Q6000.Global.Variables.isFormLoading = true;
-      Q6000.Global.Variables.isBlankData = true;
+      Global.Variables.isFormLoading = true;
+      Global.Variables.isBlankData = true;
       this.InitializeComponent();
-      this.Text += Q6000.Global.Variables.strTestMode;
-      Q6000.Global.Variables.nameCurrentClass = ((MemberInfo) this.GetType()).Name;
+      this.Text += Global.Variables.strTestMode;
+      Global.Variables.nameCurrentClass = ((MemberInfo) this.GetType()).Name;
       ((Form) this).Height = SystemInformation.WorkingArea.Height;
       ((Form) this).Width = SystemInformation.WorkingArea.Width;
-      this.Icon = Q6000.Global.Variables.icon;
+      this.Icon = Global.Variables.icon;
     }
 
     private void formMicroArray_FormClosing(object sender, FormClosingEventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
       // Answering No cancels the close and skips all hardware cleanup below.
       if (MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       {
-        Q6000.Global.Functions.Array_CleanUp(19);
+        Global.Functions.Array_CleanUp(19);
         e.Cancel = false;
       }
       else
@@ -155,7 +155,7 @@ namespace Q6000
 
       this.formInitialization();
 
-      if (!Q6000.Global.Variables.viewHistory)
+      if (!Global.Variables.viewHistory)
       {
         // The head was left at the High Concentration position. It goes back to position 2 in
         // auto-detect mode, or 1 otherwise, before the reset.
@@ -167,36 +167,36 @@ namespace Q6000
           this.pnlMessage.Visible = true;
           ((Control) this).Refresh();
 
-          if (Q6000.Global.Variables.controlParameter.isAutoDetectMode)
-            Q6000.Global.Variables.myGPIO.MoveTo((short) 2);
+          if (Global.Variables.controlParameter.isAutoDetectMode)
+            Global.Variables.myGPIO.MoveTo((short) 2);
           else
-            Q6000.Global.Variables.myGPIO.MoveTo((short) 1);
+            Global.Variables.myGPIO.MoveTo((short) 1);
         }
 
-        Q6000.Global.Variables.myGPIO.Reset("Initial");
+        Global.Variables.myGPIO.Reset("Initial");
 
         // On a demo system whose allowance is used up, the allowance is zeroed and bgwUsbUpdate
         // runs. The loop pumps messages until the worker sets isUsbUpdateCompleted, so the form
         // finishes closing only afterwards.
-        if (Q6000.Global.Variables.isDemoSystem & Q6000.Global.Variables.numberMeasurementsAllowed > 0 && Q6000.Global.Variables.numberMeasurementsAllowed - Q6000.Global.Variables.numberMeasurementsPreformed <= 0)
+        if (Global.Variables.isDemoSystem & Global.Variables.numberMeasurementsAllowed > 0 && Global.Variables.numberMeasurementsAllowed - Global.Variables.numberMeasurementsPreformed <= 0)
         {
           this.Cursor = Cursors.WaitCursor;
           this.lblAction.Text = "Please wait ...";
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
           ((Control) this).Refresh();
-          Q6000.Global.Variables.numberMeasurementsAllowed = 0;
-          Q6000.Global.Variables.isUsbUpdateCompleted = false;
-          Q6000.Global.Variables.bgwUsbUpdate.RunWorkerAsync();
-          while (!Q6000.Global.Variables.isUsbUpdateCompleted)
+          Global.Variables.numberMeasurementsAllowed = 0;
+          Global.Variables.isUsbUpdateCompleted = false;
+          Global.Variables.bgwUsbUpdate.RunWorkerAsync();
+          while (!Global.Variables.isUsbUpdateCompleted)
             Application.DoEvents();
         }
       }
 
       this.Cursor = Cursors.Arrow;
-      Q6000.Global.Variables.viewHistory = false;
-      Q6000.Global.Variables.myCurveArray = (double[]) null;
-      Q6000.Global.Variables.mainForm.Show();
+      Global.Variables.viewHistory = false;
+      Global.Variables.myCurveArray = (double[]) null;
+      Global.Variables.mainForm.Show();
     }
 
     private void formMicroArray_KeyDown(object sender, KeyEventArgs e)
@@ -220,8 +220,8 @@ namespace Q6000
 
     private void formMicroArray_Load(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Q6000.Global.Functions.LOG(Q6000.Global.Variables.nameCurrentMethod);
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Functions.LOG(Global.Variables.nameCurrentMethod);
       // KeyPreview lets the form see Esc, F2 and F8 before the focused control. They call the
       // Exit, Blank and Measure handlers directly.
       this.KeyPreview = true;
@@ -230,28 +230,28 @@ namespace Q6000
       toolTip.SetToolTip((Control) this.btnBlank, "Solution (F2)");
       toolTip.SetToolTip((Control) this.btnMeasure, "Sample (F8)");
       this.lblClock.Text = DateAndTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
-      Q6000.Global.Variables.myWindow.Width = this.picSpectrum.Width;
-      Q6000.Global.Variables.myWindow.Height = this.picSpectrum.Height;
-      Q6000.Global.Variables.myWindow.MinWave = 220;
-      Q6000.Global.Variables.myWindow.MaxWave = 750;
-      Q6000.Global.Variables.myWindow.MarginLeft = 30;
-      Q6000.Global.Variables.myWindow.MarginRight = 10;
-      Q6000.Global.Variables.myWindow.MarginTop = 5;
-      Q6000.Global.Variables.myWindow.MarginBottom = 25;
-      Q6000.Global.Variables.myWindow.FrameEdge = 30;
+      Global.Variables.myWindow.Width = this.picSpectrum.Width;
+      Global.Variables.myWindow.Height = this.picSpectrum.Height;
+      Global.Variables.myWindow.MinWave = 220;
+      Global.Variables.myWindow.MaxWave = 750;
+      Global.Variables.myWindow.MarginLeft = 30;
+      Global.Variables.myWindow.MarginRight = 10;
+      Global.Variables.myWindow.MarginTop = 5;
+      Global.Variables.myWindow.MarginBottom = 25;
+      Global.Variables.myWindow.FrameEdge = 30;
       // The drawing area is the picture minus a 30 px frame on every side. The 220–750 nm range
       // also bounds the wavelength spinner and the autoscale in btnMeasure_Click.
-      Q6000.Global.Variables.myWindow.DrawingWidth = Q6000.Global.Variables.myWindow.Width - 2 * Q6000.Global.Variables.myWindow.FrameEdge;
-      Q6000.Global.Variables.myWindow.DrawingHeight = Q6000.Global.Variables.myWindow.Height - 2 * Q6000.Global.Variables.myWindow.FrameEdge;
+      Global.Variables.myWindow.DrawingWidth = Global.Variables.myWindow.Width - 2 * Global.Variables.myWindow.FrameEdge;
+      Global.Variables.myWindow.DrawingHeight = Global.Variables.myWindow.Height - 2 * Global.Variables.myWindow.FrameEdge;
       this.nmcMaxAbsorbance.Maximum = new Decimal(100);
       this.nmcMaxAbsorbance.Value = new Decimal(10);
-      this.nmcWave.Minimum = (Decimal) Q6000.Global.Variables.myWindow.MinWave;
-      this.nmcWave.Maximum = (Decimal) Q6000.Global.Variables.myWindow.MaxWave;
+      this.nmcWave.Minimum = (Decimal) Global.Variables.myWindow.MinWave;
+      this.nmcWave.Maximum = (Decimal) Global.Variables.myWindow.MaxWave;
       this.nmcWave.Value = new Decimal(260);
       this.lblBlank_TimeOut.Left = this.picSpectrum.Left + (this.picSpectrum.Width - this.lblBlank_TimeOut.Width) / 2;
       this.lblBlank_TimeOut.BackColor = Color.LightBlue;
-      this.pnlHigh_Concentration.Visible = !Q6000.Global.Variables.isWithoutMotor;
-      this.pnlCuvette.Visible = !Q6000.Global.Variables.isWithoutCuvette;
+      this.pnlHigh_Concentration.Visible = !Global.Variables.isWithoutMotor;
+      this.pnlCuvette.Visible = !Global.Variables.isWithoutCuvette;
       // With the cuvette panel hidden, the controls below it move up by the gap it leaves. Without
       // a motor, the High Concentration panel is hidden instead, and the cuvette panel and
       // everything below move up into its place.
@@ -261,7 +261,7 @@ namespace Q6000
         this.chkMultiLine.Top -= num;
         this.btnCurveDataExport.Top -= num;
       }
-      else if (Q6000.Global.Variables.isWithoutMotor)
+      else if (Global.Variables.isWithoutMotor)
       {
         int num = this.pnlCuvette.Location.Y - this.pnlHigh_Concentration.Location.Y;
         this.pnlCuvette.Top -= num;
@@ -275,27 +275,27 @@ namespace Q6000
       this.pnlMessage.Visible = false;
       this.cboOpticPath.SelectedIndex = 0;
       this.grpDilutionEdit.Enabled = false;
-      Q6000.Global.Variables.interestWave = (int) this.nmcWave.Value;
-      Q6000.Global.Variables.lightIntegrationTime = Q6000.Global.Variables.controlParameter.IntegrationTime850;
-      Q6000.Global.Variables.opticPath = "10 mm";
-      Q6000.Global.Variables.convertTo_10mm = (short) 1;
-      Q6000.Global.Variables.dilutionRate = 1f;
-      Q6000.Global.Variables.fileExtension = "6.micro";
-      Q6000.Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
-      Q6000.Global.Variables.archiveCurve.Acquisition_Module = this.Text;
-      Q6000.Global.Variables.archiveCurve.Baseline = 0;
-      Q6000.Global.Variables.archiveCurve.SampleType = this.cboSampleType.Items[0].ToString();
-      Q6000.Global.Variables.archiveCurve.SampleTypeValue = 50f;
-      Q6000.Global.Functions.Apply_Control_Parameters();
-      Q6000.Global.Variables.archiveCurve.SerialNumber = Q6000.Global.Variables.controlParameter.SystemSerialNumber;
-      Q6000.Global.Variables.archiveCurve.Wave_Begin = Q6000.Global.Variables.myWindow.MinWave;
-      Q6000.Global.Variables.archiveCurve.Wave_End = Q6000.Global.Variables.myWindow.MaxWave;
+      Global.Variables.interestWave = (int) this.nmcWave.Value;
+      Global.Variables.lightIntegrationTime = Global.Variables.controlParameter.IntegrationTime850;
+      Global.Variables.opticPath = "10 mm";
+      Global.Variables.convertTo_10mm = (short) 1;
+      Global.Variables.dilutionRate = 1f;
+      Global.Variables.fileExtension = "6.micro";
+      Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
+      Global.Variables.archiveCurve.Acquisition_Module = this.Text;
+      Global.Variables.archiveCurve.Baseline = 0;
+      Global.Variables.archiveCurve.SampleType = this.cboSampleType.Items[0].ToString();
+      Global.Variables.archiveCurve.SampleTypeValue = 50f;
+      Global.Functions.Apply_Control_Parameters();
+      Global.Variables.archiveCurve.SerialNumber = Global.Variables.controlParameter.SystemSerialNumber;
+      Global.Variables.archiveCurve.Wave_Begin = Global.Variables.myWindow.MinWave;
+      Global.Variables.archiveCurve.Wave_End = Global.Variables.myWindow.MaxWave;
       // The hint is 60 times the sample-type factor, so the default dsDNA (50) gives 3000.
-      Q6000.Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Q6000.Global.Variables.archiveCurve.SampleTypeValue));
-      this.lblHighConc_Recommention.Text = Q6000.Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
-      Q6000.Global.Variables.bgImage_Blank = Q6000.Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Q6000.Global.Variables.bgImage_Blank;
-      Q6000.Global.Variables.bgImage_Chart = Q6000.Global.Variables.bgImage_Blank;
+      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Global.Variables.archiveCurve.SampleTypeValue));
+      this.lblHighConc_Recommention.Text = Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
+      Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
+      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
       this.gridRecord.Font = new Font("Arial", 9f);
       this.gridRecord.EditMode = DataGridViewEditMode.EditProgrammatically;
       this.gridRecord.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -376,33 +376,33 @@ namespace Q6000
       // in both lists. Dye2 defaults to the second dye only when at least two dyes exist;
       // otherwise it stays unselected.
       int index1 = 0;
-      while (Q6000.Global.Variables.strDyeArray[index1].name != null)
+      while (Global.Variables.strDyeArray[index1].name != null)
       {
-        this.cboDye1.Items.Add((object) Q6000.Global.Variables.strDyeArray[index1].name);
-        this.cboDye2.Items.Add((object) Q6000.Global.Variables.strDyeArray[index1].name);
+        this.cboDye1.Items.Add((object) Global.Variables.strDyeArray[index1].name);
+        this.cboDye2.Items.Add((object) Global.Variables.strDyeArray[index1].name);
         ++index1;
       }
       this.cboDye1.Items.Add((object) "None");
       this.cboDye2.Items.Add((object) "None");
       this.cboDye1.SelectedIndex = 0;
       this.m_indexDye1 = this.cboDye1.SelectedIndex;
-      this.txtWave_Dye1.Text = Q6000.Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].wave.ToString();
-      this.m_nameDye1 = Q6000.Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].name;
+      this.txtWave_Dye1.Text = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].wave.ToString();
+      this.m_nameDye1 = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].name;
       if (index1 > 1)
       {
         this.cboDye2.SelectedIndex = 1;
         this.m_indexDye2 = this.cboDye2.SelectedIndex;
-        this.txtWave_Dye2.Text = Q6000.Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].wave.ToString();
-        this.m_nameDye2 = Q6000.Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].name;
+        this.txtWave_Dye2.Text = Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].wave.ToString();
+        this.m_nameDye2 = Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].name;
       }
-      if (Q6000.Global.Variables.viewHistory)
+      if (Global.Variables.viewHistory)
       {
         // The mode of reopened files is taken from the last character of the first name, which
         // matches the extensions this form writes: "6.micro5" for High Concentration, "6.microc"
         // for Cuvette, "6.micro" otherwise. The mode controls are then locked. Checking High
         // Concentration here does not move the head, because viewHistory is set.
-        int length = Q6000.Global.Variables.curveNameList[0].Length;
-        string Left = Q6000.Global.Variables.curveNameList[0].Substring(length - 1);
+        int length = Global.Variables.curveNameList[0].Length;
+        string Left = Global.Variables.curveNameList[0].Substring(length - 1);
         if (Left == "5")
         {
           this.chkHigh_Concentration.Checked = true;
@@ -427,28 +427,28 @@ namespace Q6000
         // Each file that reads successfully takes the next record number and is taken from
         // curveDictionary under that number. It is inserted at row 0, so the last file in the list
         // ends up on top. A file that fails is reported and uses no number.
-        for (int index2 = 1; index2 <= Q6000.Global.Variables.curveNameList.Count; ++index2)
+        for (int index2 = 1; index2 <= Global.Variables.curveNameList.Count; ++index2)
         {
-          string str = Q6000.Global.Variables.curveNameList[index2 - 1];
-          if (Q6000.Global.Functions.Data_Read(str))
+          string str = Global.Variables.curveNameList[index2 - 1];
+          if (Global.Functions.Data_Read(str))
           {
             ++this.m_numberRecords;
-            Q6000.Global.Variables.archiveCurve = Q6000.Global.Variables.curveDictionary[this.m_numberRecords];
+            Global.Variables.archiveCurve = Global.Variables.curveDictionary[this.m_numberRecords];
             this.gridRecord.Rows.Insert(0);
             this.Update_Displaying(this.m_numberRecords);
           }
           else
-            MessageBox.Show(Q6000.Global.Variables.curveNameList[index2 - 1] + " is failed to open.");
+            MessageBox.Show(Global.Variables.curveNameList[index2 - 1] + " is failed to open.");
         }
         // The sample type combo follows the newest record, and its curve is drawn.
         if (this.m_numberRecords != 0)
         {
-          string sampleType = Q6000.Global.Variables.curveDictionary[this.m_numberRecords].SampleType;
+          string sampleType = Global.Variables.curveDictionary[this.m_numberRecords].SampleType;
           this.cboSampleType.SelectedIndex = this.cboSampleType.Items.IndexOf((object) sampleType);
           this.Prepare_Spectrum_Curve(this.m_numberRecords);
         }
       }
-      Q6000.Global.Variables.isFormLoading = false;
+      Global.Variables.isFormLoading = false;
       // Dilution Rate (column 20) is shown right after Conc. and only in Cuvette mode;
       // chkCuvette_CheckedChanged toggles its visibility.
       this.gridRecord.Columns[20].DisplayIndex = 12;
@@ -458,7 +458,7 @@ namespace Q6000
 
     private void formMicroArray_Resize(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // The grid keeps 128 px at the bottom. This is skipped while the container is 90 px or
       // shorter.
       if (90 < this.spcRecord.Height)
@@ -466,8 +466,8 @@ namespace Q6000
       this.lblClock.Text = DateAndTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
       this.lblClock.Left = this.picSpectrum.Left + this.picSpectrum.Width - this.lblClock.Width - 25;
       this.pnlMessage.Left = (this.picSpectrum.Width - this.pnlMessage.Width) / 2;
-      Q6000.Global.Variables.myWindow.Width = this.picSpectrum.Width;
-      Q6000.Global.Variables.myWindow.Height = this.picSpectrum.Height;
+      Global.Variables.myWindow.Width = this.picSpectrum.Width;
+      Global.Variables.myWindow.Height = this.picSpectrum.Height;
       // The picture size changed, so the axes image is rebuilt at the new size through the ceiling
       // handler.
       this.nmcMaxAbsorbance_ValueChanged(sender, e);
@@ -477,12 +477,12 @@ namespace Q6000
     {
       // isInProcessing blocks re-entry. Application.DoEvents below lets F2, F8 or clicks through
       // while the scan runs, and without the flag a second scan could start inside the first.
-      if (Q6000.Global.Variables.isInProcessing)
+      if (Global.Variables.isInProcessing)
         return;
-      Q6000.Global.Variables.isInProcessing = true;
+      Global.Variables.isInProcessing = true;
       this.Cursor = Cursors.WaitCursor;
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Q6000.Global.Functions.LOG(Q6000.Global.Variables.nameCurrentMethod);
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Functions.LOG(Global.Variables.nameCurrentMethod);
       this.lblAction.Text = "Collecting Data ...";
       this.lblScanType.Text = "Blank Scan";
       this.lblScanType.Left = 10;
@@ -490,36 +490,36 @@ namespace Q6000
       this.pnlMessage.Visible = true;
       this.pnlMessage.BringToFront();
       Application.DoEvents();
-      Q6000.Global.Variables.isBlankData = true;
+      Global.Variables.isBlankData = true;
       this.lblBlank_TimeOut.Visible = false;
-      Q6000.Global.Functions.Array_CleanUp(18);
+      Global.Functions.Array_CleanUp(18);
       this.CleanUp_Spectrum_Data();
       // The sample type at blank time is kept, so cboSampleType_SelectedIndexChanged can disable
       // Measure if the type changes afterwards.
       this.m_sampleType_Blank = this.cboSampleType.Text;
-      bool andCheckFlat = Q6000.Global.Functions.DataScan_Measure(17, Q6000.Global.Variables.lightIntegrationTime, Q6000.Global.Variables.BOXCAR_WIDTH, Q6000.Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+      bool andCheckFlat = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
       if (!andCheckFlat)
       {
         string text = "Failed on data collection.";
-        string message = text + " (" + Q6000.Global.Variables.archiveCurve.Acquisition_Mod + ")";
-        Q6000.Global.Functions.LOG(message);
+        string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+        Global.Functions.LOG(message);
         int num = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
-      else if (Q6000.Global.Variables.controlParameter.isAutoDetectMode && Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
+      else if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
       {
-        this.m_Blank_Normal = Q6000.Global.Variables.tempDataBlank;
-        Q6000.Global.Variables.myGPIO.MoveTo((short) 9);
-        andCheckFlat = Q6000.Global.Functions.DataScan_Measure(17, Q6000.Global.Variables.lightIntegrationTime, Q6000.Global.Variables.BOXCAR_WIDTH, Q6000.Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+        this.m_Blank_Normal = Global.Variables.tempDataBlank;
+        Global.Variables.myGPIO.MoveTo((short) 9);
+        andCheckFlat = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
         if (!andCheckFlat)
         {
           string text = "Failed on data collection.";
-          string message = text + " (" + Q6000.Global.Variables.archiveCurve.Acquisition_Mod + ")";
-          Q6000.Global.Functions.LOG(message);
+          string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+          Global.Functions.LOG(message);
           int num = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
-          this.m_Blank_02mm = Q6000.Global.Variables.tempDataBlank;
-        Q6000.Global.Variables.myGPIO.MoveTo((short) 2);
+          this.m_Blank_02mm = Global.Variables.tempDataBlank;
+        Global.Variables.myGPIO.MoveTo((short) 2);
       }
       // Measure is enabled only if the last scan succeeded, so a failed second blank in
       // auto-detect mode keeps Measure off. The blank time and the 30-minute reminder timer are
@@ -529,17 +529,17 @@ namespace Q6000
       this.m_blankTime = DateTime.Now;
       this.tmrBlank_TimeOut.Enabled = true;
       this.pnlMessage.Visible = false;
-      Q6000.Global.Variables.isInProcessing = false;
+      Global.Variables.isInProcessing = false;
       this.Cursor = Cursors.Arrow;
-      Q6000.Global.Functions.LOG("Blank is complated!");
+      Global.Functions.LOG("Blank is complated!");
     }
 
     private void btnClearData_Click(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Q6000.Global.Functions.DataPresentation_Data_Clear(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
+      Global.Functions.DataPresentation_Data_Clear(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
     }
 
     private void btnCurveDataExport_Click(object sender, EventArgs e)
@@ -550,7 +550,7 @@ namespace Q6000
       if (index < 0 || index >= this.m_numberRecords)
         return;
       // Selected row i holds curve m_numberRecords - i.
-      Q6000.Global.ArchiveCurve archiveCurve = Q6000.Global.Variables.curveDictionary[this.m_numberRecords - index];
+      Global.ArchiveCurve archiveCurve = Global.Variables.curveDictionary[this.m_numberRecords - index];
       if (!Directory.Exists("C:\\spdat\\Out\\"))
         Directory.CreateDirectory("C:\\spdat\\Out\\");
       SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -560,7 +560,7 @@ namespace Q6000
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
       string str2 = saveFileDialog.FileName;
-      Q6000.Global.Functions.ExportCurve(str2, archiveCurve);
+      Global.Functions.ExportCurve(str2, archiveCurve);
     }
 
     private void btnExit_Click(object sender, EventArgs e)
@@ -570,9 +570,9 @@ namespace Q6000
 
     private void btnMeasure_Click(object sender, EventArgs e)
     {
-      if (Q6000.Global.Variables.isInProcessing)
+      if (Global.Variables.isInProcessing)
         return;
-      if (Q6000.Global.Variables.isDemoSystem && !Q6000.Global.Functions.IsAllowed_DoMeasure(this.m_numberRecords))
+      if (Global.Variables.isDemoSystem && !Global.Functions.IsAllowed_DoMeasure(this.m_numberRecords))
         return;
       // A Sample ID is required. In Cuvette mode a zero dilution rate is refused before any state
       // changes.
@@ -584,10 +584,10 @@ namespace Q6000
       }
       else
       {
-        if (Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
+        if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
         {
-          Q6000.Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
-          if ((double) Q6000.Global.Variables.dilutionRate == 0.0)
+          Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
+          if ((double) Global.Variables.dilutionRate == 0.0)
           {
             int num2 = (int) MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.txtDilutionRate.SelectionStart = 0;
@@ -596,20 +596,20 @@ namespace Q6000
             return;
           }
         }
-        Q6000.Global.Variables.isInProcessing = true;
+        Global.Variables.isInProcessing = true;
         this.Cursor = Cursors.WaitCursor;
-        Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-        Q6000.Global.Functions.LOG(Q6000.Global.Variables.nameCurrentMethod);
+        Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+        Global.Functions.LOG(Global.Variables.nameCurrentMethod);
         // isBlankData false marks that a sample curve is about to be shown.
-        Q6000.Global.Variables.isBlankData = false;
-        Q6000.Global.Functions.Array_CleanUp(18);
+        Global.Variables.isBlankData = false;
+        Global.Functions.Array_CleanUp(18);
         this.CleanUp_Spectrum_Data();
         double num3 = 0.0;
-        double num4 = Q6000.Global.Variables.controlParameter.CCE05mm;
+        double num4 = Global.Variables.controlParameter.CCE05mm;
         double num5 = 2.0;
         double num6 = 0.0;
-        Q6000.Global.Variables.archiveCurve.Acquisition_Date = DateAndTime.Now;
-        Q6000.Global.Variables.myCurveArray = new double[Q6000.Global.Variables.DataSize];
+        Global.Variables.archiveCurve.Acquisition_Date = DateAndTime.Now;
+        Global.Variables.myCurveArray = new double[Global.Variables.DataSize];
         this.lblAction.Text = "Collecting Data ...";
         this.lblScanType.Text = "Measure Scan";
         this.lblScanType.Left = 10;
@@ -620,92 +620,92 @@ namespace Q6000
         // The blank step leaves tempDataBlank holding the last blank it read, which in auto-detect
         // mode is the position-9 one. The Normal blank has to be put back before the first measure
         // scan.
-        if (Q6000.Global.Variables.controlParameter.isAutoDetectMode && Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
-          Q6000.Global.Variables.tempDataBlank = this.m_Blank_Normal;
-        bool andCheckFlat = Q6000.Global.Functions.DataScan_Measure(18, Q6000.Global.Variables.lightIntegrationTime, Q6000.Global.Variables.BOXCAR_WIDTH, Q6000.Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+        if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
+          Global.Variables.tempDataBlank = this.m_Blank_Normal;
+        bool andCheckFlat = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
         if (!andCheckFlat)
         {
           string text = "Failed on data collection.";
-          string message = text + " (" + Q6000.Global.Variables.archiveCurve.Acquisition_Mod + ")";
-          Q6000.Global.Functions.LOG(message);
+          string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+          Global.Functions.LOG(message);
           int num7 = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
-        else if (Q6000.Global.Variables.controlParameter.isAutoDetectMode && Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
+        else if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
         {
-          int index = Q6000.Global.Functions.WavelengthToPixel(260);
-          num4 = Q6000.Global.Variables.controlParameter.CCE05mm;
+          int index = Global.Functions.WavelengthToPixel(260);
+          num4 = Global.Variables.controlParameter.CCE05mm;
           num5 = 20.0;
-          num3 = Q6000.Global.Variables.tempDataAbsorbance[index];
+          num3 = Global.Variables.tempDataAbsorbance[index];
           double num8 = num3 * num4;
           if (num8 >= 1.0)
           {
-            Q6000.Global.Variables.myGPIO.MoveTo((short) 9);
-            Q6000.Global.Variables.tempDataBlank = this.m_Blank_02mm;
-            num4 = Q6000.Global.Variables.controlParameter.CCE02mm;
+            Global.Variables.myGPIO.MoveTo((short) 9);
+            Global.Variables.tempDataBlank = this.m_Blank_02mm;
+            num4 = Global.Variables.controlParameter.CCE02mm;
             num5 = 40.0;
-            andCheckFlat = Q6000.Global.Functions.DataScan_Measure(18, Q6000.Global.Variables.lightIntegrationTime, Q6000.Global.Variables.BOXCAR_WIDTH, Q6000.Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+            andCheckFlat = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
             if (!andCheckFlat)
             {
               string text = "Failed on data collection.";
-              string message = text + " (" + Q6000.Global.Variables.archiveCurve.Acquisition_Mod + ")";
-              Q6000.Global.Functions.LOG(message);
+              string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+              Global.Functions.LOG(message);
               int num11 = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            Q6000.Global.Variables.myGPIO.MoveTo((short) 2);
+            Global.Variables.myGPIO.MoveTo((short) 2);
           }
         }
         if (andCheckFlat)
         {
           ++this.m_numberRecords;
-          if (Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
+          if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
           {
-            num4 = Q6000.Global.Variables.controlParameter.CCECuvette;
+            num4 = Global.Variables.controlParameter.CCECuvette;
             // convertTo_10mm is the multiplier for the chosen cuvette path: 10 mm ×1, 5 mm ×2, 2
             // mm ×5, 1 mm ×10.
-            num5 = (double) Q6000.Global.Variables.convertTo_10mm;
+            num5 = (double) Global.Variables.convertTo_10mm;
             this.m_recommendation = "The concentration is reaching to the limited.";
-            Q6000.Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
+            Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
           }
-          else if (Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "Normal" && !Q6000.Global.Variables.controlParameter.isAutoDetectMode)
+          else if (Global.Variables.archiveCurve.Acquisition_Mod == "Normal" && !Global.Variables.controlParameter.isAutoDetectMode)
           {
             // Without auto-detect the fixed path selects the calibration. Exactly 0.5 uses CCE05mm
             // and factor 20; any other value uses CCE02mm and factor 40.
-            if ((double) Q6000.Global.Variables.controlParameter.FixedOpticPath == 0.5)
+            if ((double) Global.Variables.controlParameter.FixedOpticPath == 0.5)
             {
-              num4 = Q6000.Global.Variables.controlParameter.CCE05mm;
+              num4 = Global.Variables.controlParameter.CCE05mm;
               num5 = 20.0;
             }
             else
             {
-              num4 = Q6000.Global.Variables.controlParameter.CCE02mm;
+              num4 = Global.Variables.controlParameter.CCE02mm;
               num5 = 40.0;
               this.m_recommendation = "The concentration is reaching to the limited of normal mode, ";
               this.m_recommendation += "please using the High Concentration mode and making measurement again.";
             }
           }
-          else if (Q6000.Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration")
+          else if (Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration")
           {
             // High Concentration uses CCE005mm and factor 200.
-            num4 = Q6000.Global.Variables.controlParameter.CCE005mm;
+            num4 = Global.Variables.controlParameter.CCE005mm;
             num5 = 200.0;
             this.m_recommendation = "The concentration is too low.\r\r";
             this.m_recommendation += "Please un-check the High Concentration selection and make measurement again.";
           }
-          Q6000.Global.Functions.LOG("_adjustment", num4.ToString());
-          Q6000.Global.Functions.LOG("_factor", num5.ToString());
+          Global.Functions.LOG("_adjustment", num4.ToString());
+          Global.Functions.LOG("_factor", num5.ToString());
           // Every pixel of the raw absorbance is multiplied by num4 (the mode's CCE adjustment)
           // times num5 (the mode's factor) before it is stored and drawn. num6 keeps the highest
           // scaled value between 220 and 750 nm as a whole number plus one. A peak of 7.3 gives
           // Convert.ToInt32(7.3) + 1 = 8. Convert.ToInt32 rounds half to even, so 6.5 gives 6 + 1
           // = 7.
-          for (int index = 0; index < Q6000.Global.Variables.DataSize; ++index)
+          for (int index = 0; index < Global.Variables.DataSize; ++index)
           {
-            double num8 = Q6000.Global.Variables.tempDataAbsorbance[index] * (num4 * num5);
-            if (num6 < num8 && (double) Q6000.Global.Functions.PixelToWavelength(index) >= (double) Q6000.Global.Variables.myWindow.MinWave && (double) Q6000.Global.Functions.PixelToWavelength(index) <= (double) Q6000.Global.Variables.myWindow.MaxWave)
+            double num8 = Global.Variables.tempDataAbsorbance[index] * (num4 * num5);
+            if (num6 < num8 && (double) Global.Functions.PixelToWavelength(index) >= (double) Global.Variables.myWindow.MinWave && (double) Global.Functions.PixelToWavelength(index) <= (double) Global.Variables.myWindow.MaxWave)
               num6 = (double) (Convert.ToInt32(num8) + 1);
-            Q6000.Global.Variables.myCurveArray[index] = num8;
+            Global.Variables.myCurveArray[index] = num8;
           }
-          Q6000.Global.Variables.archiveCurve.Data_1 = Q6000.Global.Variables.myCurveArray;
+          Global.Variables.archiveCurve.Data_1 = Global.Variables.myCurveArray;
           // ID# numbering. An empty box starts at 1. If the Sample ID matches row 0, which still
           // holds the previous record because the new row is inserted only after this, numbering
           // continues from that row's ID#. Otherwise it continues from the box, which
@@ -722,17 +722,17 @@ namespace Q6000
               this.txtIDNumber.Text = this.gridRecord.Rows[0].Cells[4].Value.ToString();
             this.txtIDNumber.Text = (Convert.ToInt32(this.txtIDNumber.Text) + 1).ToString();
           }
-          Q6000.Global.Variables.archiveCurve.SampleName = this.txtSampleID.Text;
-          Q6000.Global.Variables.archiveCurve.SampleID = Convert.ToInt32(this.txtIDNumber.Text);
+          Global.Variables.archiveCurve.SampleName = this.txtSampleID.Text;
+          Global.Variables.archiveCurve.SampleID = Convert.ToInt32(this.txtIDNumber.Text);
           // A failed write is logged and reported, but the record still goes into the grid and
           // keeps its number.
           try
           {
-            Q6000.Global.Functions.Data_Write(this.m_numberRecords);
+            Global.Functions.Data_Write(this.m_numberRecords);
           }
           catch (Exception ex)
           {
-            Q6000.Global.Functions.LOG(ex.Message);
+            Global.Functions.LOG(ex.Message);
             int num7 = (int) MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
           // The newest record goes in at row 0, so grid row i holds curve m_numberRecords - i.
@@ -753,19 +753,19 @@ namespace Q6000
             this.nmcMaxAbsorbance_ValueChanged(sender, e);
           else
             this.nmcMaxAbsorbance.Value = Convert.ToDecimal(num6);
-          Q6000.Global.Variables.isGraphicArchived = false;
-          Q6000.Global.Variables.isDataArchived = false;
+          Global.Variables.isGraphicArchived = false;
+          Global.Variables.isDataArchived = false;
         }
         this.btnClearData.Enabled = true;
         this.btnMeasure.Enabled = true;
         this.btnReport.Enabled = true;
         this.pnlMessage.Visible = false;
-        Q6000.Global.Variables.isInProcessing = false;
+        Global.Variables.isInProcessing = false;
         this.Cursor = Cursors.Arrow;
-        Q6000.Global.Functions.LOG("Measure is complated!");
+        Global.Functions.LOG("Measure is complated!");
         // The recommendation text depends on the mode. It is shown only when Update_Displaying
         // returned true and the unit has a motor.
-        if (!this.m_showRecommendation || Q6000.Global.Variables.isWithoutMotor)
+        if (!this.m_showRecommendation || Global.Variables.isWithoutMotor)
           return;
         int num12 = (int) MessageBox.Show(this.m_recommendation, "Recommendation !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
@@ -789,33 +789,33 @@ namespace Q6000
       else
       {
         this.txtDilutionRate.Text = this.txtDilutionRate_New.Text.Trim();
-        Q6000.Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate_New.Text.Trim());
+        Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate_New.Text.Trim());
         // Concentration = A260 × sample-type factor × dilution. For example, A260 1.234 for dsDNA
         // at dilution 2 gives 1.234 × 50 × 2 = 123.40. Only the panel and cells 11 (Conc.) and 20
         // (Dilution Rate) of the selected row change here.
-        double num = Convert.ToDouble(this.txtAbsorbance_260.Text) * (double) Q6000.Global.Variables.archiveCurve.SampleTypeValue;
-        this.txtConcentration.Text = string.Format("{0:F2}", (object) (num * (double) Q6000.Global.Variables.dilutionRate));
+        double num = Convert.ToDouble(this.txtAbsorbance_260.Text) * (double) Global.Variables.archiveCurve.SampleTypeValue;
+        this.txtConcentration.Text = string.Format("{0:F2}", (object) (num * (double) Global.Variables.dilutionRate));
         this.gridRecord.Rows[index].Cells[11].Value = (object) this.txtConcentration.Text;
-        this.gridRecord.Rows[index].Cells[20].Value = (object) Q6000.Global.Variables.dilutionRate.ToString();
+        this.gridRecord.Rows[index].Cells[20].Value = (object) Global.Variables.dilutionRate.ToString();
       }
     }
 
     private void btnReport_Click(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Q6000.Global.Functions.DataPresentation_Data_Export(this.m_numberRecords, this.pnlMessage, this.gridRecord, (Form) this);
+      Global.Functions.DataPresentation_Data_Export(this.m_numberRecords, this.pnlMessage, this.gridRecord, (Form) this);
     }
 
     private void btnSaveGraphic_Click(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       Bitmap bitmap = new Bitmap(this.Bounds.Width, this.Bounds.Height, PixelFormat.Format32bppArgb);
       Graphics graphics = Graphics.FromImage((Image) bitmap);
       graphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, CopyPixelOperation.SourceCopy);
       Clipboard.SetDataObject((object) bitmap, true);
-      string path1 = "C:\\Spdat\\Out\\" + Q6000.Global.Variables.controlParameter.SystemSerialNumber;
+      string path1 = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
       if (!Directory.Exists(path1))
         Directory.CreateDirectory(path1);
       string str = path1 + "\\" + this.Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png";
@@ -827,7 +827,7 @@ namespace Q6000
 
     private void cboDye1_SelectedIndexChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Dye1 may not equal Dye2 unless it is "None"; a clash restores Dye1's previous index.
       // "None" clears the dye readouts. Otherwise absorbance and concentration are read from the
       // current curve at the dye's wavelength. In both cases the result is written to cells 12–15
@@ -836,10 +836,10 @@ namespace Q6000
         this.cboDye1.SelectedIndex = this.m_indexDye1;
       else
       {
-        this.txtWave_Dye1.Text = Q6000.Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].wave.ToString();
+        this.txtWave_Dye1.Text = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].wave.ToString();
         this.m_indexDye1 = this.cboDye1.SelectedIndex;
       }
-      if (Q6000.Global.Variables.myCurveArray != null)
+      if (Global.Variables.myCurveArray != null)
       {
         if (this.cboDye1.Text == "None")
         {
@@ -849,11 +849,11 @@ namespace Q6000
         else
         {
           int int32 = Convert.ToInt32(this.txtWave_Dye1.Text);
-          int index = Q6000.Global.Functions.WavelengthToPixel(int32);
-          double num1 = Q6000.Global.Variables.myCurveArray[index];
+          int index = Global.Functions.WavelengthToPixel(int32);
+          double num1 = Global.Variables.myCurveArray[index];
           this.txtAbsorbance_Dye1.Text = string.Format("{0:F3}", (object) num1);
-          long extinction = Q6000.Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].extinction;
-          float num2 = Q6000.Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
+          long extinction = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].extinction;
+          float num2 = Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
           this.txtConcentration_Dye1.Text = string.Format("{0:F3}", (object) num2);
         }
         int index1 = this.gridRecord.SelectedRows[0].Index;
@@ -866,17 +866,17 @@ namespace Q6000
 
     private void cboDye2_SelectedIndexChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Dye2 mirrors the Dye1 handler. A clash restores Dye2's previous index, and the results go
       // to cells 16–19.
       if (this.cboDye2.SelectedIndex == this.cboDye1.SelectedIndex && this.cboDye1.Text != "None")
         this.cboDye2.SelectedIndex = this.m_indexDye2;
       else
       {
-        this.txtWave_Dye2.Text = Q6000.Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].wave.ToString();
+        this.txtWave_Dye2.Text = Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].wave.ToString();
         this.m_indexDye2 = this.cboDye2.SelectedIndex;
       }
-      if (Q6000.Global.Variables.myCurveArray != null)
+      if (Global.Variables.myCurveArray != null)
       {
         if (this.cboDye2.Text == "None")
         {
@@ -886,11 +886,11 @@ namespace Q6000
         else
         {
           int int32 = Convert.ToInt32(this.txtWave_Dye2.Text);
-          int index = Q6000.Global.Functions.WavelengthToPixel(int32);
-          double num1 = Q6000.Global.Variables.myCurveArray[index];
+          int index = Global.Functions.WavelengthToPixel(int32);
+          double num1 = Global.Variables.myCurveArray[index];
           this.txtAbsorbance_Dye2.Text = string.Format("{0:F3}", (object) num1);
-          long extinction = Q6000.Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].extinction;
-          float num2 = Q6000.Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
+          long extinction = Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].extinction;
+          float num2 = Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
           this.txtConcentration_Dye2.Text = string.Format("{0:F3}", (object) num2);
         }
         int index1 = this.gridRecord.SelectedRows[0].Index;
@@ -915,8 +915,8 @@ namespace Q6000
 
     private void cboOpticPath_SelectedIndexChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      if (Q6000.Global.Variables.isFormLoading)
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      if (Global.Variables.isFormLoading)
         return;
       if (this.m_numberRecords != 0)
       {
@@ -929,13 +929,13 @@ namespace Q6000
         if (this.m_dialogResult == DialogResult.Cancel)
         {
           this.m_cancel = true;
-          if ((int) Q6000.Global.Variables.convertTo_10mm == 1)
+          if ((int) Global.Variables.convertTo_10mm == 1)
             this.cboOpticPath.SelectedIndex = 0;
-          else if ((int) Q6000.Global.Variables.convertTo_10mm == 2)
+          else if ((int) Global.Variables.convertTo_10mm == 2)
             this.cboOpticPath.SelectedIndex = 1;
-          else if ((int) Q6000.Global.Variables.convertTo_10mm == 5)
+          else if ((int) Global.Variables.convertTo_10mm == 5)
             this.cboOpticPath.SelectedIndex = 2;
-          else if ((int) Q6000.Global.Variables.convertTo_10mm == 10)
+          else if ((int) Global.Variables.convertTo_10mm == 10)
             this.cboOpticPath.SelectedIndex = 3;
           this.m_cancel = false;
           return;
@@ -950,21 +950,21 @@ namespace Q6000
       switch (this.cboOpticPath.SelectedIndex)
       {
         case 0:
-          Q6000.Global.Variables.convertTo_10mm = (short) 1;
+          Global.Variables.convertTo_10mm = (short) 1;
           break;
         case 1:
-          Q6000.Global.Variables.convertTo_10mm = (short) 2;
+          Global.Variables.convertTo_10mm = (short) 2;
           break;
         case 2:
-          Q6000.Global.Variables.convertTo_10mm = (short) 5;
+          Global.Variables.convertTo_10mm = (short) 5;
           break;
         case 3:
-          Q6000.Global.Variables.convertTo_10mm = (short) 10;
+          Global.Variables.convertTo_10mm = (short) 10;
           break;
       }
-      Q6000.Global.Variables.bgImage_Blank = Q6000.Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Q6000.Global.Variables.bgImage_Blank;
-      Q6000.Global.Variables.bgImage_Chart = Q6000.Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
+      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
     }
 
     private void cboOpticPath_TextChanged(object sender, EventArgs e)
@@ -980,14 +980,14 @@ namespace Q6000
     {
       if (this.cboSampleType.Items.Contains((object) this.cboSampleType.Text))
         return;
-      this.cboSampleType.Text = Q6000.Global.Variables.archiveCurve.SampleType;
+      this.cboSampleType.Text = Global.Variables.archiveCurve.SampleType;
     }
 
     private void cboSampleType_SelectedIndexChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Q6000.Global.Variables.archiveCurve.SampleType = this.cboSampleType.Text;
-      string sampleType = Q6000.Global.Variables.archiveCurve.SampleType;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.archiveCurve.SampleType = this.cboSampleType.Text;
+      string sampleType = Global.Variables.archiveCurve.SampleType;
       // These are the concentration factors per A260 unit: dsDNA 50, ssDNA 33, RNA 40. Any other
       // text keeps the previous factor. The High Concentration hint shows 60 times the factor:
       // 3000, 1980 or 2400.
@@ -996,20 +996,20 @@ namespace Q6000
         if (!(sampleType == "ssDNA"))
         {
           if (sampleType == "RNA")
-            Q6000.Global.Variables.archiveCurve.SampleTypeValue = 40f;
+            Global.Variables.archiveCurve.SampleTypeValue = 40f;
         }
         else
-          Q6000.Global.Variables.archiveCurve.SampleTypeValue = 33f;
+          Global.Variables.archiveCurve.SampleTypeValue = 33f;
       }
       else
-        Q6000.Global.Variables.archiveCurve.SampleTypeValue = 50f;
-      Q6000.Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Q6000.Global.Variables.archiveCurve.SampleTypeValue));
-      this.lblHighConc_Recommention.Text = Q6000.Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
+        Global.Variables.archiveCurve.SampleTypeValue = 50f;
+      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Global.Variables.archiveCurve.SampleTypeValue));
+      this.lblHighConc_Recommention.Text = Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
       // This only matters once a blank exists. A type different from the blank's disables Measure
       // until a new blank is taken; switching back to the blank's type re-enables it.
       if (!this.m_isBlankDone)
         return;
-      if (Q6000.Global.Variables.archiveCurve.SampleType != this.m_sampleType_Blank)
+      if (Global.Variables.archiveCurve.SampleType != this.m_sampleType_Blank)
       {
         this.btnMeasure.Enabled = false;
         int num = (int) MessageBox.Show("SampleType has been changed, please re-do Blank", "Warnning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1023,12 +1023,12 @@ namespace Q6000
       // Typed text that is not a sample type reverts to the current archive sample type.
       if (this.cboSampleType.Items.Contains((object) this.cboSampleType.Text))
         return;
-      this.cboSampleType.Text = Q6000.Global.Variables.archiveCurve.SampleType;
+      this.cboSampleType.Text = Global.Variables.archiveCurve.SampleType;
     }
 
     private void chkCuvette_CheckedChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords != 0)
       {
         // This uses the same revert pattern as the optic path. Flipping Checked back raises
@@ -1051,35 +1051,35 @@ namespace Q6000
       this.m_isBlankDone = false;
       this.btnMeasure.Enabled = false;
       this.tmrBlank_TimeOut.Enabled = false;
-      Q6000.Global.Variables.opticPath = "10 mm";
+      Global.Variables.opticPath = "10 mm";
       if (this.chkCuvette.Checked)
       {
-        Q6000.Global.Variables.archiveCurve.Acquisition_Mod = "Cuvette";
+        Global.Variables.archiveCurve.Acquisition_Mod = "Cuvette";
         this.grpCuvette.Enabled = true;
         this.pnlHigh_Concentration.Enabled = false;
         this.gridRecord.Columns[20].Visible = true;
-        Q6000.Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
+        Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
         this.gridRecord.Refresh();
-        Q6000.Global.Variables.fileExtension = "6.microc";
+        Global.Variables.fileExtension = "6.microc";
       }
       else
       {
-        Q6000.Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
+        Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
         this.grpCuvette.Enabled = false;
         this.pnlHigh_Concentration.Enabled = true;
         this.gridRecord.Columns[20].Visible = false;
-        Q6000.Global.Variables.dilutionRate = 1f;
+        Global.Variables.dilutionRate = 1f;
         this.gridRecord.Refresh();
-        Q6000.Global.Variables.fileExtension = "6.micro";
+        Global.Variables.fileExtension = "6.micro";
         this.tmrThermalMonitor.Enabled = false;
         this.btnBlank.Enabled = true;
         this.chkTemperature.Checked = false;
         this.optStirSpeed_None.Checked = true;
         this.pnlMessage.Visible = false;
       }
-      Q6000.Global.Variables.bgImage_Blank = Q6000.Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Q6000.Global.Variables.bgImage_Blank;
-      Q6000.Global.Variables.bgImage_Chart = Q6000.Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
+      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
       this.cboOpticPath.Enabled = this.chkCuvette.Checked;
       this.grpDilutionEdit.Enabled = this.chkCuvette.Checked;
       this.Cursor = Cursors.Arrow;
@@ -1087,7 +1087,7 @@ namespace Q6000
 
     private void chkHigh_Concentration_CheckedChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords != 0)
       {
         if (this.m_cancel)
@@ -1110,35 +1110,35 @@ namespace Q6000
       // widens to 500.
       if (this.chkHigh_Concentration.Checked)
       {
-        Q6000.Global.Variables.archiveCurve.Acquisition_Mod = "High Concentration";
-        if (!Q6000.Global.Variables.viewHistory)
+        Global.Variables.archiveCurve.Acquisition_Mod = "High Concentration";
+        if (!Global.Variables.viewHistory)
         {
           this.lblAction.Text = "Change measure path, please wait...";
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
           Application.DoEvents();
-          Q6000.Global.Variables.myGPIO.MoveTo((short)5);
+          Global.Variables.myGPIO.MoveTo((short)5);
           this.m_atHome = false;
         }
         this.chkCuvette.Enabled = false;
-        Q6000.Global.Variables.fileExtension = "6.micro5";
+        Global.Variables.fileExtension = "6.micro5";
         this.nmcMaxAbsorbance.Maximum = new Decimal(500);
         this.nmcMaxAbsorbance.Value = new Decimal(100);
       }
       else
       {
-        Q6000.Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
-        if (!Q6000.Global.Variables.viewHistory)
+        Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
+        if (!Global.Variables.viewHistory)
         {
           this.lblAction.Text = "Change measure path, please wait...";
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
           Application.DoEvents();
-          Q6000.Global.Variables.myGPIO.MoveTo((short)2);
+          Global.Variables.myGPIO.MoveTo((short)2);
           this.m_atHome = true;
         }
         this.chkCuvette.Enabled = true;
-        Q6000.Global.Variables.fileExtension = "6.micro";
+        Global.Variables.fileExtension = "6.micro";
         this.nmcMaxAbsorbance.Maximum = new Decimal(100);
         this.nmcMaxAbsorbance.Value = new Decimal(10);
       }
@@ -1148,20 +1148,20 @@ namespace Q6000
 
     private void chkMultiLine_CheckedChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       int index = this.gridRecord.SelectedRows[0].Index;
       if (this.chkMultiLine.Checked)
       {
         if (!Convert.ToBoolean(this.gridRecord.Rows[index].Cells[0].Value))
         {
-          Q6000.Global.Variables.isBlankData = true;
+          Global.Variables.isBlankData = true;
           this.CleanUp_Spectrum_Data();
         }
         this.Prepare_Spectrum_Curve(0);
       }
       else
       {
-        Q6000.Global.Variables.isBlankData = false;
+        Global.Variables.isBlankData = false;
         if (this.m_numberRecords > 0 && this.m_numberRecords > index)
         {
           // With multi-line off, only the selected data row's curve is drawn and the panel is
@@ -1172,7 +1172,7 @@ namespace Q6000
         }
         else
         {
-          Q6000.Global.Variables.isBlankData = true;
+          Global.Variables.isBlankData = true;
           this.CleanUp_Spectrum_Data();
         }
       }
@@ -1184,8 +1184,8 @@ namespace Q6000
     private void chkTemperature_CheckedChanged(object sender, EventArgs e)
     {
       this.Cursor = Cursors.WaitCursor;
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Q6000.Global.Functions.LOG(Q6000.Global.Variables.nameCurrentMethod);
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Functions.LOG(Global.Variables.nameCurrentMethod);
       this.m_HeatingTime = DateAndTime.Now;
       this.lblAction.Text = "Heating cuvette, Please wait ... (00 : 00 : 00)";
       this.lblScanType.Text = "Un-check the Heat to stop.";
@@ -1198,13 +1198,13 @@ namespace Q6000
       this.btnBlank.Enabled = !this.chkTemperature.Checked;
       this.btnMeasure.Enabled = !this.chkTemperature.Checked && this.m_isBlankDone;
       Application.DoEvents();
-      Q6000.Global.Variables.myGPIO.ThermalControl(this.chkTemperature.Checked);
+      Global.Variables.myGPIO.ThermalControl(this.chkTemperature.Checked);
       this.Cursor = Cursors.Arrow;
     }
 
     private void gridRecord_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Only a click in the checkbox column of a data row toggles it. Filler rows have no No.
       // value, which Convert.ToInt32 turns into 0.
       if (e.RowIndex == -1 || e.ColumnIndex != 0 || Convert.ToInt32(this.gridRecord.Rows[e.RowIndex].Cells[2].Value) <= 0)
@@ -1212,16 +1212,16 @@ namespace Q6000
       if (e.ColumnIndex != 0)
         return;
       this.gridRecord.Rows[e.RowIndex].Cells[0].Value = (object) !Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value);
-      Q6000.Global.Variables.isBlankData = false;
+      Global.Variables.isBlankData = false;
       if (!Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value))
       {
         this.CleanUp_Spectrum_Data();
-        Q6000.Global.Variables.isBlankData = true;
+        Global.Variables.isBlankData = true;
       }
       this.Prepare_Spectrum_Curve(0);
       // myCurveArray is pointed at the clicked row's curve, which the dye handlers read. Only a
       // checked row moves the wavelength to that row's SW nm.
-      Q6000.Global.Variables.myCurveArray = Q6000.Global.Variables.curveDictionary[this.m_numberRecords - e.RowIndex].Data_1;
+      Global.Variables.myCurveArray = Global.Variables.curveDictionary[this.m_numberRecords - e.RowIndex].Data_1;
       if (!Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value))
         return;
       this.nmcWave.Value = (Decimal) Convert.ToInt32(this.gridRecord.Rows[e.RowIndex].Cells[6].Value);
@@ -1234,16 +1234,16 @@ namespace Q6000
 
     private void gridRecord_SelectionChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
       int index = this.gridRecord.SelectedRows[0].Index;
-      Q6000.Global.Variables.isBlankData = false;
+      Global.Variables.isBlankData = false;
       // A filler row, or an unchecked row in multi-line mode, clears the plot and readouts.
       // isBlankData then makes nmcWave_ValueChanged leave the panel alone.
       if (index >= this.m_numberRecords || this.chkMultiLine.Checked && this.gridRecord.Rows[index].Cells[0].Value != null && !Convert.ToBoolean(this.gridRecord.Rows[index].Cells[0].Value))
       {
-        Q6000.Global.Variables.isBlankData = true;
+        Global.Variables.isBlankData = true;
         this.CleanUp_Spectrum_Data();
       }
       int num = this.m_numberRecords - index;
@@ -1252,7 +1252,7 @@ namespace Q6000
       if (index < this.m_numberRecords)
       {
         this.Prepare_Spectrum_Curve(num);
-        Q6000.Global.Variables.myCurveArray = Q6000.Global.Variables.curveDictionary[num].Data_1;
+        Global.Variables.myCurveArray = Global.Variables.curveDictionary[num].Data_1;
         if (this.gridRecord.Rows[index].Cells[6].Value != null)
           this.nmcWave.Value = (Decimal) Convert.ToInt32(this.gridRecord.Rows[index].Cells[6].Value);
       }
@@ -1262,8 +1262,8 @@ namespace Q6000
 
     private void nmcMaxAbsorbance_ValueChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      if (Q6000.Global.Variables.isFormLoading)
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      if (Global.Variables.isFormLoading)
         return;
       // The handler changes Value itself, which raises ValueChanged again. m_ChangeSteps is set
       // before such a change, so the next nested call only clears the flag and returns instead of
@@ -1477,16 +1477,16 @@ namespace Q6000
         // The value is stored so the next change can tell its direction. The axes are then rebuilt
         // at the new ceiling and the selected data row's curve is redrawn onto them.
         this.m_nmcMaxAbsorbanceValue = Convert.ToSingle(this.nmcMaxAbsorbance.Value);
-        Q6000.Global.Variables.bgImage_Blank = Q6000.Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-        this.picSpectrum.Image = (Image) Q6000.Global.Variables.bgImage_Blank;
-        Q6000.Global.Variables.bgImage_Chart = Q6000.Global.Variables.bgImage_Blank;
+        Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
+        this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+        Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
         int index = this.gridRecord.SelectedRows[0].Index;
         int curveID = 0;
         if (this.m_numberRecords > 0 && index < this.m_numberRecords)
         {
           curveID = this.m_numberRecords - index;
           this.Prepare_Spectrum_Curve(curveID);
-          Q6000.Global.Variables.myCurveArray = Q6000.Global.Variables.curveDictionary[curveID].Data_1;
+          Global.Variables.myCurveArray = Global.Variables.curveDictionary[curveID].Data_1;
         }
         this.picSpectrum.Refresh();
       }
@@ -1494,17 +1494,17 @@ namespace Q6000
 
     private void nmcWave_ValueChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // The panel is refreshed only while a sample curve is shown and only from a data row whose
       // Sample Type cell (5) is filled. The shown wavelength and its absorbance are written back
       // into cells 6 and 7.
-      if (this.m_numberRecords > 0 && !Q6000.Global.Variables.isBlankData)
+      if (this.m_numberRecords > 0 && !Global.Variables.isBlankData)
       {
         int index1 = this.gridRecord.SelectedRows[0].Index;
         if (this.m_numberRecords > index1 && this.gridRecord.Rows[index1].Cells[5].Value != null)
         {
           int index2 = this.m_numberRecords - index1;
-          double num2 = Q6000.Global.Variables.curveDictionary[index2].Data_1[Q6000.Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcWave.Value))];
+          double num2 = Global.Variables.curveDictionary[index2].Data_1[Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcWave.Value))];
           this.txtAbsorbance.Text = string.Format("{0:F3}", (object) num2);
           this.txtSampleID.Text = this.gridRecord.Rows[index1].Cells[3].Value.ToString();
           this.txtIDNumber.Text = this.gridRecord.Rows[index1].Cells[4].Value.ToString();
@@ -1534,38 +1534,38 @@ namespace Q6000
 
     private void optStirSpeed_Changed(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Each selection change raises CheckedChanged on both the old and the new button. A command
       // is sent only when the sender is not the button now checked, so StirControl runs once per
       // change: 1 is Low, 2 is High, 0 is None.
       if (this.optStirSpeed_Low.Checked && ((Control) sender).Text != this.optStirSpeed_Low.Text)
-        Q6000.Global.Variables.myGPIO.StirControl((sbyte) 1);
+        Global.Variables.myGPIO.StirControl((sbyte) 1);
       else if (this.optStirSpeed_High.Checked && ((Control) sender).Text != this.optStirSpeed_High.Text)
-        Q6000.Global.Variables.myGPIO.StirControl((sbyte) 2);
+        Global.Variables.myGPIO.StirControl((sbyte) 2);
       else
       {
         if (!this.optStirSpeed_None.Checked || ((Control) sender).Text == this.optStirSpeed_None.Text)
           return;
-        Q6000.Global.Variables.myGPIO.StirControl((sbyte)0);
+        Global.Variables.myGPIO.StirControl((sbyte)0);
       }
     }
 
     private void picSpectrum_MouseMove(object sender, MouseEventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       Point mousePos = new Point(e.X, e.Y);
       // Outside a drag, the cursor becomes a splitter when it is over the wavelength indicator.
       // During a left-button drag started there, the wavelength follows the mouse.
-      if (!Q6000.Global.Variables.isInNavigationMode)
+      if (!Global.Variables.isInNavigationMode)
       {
-        Q6000.Global.Variables.isNavigationAvailable = Q6000.Global.Functions.IsMouseOnIndication(mousePos, (float) this.nmcWave.Value);
+        Global.Variables.isNavigationAvailable = Global.Functions.IsMouseOnIndication(mousePos, (float) this.nmcWave.Value);
       }
       else
       {
-        float num = Q6000.Global.Functions.Get_Wavelength(mousePos);
+        float num = Global.Functions.Get_Wavelength(mousePos);
         this.nmcWave.Value = (Decimal) num;
       }
-      if (Q6000.Global.Variables.isNavigationAvailable)
+      if (Global.Variables.isNavigationAvailable)
         this.picSpectrum.Cursor = Cursors.VSplit;
       else
         this.picSpectrum.Cursor = Cursors.Default;
@@ -1573,30 +1573,30 @@ namespace Q6000
 
     private void picSpectrum_MouseDown(object sender, MouseEventArgs e)
     {
-      if (e.Button != MouseButtons.Left || !Q6000.Global.Variables.isNavigationAvailable)
+      if (e.Button != MouseButtons.Left || !Global.Variables.isNavigationAvailable)
         return;
-      Q6000.Global.Variables.isLeftButtonDown = true;
-      Q6000.Global.Variables.isInNavigationMode = true;
+      Global.Variables.isLeftButtonDown = true;
+      Global.Variables.isInNavigationMode = true;
     }
 
     private void picSpectrum_MouseUp(object sender, MouseEventArgs e)
     {
-      Q6000.Global.Variables.isLeftButtonDown = false;
-      Q6000.Global.Variables.isInNavigationMode = false;
+      Global.Variables.isLeftButtonDown = false;
+      Global.Variables.isInNavigationMode = false;
     }
 
     private void picSpectrum_Paint(object sender, PaintEventArgs e)
     {
       // The crosshair is drawn at the current wavelength and ceiling on every paint; the Refresh
       // calls elsewhere trigger it.
-      Q6000.Global.Functions.Cross_Indication(e.Graphics, (float) this.nmcWave.Value, (float) this.nmcMaxAbsorbance.Value);
+      Global.Functions.Cross_Indication(e.Graphics, (float) this.nmcWave.Value, (float) this.nmcMaxAbsorbance.Value);
     }
 
     private void tmrBlank_TimeOut_Tick(object sender, EventArgs e)
     {
       // The reminder appears once more than 30 minutes have passed since the last blank. The timer
       // stops so the check runs only until then.
-      if (30 >= Q6000.Global.Functions.Diff_Time(DateInterval.Minute, this.m_blankTime))
+      if (30 >= Global.Functions.Diff_Time(DateInterval.Minute, this.m_blankTime))
         return;
       this.tmrBlank_TimeOut.Enabled = false;
       this.lblBlank_TimeOut.Visible = true;
@@ -1609,13 +1609,13 @@ namespace Q6000
 
     private void tmrThermalMonitor_Tick(object sender, EventArgs e)
     {
-      string str = Q6000.Global.Functions.Elapse(this.m_HeatingTime);
+      string str = Global.Functions.Elapse(this.m_HeatingTime);
       this.lblAction.Text = "Heating cuvette, Please wait ... (" + str + ")";
       this.pnlMessage.Visible = true;
       // Heating ends when bit 0 of the GPIO controller reads 1. The timer then stops and Blank is
       // enabled again. Until that happens each tick refreshes the elapsed time at the timer's
       // default interval.
-      if (1 != Convert.ToInt32(Q6000.Global.Variables.gpioController.getValueBit((short) 0)))
+      if (1 != Convert.ToInt32(Global.Variables.gpioController.getValueBit((short) 0)))
         return;
       this.tmrThermalMonitor.Enabled = false;
       this.btnBlank.Enabled = true;
@@ -1624,8 +1624,8 @@ namespace Q6000
 
     private void txtSampleID_TextChanged(object sender, EventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      if (this.gridRecord.Rows.Count == 0 || this.m_numberRecords == 0 || Q6000.Global.Variables.viewHistory)
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      if (this.gridRecord.Rows.Count == 0 || this.m_numberRecords == 0 || Global.Variables.viewHistory)
         return;
       if (this.txtSampleID.Text == this.gridRecord.Rows[0].Cells[3].Value.ToString())
         this.txtIDNumber.Text = this.gridRecord.Rows[0].Cells[4].Value.ToString();
@@ -1635,7 +1635,7 @@ namespace Q6000
 
     private void Decimal_TextBox_KeyPress(object sender, KeyPressEventArgs e)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Only digits, '.' and backspace are accepted, and a '.' is refused if the text already has
       // one.
       if (!Information.IsNumeric((object) e.KeyChar) && e.KeyChar.ToString() != "." && (e.KeyChar != '.' && e.KeyChar != '\b'))
@@ -1665,31 +1665,31 @@ namespace Q6000
 
     private void formInitialization()
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Q6000.Global.Functions.DataPresentation_Form_Initialization(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Functions.DataPresentation_Form_Initialization(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
     }
 
     private bool Update_Displaying(int curveID)
     {
       // The returned flag is what btnMeasure_Click uses to decide whether to show the
       // recommendation.
-      return Q6000.Global.Functions.DataPresentation_Refresh_Data(curveID, this.m_numberRecords, (int) this.nmcWave.Value, (Panel) this.panelData, this.gridRecord, this.cboDye1.Text, this.cboDye2.Text, (Form) this);
+      return Global.Functions.DataPresentation_Refresh_Data(curveID, this.m_numberRecords, (int) this.nmcWave.Value, (Panel) this.panelData, this.gridRecord, this.cboDye1.Text, this.cboDye2.Text, (Form) this);
     }
 
     private void Prepare_Spectrum_Curve(int curveID)
     {
-      Q6000.Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+      Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Q6000.Global.Functions.DataPresentation_Refresh_Curve(curveID, this.m_numberRecords, this.chkMultiLine.Checked, (Panel) this.pnlMessage, this.picSpectrum, this.gridRecord);
+      Global.Functions.DataPresentation_Refresh_Curve(curveID, this.m_numberRecords, this.chkMultiLine.Checked, (Panel) this.pnlMessage, this.picSpectrum, this.gridRecord);
     }
 
     private void CleanUp_Spectrum_Data()
     {
       // The plot is reset to the empty axes and all readouts are cleared. DoEvents lets the
       // cleared display paint before a scan starts.
-      this.picSpectrum.Image = (Image) Q6000.Global.Variables.bgImage_Blank;
-      Q6000.Global.Variables.bgImage_Chart = this.picSpectrum.Image;
+      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      Global.Variables.bgImage_Chart = this.picSpectrum.Image;
       this.txtAbsorbance.Text = "";
       this.txtAbsorbance_260.Text = "";
       this.txtAbsorbance_280.Text = "";
