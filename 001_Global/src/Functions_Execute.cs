@@ -589,7 +589,7 @@ namespace Global
             Variables.nameCurrentMethod = MethodInfo.GetCurrentMethod().Name;
             LOG("Functions", Variables.nameCurrentMethod);
 
-            string fileName = "C:\\Spdat\\Data\\" + Variables.archiveCurve.SerialNumber + "\\";
+            string fileName = Path.Combine(Variables.archiveFolder_Data, Variables.archiveCurve.SerialNumber);
 
             // Add throws if recordIndex is already a key, before any file is created. SerializeB
             // writes only key curveDictionary.Count, so recordIndex must be the next consecutive
@@ -602,10 +602,9 @@ namespace Global
                 Directory.CreateDirectory(fileName);
             }
 
-            // The file name is the acquisition time as yyyyMMddhhmmss plus the extension.
-            // FileMode.Create below overwrites any file of the same name.
-            fileName += Variables.archiveCurve.Acquisition_Date.ToString("yyyyMMddhhmmss");
-            fileName += Variables.fileExtension;
+            // The file name is the acquisition time as yyyyMMddHHmmss (24-hour, as History reads
+            // it) plus the extension. FileMode.Create below overwrites any file of the same name.
+            fileName = Path.Combine(fileName, Variables.archiveCurve.Acquisition_Date.ToString("yyyyMMddHHmmss") + Variables.fileExtension);
 
             Variables.curveNameList.Add(fileName);
 
@@ -1332,12 +1331,7 @@ namespace Global
             string strFolderPath;
 
             // The log lives at CommonApplicationData\CompanyName\ProductName\log.txt.
-            strFolderPath = allUserDataPath + "\\" + strCompany + "\\" + strProductName;
-
-            if (Directory.Exists(strFolderPath) == false)
-            {
-                Directory.CreateDirectory(strFolderPath);
-            }
+            strFolderPath = Path.Combine(allUserDataPath, strCompany, strProductName);
 
             // The prefix has only minutes, seconds and milliseconds, for example "07:03.045
             // [Functions] text".
@@ -1348,8 +1342,10 @@ namespace Global
 
             try
             {
+                // A folder that can't be created switches logging off like a failed write.
+                Directory.CreateDirectory(strFolderPath);
                 // FileMode.Append creates log.txt when it is missing.
-                FileStream fileStream = File.Open(strFolderPath + "\\log.txt", FileMode.Append);
+                FileStream fileStream = File.Open(Path.Combine(strFolderPath, "log.txt"), FileMode.Append);
                 StreamWriter logWriter = new StreamWriter(fileStream);
 
                 Console.WriteLine(log);
@@ -1378,12 +1374,7 @@ namespace Global
 
             string strFolderPath;
 
-            strFolderPath = allUserDataPath + "\\" + strCompany + "\\" + strProductName;
-
-            if (Directory.Exists(strFolderPath) == false)
-            {
-                Directory.CreateDirectory(strFolderPath);
-            }
+            strFolderPath = Path.Combine(allUserDataPath, strCompany, strProductName);
 
             // The class tag comes from the argument, not from Variables.nameCurrentClass.
             log = DateTime.Now.Minute.ToString().PadLeft(2,'0') + ":" +
@@ -1393,7 +1384,9 @@ namespace Global
 
             try
             {
-                FileStream fileStream = File.Open(strFolderPath + "\\log.txt", FileMode.Append);
+                // A folder that can't be created switches logging off like a failed write.
+                Directory.CreateDirectory(strFolderPath);
+                FileStream fileStream = File.Open(Path.Combine(strFolderPath, "log.txt"), FileMode.Append);
                 StreamWriter logWriter = new StreamWriter(fileStream);
 
                 Console.WriteLine(log);
@@ -1423,8 +1416,8 @@ namespace Global
             string strFolderPath;
             string logPath;
 
-            strFolderPath = allUserDataPath + "\\" + strCompany + "\\" + strProductName;
-            logPath = strFolderPath + "\\log.txt";
+            strFolderPath = Path.Combine(allUserDataPath, strCompany, strProductName);
+            logPath = Path.Combine(strFolderPath, "log.txt");
 
             if (File.Exists(logPath))
             {
@@ -1441,7 +1434,7 @@ namespace Global
                 {
                     fileDateTime = fInfo.LastWriteTime;
                     extendName = fileDateTime.ToString("yyyyMMddhhmmss");
-                    extendName = strFolderPath + "\\" + extendName + ".bak";
+                    extendName = Path.Combine(strFolderPath, extendName + ".bak");
 
                     try
                     {
@@ -1454,13 +1447,10 @@ namespace Global
                 }
             }
 
-            if (Directory.Exists(strFolderPath) == false)
-            {
-                Directory.CreateDirectory(strFolderPath);
-            }
-
             try
             {
+                // A folder that can't be created switches logging off like a failed write.
+                Directory.CreateDirectory(strFolderPath);
                 // The leading newline puts a blank line before each timestamped entry. The
                 // timestamp uses DateTime's current-culture ToString.
                 log = "\n" + timestamp + "  " + log;

@@ -170,8 +170,16 @@ namespace Global
         public static List<string> curveNameList;
         public static bool isGraphicArchived = true;
         public static bool isDataArchived = true;
-        public static string archiveFolder_Data = @"C:\Spdat\Data";
-        public static string archiveFolder_Source = @"C:\Spdat\Source";
+        /// <summary>
+        /// C:\Spdat on Windows; under Mono, where a drive letter can't be used, Spdat in the user's
+        /// home. Every path below it is joined with Path.Combine.
+        /// </summary>
+        public static string archiveFolder_Root = Environment.OSVersion.Platform == PlatformID.Unix
+            ? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Spdat") : @"C:\Spdat";
+        public static string archiveFolder_Data = System.IO.Path.Combine(archiveFolder_Root, "Data");
+        public static string archiveFolder_Source = System.IO.Path.Combine(archiveFolder_Root, "Source");
+        public static string archiveFolder_Out = System.IO.Path.Combine(archiveFolder_Root, "Out");
+        public static string archiveFolder_Procedure = System.IO.Path.Combine(archiveFolder_Root, "Procedure");
         public static bool isDyeChanged = false;
         public static int currentRowCount = 0;
         public static int currentRowIndex = 0;

@@ -386,14 +386,14 @@ namespace Q6000
             dtpBegin.MaxDate = dtpEnd.Value;
             dtpEnd.MinDate = dtpBegin.Value;
 
-            dicName = "c:\\Spdat\\Data\\";
+            dicName = Variables.archiveFolder_Data;
             chkDicName = string.Empty;
 
             subDirs = Directory.GetDirectories(dicName);
 
             foreach (string s in subDirs)
             {
-                chkDicName = s.Substring(dicName.Length);
+                chkDicName = Path.GetFileName(s);
 
 
                 // The folder named after this instrument's serial number is marked and moved to
@@ -593,7 +593,7 @@ namespace Q6000
 
             gridList_FileNames.Rows.Clear();
 
-            string location = "c:\\Spdat\\Data\\" + cboUSB_List.Text + "\\";
+            string location = Path.Combine(Variables.archiveFolder_Data, cboUSB_List.Text);
             int idx;
 
             // The " (Current)" suffix added in the Load handler must be stripped to get the real
@@ -711,7 +711,7 @@ namespace Q6000
                     }
                 case 7:
                     {
-                        return ".loway";
+                        return ".lowry";
                     }
                 case 8:
                     {

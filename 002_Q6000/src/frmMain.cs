@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Global;
@@ -21,6 +23,68 @@ namespace Q6000
             this.Text = Variables.strModelName + " " + Variables.strModelNumber + Variables.strTestMode;
             lblSystem.Text = "Model: " + Variables.controlParameter.SystemModelName + " " + Variables.controlParameter.SystemModelNumber
                 + "    Serial Number: " + Variables.controlParameter.SystemSerialNumber;
+
+            System_Initialize();
+        }
+
+        /// <summary>
+        /// The shared state that every screen expects before its first Blank.
+        /// </summary>
+        private void System_Initialize()
+        {
+            Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+            Functions.LOG(Variables.nameCurrentMethod);
+
+            Functions.Apply_Control_Parameters();
+            Variables.tempDataMeasure = new double[Variables.DataSize];
+            Variables.tempDataAbsorbance = new double[Variables.DataSize];
+            Variables.curveNameList = new System.Collections.Generic.List<string>();
+            Variables.engineerData.usbSerialNumber = Variables.wrapper.getSerialNumber(0);
+            Variables.myGPIO.Reset(Variables.GPIO_RESET_INITIAL);
+
+            // The folders and data files shipped beside the program (dyes, reference curves,
+            // sample procedure, settings) are put under the data root where they are missing.
+            string shipped = Path.Combine(Application.StartupPath, "Spdat");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(Variables.archiveFolder_Root, file.Substring(shipped.Length + 1));
+                if (!File.Exists(target))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target);
+                }
+            }
+
+            Directory.CreateDirectory(Variables.archiveFolder_Data);
+
+            // Dyes.txt: one dye a line, "name, wave, extinction, correction 260, correction 280".
+            int i = 0;
+            foreach (string line in File.ReadAllLines(Path.Combine(Variables.archiveFolder_Source, "Dyes.txt")))
+            {
+                string[] item = line.Split(',');
+                Variables.strDyeArray[i].name = item[0].Trim();
+                Variables.strDyeArray[i].wave = Convert.ToInt32(item[1], System.Globalization.CultureInfo.InvariantCulture);
+                Variables.strDyeArray[i].extinction = Convert.ToInt64(item[2], System.Globalization.CultureInfo.InvariantCulture);
+                Variables.strDyeArray[i].correction260 = Convert.ToSingle(item[3], System.Globalization.CultureInfo.InvariantCulture);
+                Variables.strDyeArray[i].correction280 = Convert.ToSingle(item[4], System.Globalization.CultureInfo.InvariantCulture);
+                i++;
+            }
+
+            // A demo unit keeps its count of measurements under HKCU\Software\<model name>, in a
+            // value named by the USB serial (RegKey_Update writes it), and writes its used-up
+            // allowance back to the EEPROM.
+            if (Variables.isDemoSystem)
+            {
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + Variables.controlParameter.SystemModelName);
+                Variables.numberMeasurementsPreformed = Convert.ToInt32(key.GetValue(Variables.engineerData.usbSerialNumber, 0));
+                key.Close();
+            }
+            Variables.bgwUsbUpdate.DoWork += delegate(object ss, DoWorkEventArgs ee)
+            {
+                Variables.memoryUSB[69] = Convert.ToDouble(Variables.numberMeasurementsAllowed);
+                Variables.wrapper.getFeatureControllerIrradianceCalibrationFactor(0).setIrradianceCalibrationFactors(Variables.memoryUSB);
+                Variables.isUsbUpdateCompleted = true;
+            };
         }
 
         void btnScreen_Click(object sender, EventArgs e)
