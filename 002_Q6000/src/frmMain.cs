@@ -44,7 +44,7 @@ namespace Q6000
 
             // The folders and data files shipped beside the program (dyes, reference curves,
             // sample procedure, settings) are put under the data root where they are missing.
-            string shipped = Path.Combine(Application.StartupPath, "Spdat");
+            string shipped = Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "Spdat");
             foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(Variables.archiveFolder_Root, file.Substring(shipped.Length + 1));
