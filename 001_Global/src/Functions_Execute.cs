@@ -2320,7 +2320,7 @@ namespace Global
                 }
             }
 
-            string outputPath = "C:\\Spdat\\Out\\" + Variables.controlParameter.SystemSerialNumber;
+            string outputPath = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
 
             // If folder doesn't exist, creat it!
             if (!Directory.Exists(outputPath))
@@ -2330,7 +2330,7 @@ namespace Global
 
             // FileMode.CreateNew below throws if a file with this name already exists. That case
             // ends in the catch, which only logs it.
-            outputPath = outputPath + "\\" + master.Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv";
+            outputPath = Path.Combine(outputPath, master.Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv");
 
             try
             {
