@@ -219,7 +219,7 @@ namespace Q6000
             Variables.wrapper.setCorrectForElectricalDark(0, 1);
             Variables.wrapper.setCorrectForDetectorNonlinearity(0, 1);
 
-            String sampleKSP = @"C:\Spdat\Procedure\Classic\Sample Procedure.ksp";
+            String sampleKSP = Path.Combine(Variables.archiveFolder_Procedure, "Classic", "Sample Procedure.ksp");
             if (File.Exists(sampleKSP))
             {
                 FileStream fs = new FileStream(sampleKSP, System.IO.FileMode.Open);
@@ -693,7 +693,7 @@ namespace Q6000
             o.Title = "Select a Kinetics File";
             o.RestoreDirectory = true;
             o.FilterIndex = 1;
-            o.InitialDirectory = Variables.kspPath;
+            o.InitialDirectory = Variables.archiveFolder_Procedure;
             o.DefaultExt = "ksp";
 
             if (o.ShowDialog() == DialogResult.OK)
@@ -725,6 +725,90 @@ namespace Q6000
             }
         }
 
+        //++
+        // Export the procedure name, the records and the vector table to Excel, or to a
+        // comma-separated text file when Excel can't be started.
+        //--
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+            Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+            if (m_numberRecords == 0) return;
+
+            this.Enabled = false;
+            // Row 0 holds the procedure name, row 1 the headers of the records, then one row per
+            // record (time, then the absorbance at each monitored wavelength), an empty row, and
+            // the vector table with its headers.
+            int cols = Math.Max(m_waveList.Count + 1, gridVector.Columns.Count);
+            int rows = m_numberRecords + 4 + m_Vector.Count;
+            object[,] dataForExport = new object[rows, cols];
+            Variables.dataForExport = dataForExport;
+
+            dataForExport[0, 0] = Variables.kineticsProcedure.name;
+            dataForExport[1, 0] = "Time(" + Variables.kineticsProcedure.timeInterval.ToString() + ")";
+            for (int j = 0; j < m_waveList.Count; j++)
+                dataForExport[1, j + 1] = m_waveList[j] + " nm";
+            for (int record = 1; record <= m_numberRecords; record++)
+            {
+                dataForExport[record + 1, 0] = m_scanInterval[record];
+                for (int j = 0; j < m_waveList.Count; j++)
+                    dataForExport[record + 1, j + 1] = m_Absorbance[record, Functions.WavelengthToPixel(m_waveList[j])];
+            }
+            int first = m_numberRecords + 3;
+            for (int j = 0; j < gridVector.Columns.Count; j++)
+            {
+                dataForExport[first, j] = gridVector.Columns[j].HeaderText;
+                // Vectors fill the grid rows from the top.
+                for (int i = 0; i < m_Vector.Count; i++)
+                    dataForExport[first + 1 + i, j] = gridVector.Rows[i].Cells[j].Value;
+            }
+
+            string saveFile = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
+            if (!Directory.Exists(saveFile))
+            {
+                Directory.CreateDirectory(saveFile);
+            }
+            saveFile = Path.Combine(saveFile, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss"));
+
+            try
+            {
+                Excel.Application objExcel = new Excel.Application();
+                Excel.Workbook objWorkbook = objExcel.Workbooks.Add(Missing.Value);
+                for (int i = 0; i < rows; i++)
+                    for (int j = 0; j < cols; j++)
+                        objExcel.Cells[i + 1, j + 1] = dataForExport[i, j];
+                objExcel.Visible = true;
+                objWorkbook.SaveAs(saveFile + ".xls", Excel.XlFileFormat.xlWorkbookNormal, Missing.Value, Missing.Value, false,
+                    false, Excel.XlSaveAsAccessMode.xlShared, false, false, Missing.Value, Missing.Value, Missing.Value);
+                Functions.LOG(Variables.nameCurrentMethod, saveFile + ".xls");
+            }
+            catch (Exception ex)
+            {
+                Functions.LOG(Variables.nameCurrentMethod, ex.Message + "\n\r" + ex.StackTrace);
+                try
+                {
+                    // CreateNew throws if a file of that name already exists; the catch only logs it.
+                    StreamWriter sw = new StreamWriter(File.Open(saveFile + ".txt", FileMode.CreateNew));
+                    for (int i = 0; i < rows; i++)
+                    {
+                        string stringText = string.Empty;
+                        for (int j = 0; j < cols; j++)
+                            stringText += Convert.ToString(dataForExport[i, j]) + ",";
+                        sw.WriteLine(stringText);
+                    }
+                    sw.Close();
+                    Functions.LOG(Variables.nameCurrentMethod, saveFile + ".txt");
+                    Process.Start("notepad.exe", "\"" + saveFile + ".txt\"");
+                }
+                catch (Exception exText)
+                {
+                    Functions.LOG(Variables.nameCurrentMethod, exText.Message + "\n\r" + exText.StackTrace);
+                }
+            }
+
+            Variables.isDataArchived = true;
+            this.Enabled = true;
+        }
+
         private void btnSaveGraphic_Click(object sender, EventArgs e)
         {
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
@@ -741,15 +825,14 @@ namespace Q6000
 
             System.Windows.Forms.Clipboard.SetDataObject(b, true);
 
-            pathName = @"C:\Spdat\Out\" + Variables.controlParameter.SystemSerialNumber;
+            pathName = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(pathName))
             {
                 Directory.CreateDirectory(pathName);
             }
-            pathName += "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+            pathName = Path.Combine(pathName, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             b.Save(pathName, ImageFormat.Png);
-            // Opens the PNG with its associated program, passing "mspaint.exe" as the argument.
-            Process.Start(pathName, "mspaint.exe");
+            Process.Start("mspaint.exe", "\"" + pathName + "\"");
 
             b.Dispose();
             g.Dispose();
@@ -1021,8 +1104,9 @@ namespace Q6000
                 }
                 defaultFileName = Microsoft.VisualBasic.Interaction.InputBox("This will export the kinetics data for the selected wavelength (" + nmcWave_Exported.Value.ToString() + "). \r" + "\r" + "\rPlease entry a file name.", "File Name", defaultFileName, 420, 260);
                 if (defaultFileName.Trim() == string.Empty) return;
-                csvPath = @"C:\Spdat\Out\" + defaultFileName + ".csv";
+                csvPath = Path.Combine(Variables.archiveFolder_Out, defaultFileName + ".csv");
             } while (File.Exists(csvPath) == true);
+            Directory.CreateDirectory(Variables.archiveFolder_Out);
 
             try
             {
@@ -1273,6 +1357,7 @@ namespace Q6000
             dlg.ShowDialog();
 
             if (!Variables.isModified_CKSP) return;
+            this.txtProcedure.Text = Path.GetFileNameWithoutExtension(Variables.kspPath_Current);
             Get_ScanDuration();
             Update_Coordinate_System("Both");
             formInitialization();
@@ -2153,9 +2238,8 @@ namespace Q6000
 
             for (int i = 0; i < m_Vector.Count; i++)
             {
-                // Leaves the whole loop, not just this vector, once a vector starts beyond the
-                // records taken so far.
-                if (m_numberRecords <= m_Vector[i]._indexTime1) return;      // Down range
+                // A vector that starts beyond the records taken so far is skipped for now.
+                if (m_numberRecords <= m_Vector[i]._indexTime1) continue;      // Down range
 
                 int wavelength = m_Vector[i]._wavelength;
                 // Combo index k maps to record k + 1. While the run has not reached Time 2, the
@@ -2186,7 +2270,7 @@ namespace Q6000
                 }
                 // Row i is taken to belong to m_Vector[i]. Vectors fill grid rows from the top in
                 // the order they were added.
-                gridVector.Rows[i].Cells[4].Value = Variables.regressionIntercept.ToString("0.00000");
+                gridVector.Rows[i].Cells[4].Value = Variables.regressionSlope.ToString("0.00000");
                 gridVector.Rows[i].Cells[5].Value = Variables.regressionCoefficient.ToString("0.00000");
 
                 int n = m_waveMonitor.IndexOf(m_Vector[i]._wavelength) + 1;        
