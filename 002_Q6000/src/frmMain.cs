@@ -137,6 +137,9 @@ namespace Q6000
                 case "About":
                     Variables.frmMyForm = new frmAbout();
                     break;
+                case "Kinetics":
+                    Variables.frmMyForm = new frmKinetics();
+                    break;
             }
             Variables.frmMyForm.Show();
             this.Hide();
@@ -178,6 +181,7 @@ namespace Q6000
             this.btnHistory = new System.Windows.Forms.Button();
             this.btnLightIntegration = new System.Windows.Forms.Button();
             this.btnAbout = new System.Windows.Forms.Button();
+            this.btnKinetics = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // lblSystem
@@ -309,11 +313,21 @@ namespace Q6000
             this.btnAbout.Text = "About";
             this.btnAbout.Click += new System.EventHandler(this.btnScreen_Click);
             // 
+            // btnKinetics
+            // 
+            this.btnKinetics.Font = new System.Drawing.Font("Arial", 10F);
+            this.btnKinetics.Location = new System.Drawing.Point(12, 240);
+            this.btnKinetics.Name = "btnKinetics";
+            this.btnKinetics.Size = new System.Drawing.Size(160, 40);
+            this.btnKinetics.TabIndex = 13;
+            this.btnKinetics.Text = "Kinetics";
+            this.btnKinetics.Click += new System.EventHandler(this.btnScreen_Click);
+            // 
             // frmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(524, 250);
+            this.ClientSize = new System.Drawing.Size(524, 300);
             this.Controls.Add(this.lblSystem);
             this.Controls.Add(this.btnNucleicAcid);
             this.Controls.Add(this.btnUV_VIS);
@@ -327,6 +341,7 @@ namespace Q6000
             this.Controls.Add(this.btnHistory);
             this.Controls.Add(this.btnLightIntegration);
             this.Controls.Add(this.btnAbout);
+            this.Controls.Add(this.btnKinetics);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "frmMain";
@@ -352,5 +367,6 @@ namespace Q6000
         private System.Windows.Forms.Button btnHistory;
         private System.Windows.Forms.Button btnLightIntegration;
         private System.Windows.Forms.Button btnAbout;
+        private System.Windows.Forms.Button btnKinetics;
     }
 }
