@@ -906,13 +906,13 @@ namespace Global
 
                     #region Light Instensity
                     case "Light Instensity":
-                        // Light values are scaled by 1000, truncated by the cast and left-padded
-                        // to five digits. B = 1.5 and C = 0.25 give "01500" + "00250" =
-                        // "0150000250".
-                        temper = (long)(Convert.ToSingle(sheet.get_Range(strB, strB).Value2) * 1000);
+                        // Light values are the integration times in us as Report_Create writes
+                        // them, truncated by the cast and left-padded to five digits, as About
+                        // shows them. B = 1500 and C = 250 give "01500" + "00250" = "0150000250".
+                        temper = (long)(Convert.ToSingle(sheet.get_Range(strB, strB).Value2));
                         strA = temper.ToString().PadLeft(5, '0');
 
-                        temper = (long)(Convert.ToSingle(sheet.get_Range(strC, strC).Value2) * 1000);
+                        temper = (long)(Convert.ToSingle(sheet.get_Range(strC, strC).Value2));
                         strB = temper.ToString().PadLeft(5, '0');
 
                         // This row must come before the "CCE" row, which prefixes this value with

@@ -1200,7 +1200,7 @@ namespace Q6000
 					if (m_reportDataAvailible == "111" | (Convert.ToBoolean(m_reportDataAvailible == "101") & !Global.Variables.controlParameter.isAutoDetectMode))
 						m_reportFile = string.Empty;
 				}
-				m_reportPath = m_reportPath + "\\" + sFileName;
+				m_reportPath = Path.Combine(m_reportPath, sFileName);
 			}
 
 			Engineer_FunctionStatus();
@@ -1561,7 +1561,7 @@ namespace Q6000
 
 			int x = this.gridRecord.Columns.Count;
 			int y = m_numberRecords + 1;
-			string strDirectory = "C:\\Spdat\\Out\\" + Variables.controlParameter.SystemSerialNumber;
+			string strDirectory = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
 			Variables.dataForExport = new object[y, x];
 
 			for (int i = 0; i <= x - 1; i++) {
@@ -1578,8 +1578,8 @@ namespace Q6000
 				System.IO.Directory.CreateDirectory(strDirectory);
 			}
 
-			string strFilePath = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
-			string strAppPath = strFilePath + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
+			string strFilePath = Path.Combine(Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
+			string strAppPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 			bool isExported = false;
 
 			try {
@@ -1609,9 +1609,8 @@ namespace Q6000
 				return;
 			}
 
-			strFilePath = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
-			strAppPath = strFilePath + "\\";
-			strAppPath += this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
+			strFilePath = Path.Combine(Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
+			strAppPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
 			try
 			{
@@ -1652,13 +1651,13 @@ namespace Q6000
 			Clipboard.SetDataObject(objImage, true);
 		
 
-			sPath = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+			sPath = Path.Combine(Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 
 			if (!System.IO.Directory.Exists(sPath)) {
 				System.IO.Directory.CreateDirectory(sPath);
 			}
 
-			sPath = sPath + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+			sPath = Path.Combine(sPath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
 			objImage.Save(sPath, System.Drawing.Imaging.ImageFormat.Png);
 			Process.Start("mspaint.exe", "\"" + sPath + "\"");
 			objImage.Dispose();

@@ -127,7 +127,7 @@ namespace Q6000
             // the scale fields, and Draw_StanderdCuver reuses those fields, so each reference
             // curve must be drawn right after its own background.
             Background_Image_Blank360 = BGW_LightIntegration(pic360, 90000);
-            string strMyPath = @"C:\Spdat\Source\StandardLow.cs.dat";
+            string strMyPath = Path.Combine(Variables.archiveFolder_Source, "StandardLow.cs.dat");
             Functions.Deserialize_StandardCurve(ref m_standard360, strMyPath);
             Background_Image_StandardCurve360 =
                 new System.Drawing.Bitmap(Background_Image_Blank360);
@@ -139,7 +139,7 @@ namespace Q6000
             Variables.myWindow.MaxWave = 850;
             Variables.myWindow.MinWave = 200;
             Background_Image_Blank850 = BGW_LightIntegration(pic850, 90000);
-            strMyPath = @"C:\Spdat\Source\StandardFull.cs.dat";
+            strMyPath = Path.Combine(Variables.archiveFolder_Source, "StandardFull.cs.dat");
             Functions.Deserialize_StandardCurve(ref m_standard850, strMyPath);
             Background_Image_StandardCurve850 =
                 new System.Drawing.Bitmap(Background_Image_Blank850);
@@ -455,17 +455,16 @@ namespace Q6000
             // Passing true keeps the image on the clipboard after the application exits.
             Clipboard.SetDataObject(bmp, true);
 
-            string strPath = "C:\\Spdat\\Out\\"
-                                  + Variables.controlParameter.SystemSerialNumber;
+            string strPath = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
             if (!System.IO.Directory.Exists(strPath))
             {
                 System.IO.Directory.CreateDirectory(strPath);
             }
 
-            strPath += ("\\" + this.Text + "_"
+            strPath = Path.Combine(strPath, this.Text + "_"
                     + DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             bmp.Save(strPath, System.Drawing.Imaging.ImageFormat.Png);
-            System.Diagnostics.Process.Start(strPath, "mspaint.exe");
+            System.Diagnostics.Process.Start("mspaint.exe", "\"" + strPath + "\"");
 
             bmp.Dispose();
             graph.Dispose();
@@ -508,14 +507,13 @@ namespace Q6000
                 }
             }
             //=============
-            string strPath = "C:\\Spdat\\Out\\"
-                                + Variables.controlParameter.SystemSerialNumber;
+            string strPath = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
 
             if (!System.IO.Directory.Exists(strPath))
             {
                 System.IO.Directory.CreateDirectory(strPath);
             }
-            strPath += ("\\" + this.Text + "_"
+            strPath = Path.Combine(strPath, this.Text + "_"
                         + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 
             try
@@ -563,11 +561,10 @@ namespace Q6000
                                                            "\n\r" + objException.StackTrace);
 
                 //----------------
-                strPath = "C:\\Spdat\\Out\\"
-                                + Variables.controlParameter.SystemSerialNumber;
+                strPath = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
 
                 // テキストファイルへの出力用のFileStreamを作成する
-                strPath += ("\\" + this.Text + "_"
+                strPath = Path.Combine(strPath, this.Text + "_"
                         + DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
                 try
                 {

@@ -70,6 +70,14 @@ namespace Q6000
                 i++;
             }
 
+            // SystemInfo.txt: "report folder under the data root, acceptable standard deviation of
+            // 0.5 mm, 0.25 mm, 0.05 mm".
+            string[] info = File.ReadAllText(Path.Combine(Variables.archiveFolder_Source, "SystemInfo.txt")).Split(',');
+            Variables.mySystemInfo.Location = Path.Combine(Variables.archiveFolder_Root, info[0].Trim());
+            Variables.mySystemInfo.SpecValue.acceptableStdDev05mm = Convert.ToSingle(info[1], System.Globalization.CultureInfo.InvariantCulture);
+            Variables.mySystemInfo.SpecValue.acceptableStdDev02mm = Convert.ToSingle(info[2], System.Globalization.CultureInfo.InvariantCulture);
+            Variables.mySystemInfo.SpecValue.acceptableStdDev005mm = Convert.ToSingle(info[3], System.Globalization.CultureInfo.InvariantCulture);
+
             // A demo unit keeps its count of measurements under HKCU\Software\<model name>, in a
             // value named by the USB serial (RegKey_Update writes it), and writes its used-up
             // allowance back to the EEPROM.
@@ -131,6 +139,9 @@ namespace Q6000
                 case "History":
                     Variables.frmMyForm = new formHistoryCurves();
                     break;
+                case "Diagnostics":
+                    Variables.frmMyForm = new formDiagnostics();
+                    break;
                 case "Light Integration":
                     Variables.frmMyForm = new frmLightIntegration();
                     break;
@@ -178,6 +189,7 @@ namespace Q6000
             this.btnHistory = new System.Windows.Forms.Button();
             this.btnLightIntegration = new System.Windows.Forms.Button();
             this.btnAbout = new System.Windows.Forms.Button();
+            this.btnDiagnostics = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // lblSystem
@@ -309,11 +321,21 @@ namespace Q6000
             this.btnAbout.Text = "About";
             this.btnAbout.Click += new System.EventHandler(this.btnScreen_Click);
             // 
+            // btnDiagnostics
+            // 
+            this.btnDiagnostics.Font = new System.Drawing.Font("Arial", 10F);
+            this.btnDiagnostics.Location = new System.Drawing.Point(12, 240);
+            this.btnDiagnostics.Name = "btnDiagnostics";
+            this.btnDiagnostics.Size = new System.Drawing.Size(160, 40);
+            this.btnDiagnostics.TabIndex = 13;
+            this.btnDiagnostics.Text = "Diagnostics";
+            this.btnDiagnostics.Click += new System.EventHandler(this.btnScreen_Click);
+            // 
             // frmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(524, 250);
+            this.ClientSize = new System.Drawing.Size(524, 300);
             this.Controls.Add(this.lblSystem);
             this.Controls.Add(this.btnNucleicAcid);
             this.Controls.Add(this.btnUV_VIS);
@@ -327,6 +349,7 @@ namespace Q6000
             this.Controls.Add(this.btnHistory);
             this.Controls.Add(this.btnLightIntegration);
             this.Controls.Add(this.btnAbout);
+            this.Controls.Add(this.btnDiagnostics);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "frmMain";
@@ -352,5 +375,6 @@ namespace Q6000
         private System.Windows.Forms.Button btnHistory;
         private System.Windows.Forms.Button btnLightIntegration;
         private System.Windows.Forms.Button btnAbout;
+        private System.Windows.Forms.Button btnDiagnostics;
     }
 }
