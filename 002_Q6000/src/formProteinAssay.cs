@@ -636,6 +636,7 @@ namespace Q6000
             this.Column4,
             this.Column5});
             this.gridStandards.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridStandards.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             this.gridStandards.Location = new System.Drawing.Point(3, 17);
             this.gridStandards.Name = "gridStandards";
             this.gridStandards.RowHeadersVisible = false;
@@ -1105,15 +1106,15 @@ namespace Q6000
             // comparisons must stay ahead of that append.
             if ("Protein BCA Assay" == this.Text)
             {
-                m_fileExtension = ".bca";
+                m_fileExtension = "6.bca";
             }
             else if ("Protein Bradford Assay" == this.Text)
             {
-                m_fileExtension = ".bradford";
+                m_fileExtension = "6.bradford";
             }
             else if ("Protein Lowry Assay" == this.Text)
             {
-                m_fileExtension = ".lowry";
+                m_fileExtension = "6.lowry";
             }
             this.Text += Global.Variables.strTestMode;
             Global.Variables.fileExtension = m_fileExtension;
@@ -1747,12 +1748,12 @@ namespace Q6000
                 }
             }
 
-            string savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            string savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(savingFolder))
             {
                 Directory.CreateDirectory(savingFolder);
             }
-            string saveFile = savingFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
+            string saveFile = Path.Combine(savingFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 
             try
             {
@@ -1787,9 +1788,9 @@ namespace Q6000
                 Global.Functions.LOG(Global.Variables.nameCurrentMethod, ex.Message + "\n\r" + ex.StackTrace);
             }
 
-            savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             string savedFolder = savingFolder;
-            saveFile = savedFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
+            saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
             try
             {
@@ -1839,16 +1840,16 @@ namespace Q6000
             // the form is captured as well.
             graphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, System.Drawing.CopyPixelOperation.SourceCopy);
             System.Windows.Forms.Clipboard.SetDataObject(MyImage, true);
-            savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(savingFolder))
             {
                 Directory.CreateDirectory(savingFolder);
             }
 
             string savedFolder = savingFolder;
-            string saveFile = savedFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+            string saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             MyImage.Save(saveFile, ImageFormat.Png);
-            System.Diagnostics.Process.Start(saveFile, "mspaint.exe");
+            System.Diagnostics.Process.Start("mspaint.exe", "\"" + saveFile + "\"");
 
             MyImage.Dispose();
             graphics.Dispose();

@@ -431,14 +431,14 @@ namespace Q6000
 				return;
 			}
 
-			string fileName = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+			string fileName = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 
 			if (!(System.IO.Directory.Exists(fileName)))
 			{
 				System.IO.Directory.CreateDirectory(fileName);
 			}
 
-			fileName += "\\" + Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
+			fileName = Path.Combine(fileName, Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 
 			try
 			{
@@ -500,9 +500,9 @@ namespace Q6000
 
 			//' ' Save as text>>>>>>>>>>>>>>>>>>>>>>>>
 
-			fileName = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+			fileName = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 			string fileName1 = fileName;
-			fileName = fileName1 + "\\" + Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
+			fileName = Path.Combine(fileName1, Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
 			try
 			{
