@@ -2176,13 +2176,13 @@ namespace Q6000
                 {
                     for (int i = 0; i <= 7; i++)
                     {
-                        int j = 0;
+                        int j = 1;
                         while (Global.Variables.regression_OpticalDensity[i, j] != 0)
                         {
                             j++;
                             if (j > 5)  break;
                         }
-                        gridStandards.Rows[i].Cells[2].Value = j;
+                        gridStandards.Rows[i].Cells[2].Value = j - 1;
                         if (Global.Variables.regression_OpticalDensity[i, 0] == 0)
                         {
                             gridStandards.Rows[i].Cells[3].Value = 0;
@@ -2224,13 +2224,13 @@ namespace Q6000
                             gridStandards.Rows[ i].DefaultCellStyle.BackColor = System.Drawing.Color.White;
                         }
                     }
-                    int j = 0;
+                    int j = 1;
                     while (Global.Variables.regression_OpticalDensity[8, j] != 0)
                     {
                         j++;
                         if (j > 5) break;
                     }
-                    gridStandards.Rows[8].Cells[2].Value = j;
+                    gridStandards.Rows[8].Cells[2].Value = j - 1;
                 }
 
                 // Measure is allowed only if the current row's average is not flagged as excluded.
@@ -2570,7 +2570,7 @@ namespace Q6000
                 return;
             }
 
-            if ((Convert.ToInt32(gridStandards.Rows[e.RowIndex].Cells[1].Value) != 0)
+            if ((Convert.ToDouble(gridStandards.Rows[e.RowIndex].Cells[1].Value) != 0)
                  || (Convert.ToInt32(gridStandards.Rows[e.RowIndex].Cells[2].Value) != 0))
             {
                 btnDeleteSelected.Enabled = true;
@@ -2766,7 +2766,7 @@ namespace Q6000
                                 // 0.750, every non-zero standard is lowered by 0.050.
                                 if (Global.Variables.regression_Concentration[i] == Global.Variables.regression_Concentration[8])
                                 {
-                                    double diffValue = regressionOD[i, 0] - regressionOD[8, 0];
+                                    double diffValue = regressionOD[i, 0] - Global.Variables.regression_OpticalDensity[8, 0];
                                     
                                     for (int j = 0; j <= 7; j++)
                                     {

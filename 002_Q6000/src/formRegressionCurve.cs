@@ -342,7 +342,7 @@ namespace Q6000
 					// '''useArchivedCurve Start>>>>>>>>>>>>>>>>
 
 					int m;
-					// In archived mode the readings live in row 9, whatever grid row is selected.
+					// In archived mode the readings live in row 8, whatever grid row is selected.
 					// Adjust_Standard then rescales all standards from the new calibration
 					// average.
 					m = ct - 3;
@@ -350,9 +350,9 @@ namespace Q6000
 					{
 						do
 						{
-							Global.Variables.regression_availableOD[9, m] = Global.Variables.regression_availableOD[9, m + 1];
-							Global.Variables.regression_OpticalDensity[9, m] = Global.Variables.regression_OpticalDensity[9, m + 1];
-							gridAbaorbance.Rows[rs].Cells[m + 3].Value = Global.Variables.regression_availableOD[9, m];
+							Global.Variables.regression_availableOD[8, m] = Global.Variables.regression_availableOD[8, m + 1];
+							Global.Variables.regression_OpticalDensity[8, m] = Global.Variables.regression_OpticalDensity[8, m + 1];
+							gridAbaorbance.Rows[rs].Cells[m + 3].Value = Global.Variables.regression_OpticalDensity[8, m];
 
 							if ((gridAbaorbance.Rows[rs].Cells[m + 3].Value.ToString() == "0"))
 							{
@@ -368,8 +368,8 @@ namespace Q6000
 						m = 5;
 					}
 
-					Global.Variables.regression_availableOD[9, m] = 0;
-					Global.Variables.regression_OpticalDensity[9, m] = 0;
+					Global.Variables.regression_availableOD[8, m] = 0;
+					Global.Variables.regression_OpticalDensity[8, m] = 0;
 					gridAbaorbance.Rows[rs].Cells[m + 3].Value = "";
 
 					Adjust_Standard();
@@ -584,14 +584,14 @@ namespace Q6000
 							// Restoring the calibration row rescales the standards from the
 							// calibration average before the row's own average cell is rewritten.
 							Adjust_Standard();
-							gridAbaorbance.Rows[8].Cells[3].Value = Global.Variables.regression_OpticalDensity[9, 0].ToString("0.000");
-							Global.Variables.regression_availableOD[9, 0] = 0;
+							gridAbaorbance.Rows[8].Cells[3].Value = Global.Variables.regression_OpticalDensity[8, 0].ToString("0.000");
+							Global.Variables.regression_availableOD[8, 0] = 0;
 							btnIgnoreSelected.Text = "Ignore";
 						}
 						else
 						{
 							gridAbaorbance.Rows[8].Cells[3].Value = "0";
-							Global.Variables.regression_availableOD[9, 0] = 1;
+							Global.Variables.regression_availableOD[8, 0] = 1;
 							btnIgnoreSelected.Text = "Restore";
 						}
 
@@ -636,14 +636,14 @@ namespace Q6000
 					{
 						if ((btnIgnoreSelected.Text == "Restore"))
 						{
-							gridAbaorbance.Rows[8].Cells[ct].Value = Global.Variables.regression_OpticalDensity[9,ct - 3].ToString("0.000");
-							Global.Variables.regression_availableOD[9,ct - 3] = 0;
+							gridAbaorbance.Rows[8].Cells[ct].Value = Global.Variables.regression_OpticalDensity[8,ct - 3].ToString("0.000");
+							Global.Variables.regression_availableOD[8,ct - 3] = 0;
 							btnIgnoreSelected.Text = "Ignore";
 						}
 						else
 						{
 							gridAbaorbance.Rows[8].Cells[ct].Value = "0";
-							Global.Variables.regression_availableOD[9,ct - 3] = 1;
+							Global.Variables.regression_availableOD[8,ct - 3] = 1;
 							btnIgnoreSelected.Text = "Restore";
 						}
 					}
@@ -1194,7 +1194,7 @@ namespace Q6000
 		/// <summary>
 		/// Averages the readings in slots 1 to 5 of a standard, skipping ignored ones (flag 1). A
 		/// zero reading marks the end of the list, so the scan stops there. In archived mode it
-		/// always reads the calibration readings in row 9 and does not use iRow. For example,
+		/// always reads the calibration readings in row 8 and does not use iRow. For example,
 		/// readings 0.2, 0.4 and 0.6 with the 0.4 ignored give (0.2 + 0.6) / 2 = 0.4. If no reading
 		/// counts, it returns 0, and callers take 0 to mean the standard has no usable average.
 		/// </summary>
@@ -1209,13 +1209,13 @@ namespace Q6000
 			{
 				for (int i = 1; i <= 5; i++)
 				{
-					if ((Global.Variables.regression_OpticalDensity[9, i] == 0))
+					if ((Global.Variables.regression_OpticalDensity[8, i] == 0))
 					{
 						break;
 					}
-					if ((Global.Variables.regression_availableOD[9, i] == 0))
+					if ((Global.Variables.regression_availableOD[8, i] == 0))
 					{
-						dSum = dSum + Global.Variables.regression_OpticalDensity[9, i];
+						dSum = dSum + Global.Variables.regression_OpticalDensity[8, i];
 						cnt = cnt + 1;
 					}
 				}
@@ -1266,7 +1266,7 @@ namespace Q6000
 				//' 'Current standard curve>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>
 				for (i = 0; i < 8; i++)
 				{
-					if (Global.Variables.regression_Concentration[i] == Global.Variables.regression_Concentration[9])
+					if (Global.Variables.regression_Concentration[i] == Global.Variables.regression_Concentration[8])
 					{
 						break;
 					}
@@ -1586,6 +1586,7 @@ namespace Q6000
 			//
 			//gridAbaorbance
 			//
+			this.gridAbaorbance.AllowUserToAddRows = false;
 			this.gridAbaorbance.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this.gridAbaorbance.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.gridAbaorbance.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
