@@ -1101,6 +1101,7 @@ namespace Q6000
 
             Global.Variables.lightIntegrationTime = Global.Variables.controlParameter.IntegrationTime850;
             Global.Variables.opticPath = "10 mm";
+            Global.Variables.convertTo_10mm = 1;
 
             // The assay is read from the title before the test-mode suffix is appended. The
             // comparisons must stay ahead of that append.
@@ -2276,6 +2277,22 @@ namespace Q6000
             }
 
             m_indexOpticPath = cboOpticPath.SelectedIndex;
+            // The cuvette reading is scaled to 10 mm by this factor, in the order of the list.
+            switch (cboOpticPath.SelectedIndex)
+            {
+                case 0:
+                    Global.Variables.convertTo_10mm = 1;
+                    break;
+                case 1:
+                    Global.Variables.convertTo_10mm = 2;
+                    break;
+                case 2:
+                    Global.Variables.convertTo_10mm = 5;
+                    break;
+                case 3:
+                    Global.Variables.convertTo_10mm = 10;
+                    break;
+            }
             lblAbsorbance.Text = "Abs (" + Global.Variables.proteinWave.ToString() + " nm) (" + cboOpticPath.Text.Trim() + ")";
             lblAbsorbance.Left = txtAbsorbance.Left - lblAbsorbance.PreferredWidth - 10;
 
