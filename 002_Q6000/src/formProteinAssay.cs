@@ -979,7 +979,9 @@ namespace Q6000
                 return;
             }
             // formInitialization runs before the hardware reset so the demo counter includes this
-            // session's records.
+            // session's records. Standard mode is set first so that it wipes the standard curve,
+            // which sample mode keeps and the next opening would take up again.
+            optStandard.Checked = true;
             formInitialization();
             if (!Global.Variables.viewHistory)
             {
