@@ -194,8 +194,8 @@ namespace Q6000.Tests
         [Fact]
         public void Saved_curve_loads_after_reopening_and_gives_the_same_concentration()
         {
-            string std = Path.Combine(Variables.archiveFolder_Out, "curve.std");
-            string saved = Path.Combine(Variables.archiveFolder_Out, "curve_BCA.std");
+            string std = Path.Combine(Path.GetTempPath(), "curve.std");
+            string saved = Path.Combine(Path.GetTempPath(), "curve_BCA.std");
             File.Delete(saved);
             double first = 0;
             Assay("Protein BCA", f =>
