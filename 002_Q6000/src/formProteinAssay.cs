@@ -636,6 +636,7 @@ namespace Q6000
             this.Column4,
             this.Column5});
             this.gridStandards.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridStandards.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             this.gridStandards.Location = new System.Drawing.Point(3, 17);
             this.gridStandards.Name = "gridStandards";
             this.gridStandards.RowHeadersVisible = false;
@@ -978,7 +979,9 @@ namespace Q6000
                 return;
             }
             // formInitialization runs before the hardware reset so the demo counter includes this
-            // session's records.
+            // session's records. Standard mode is set first so that it wipes the standard curve,
+            // which sample mode keeps and the next opening would take up again.
+            optStandard.Checked = true;
             formInitialization();
             if (!Global.Variables.viewHistory)
             {
@@ -1100,20 +1103,21 @@ namespace Q6000
 
             Global.Variables.lightIntegrationTime = Global.Variables.controlParameter.IntegrationTime850;
             Global.Variables.opticPath = "10 mm";
+            Global.Variables.convertTo_10mm = 1;
 
             // The assay is read from the title before the test-mode suffix is appended. The
             // comparisons must stay ahead of that append.
             if ("Protein BCA Assay" == this.Text)
             {
-                m_fileExtension = ".bca";
+                m_fileExtension = "6.bca";
             }
             else if ("Protein Bradford Assay" == this.Text)
             {
-                m_fileExtension = ".bradford";
+                m_fileExtension = "6.bradford";
             }
             else if ("Protein Lowry Assay" == this.Text)
             {
-                m_fileExtension = ".lowry";
+                m_fileExtension = "6.lowry";
             }
             this.Text += Global.Variables.strTestMode;
             Global.Variables.fileExtension = m_fileExtension;
@@ -1747,12 +1751,12 @@ namespace Q6000
                 }
             }
 
-            string savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            string savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(savingFolder))
             {
                 Directory.CreateDirectory(savingFolder);
             }
-            string saveFile = savingFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
+            string saveFile = Path.Combine(savingFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 
             try
             {
@@ -1787,9 +1791,9 @@ namespace Q6000
                 Global.Functions.LOG(Global.Variables.nameCurrentMethod, ex.Message + "\n\r" + ex.StackTrace);
             }
 
-            savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             string savedFolder = savingFolder;
-            saveFile = savedFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
+            saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
             try
             {
@@ -1839,16 +1843,16 @@ namespace Q6000
             // the form is captured as well.
             graphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, System.Drawing.CopyPixelOperation.SourceCopy);
             System.Windows.Forms.Clipboard.SetDataObject(MyImage, true);
-            savingFolder = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(savingFolder))
             {
                 Directory.CreateDirectory(savingFolder);
             }
 
             string savedFolder = savingFolder;
-            string saveFile = savedFolder + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+            string saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             MyImage.Save(saveFile, ImageFormat.Png);
-            System.Diagnostics.Process.Start(saveFile, "mspaint.exe");
+            System.Diagnostics.Process.Start("mspaint.exe", "\"" + saveFile + "\"");
 
             MyImage.Dispose();
             graphics.Dispose();
@@ -2175,13 +2179,13 @@ namespace Q6000
                 {
                     for (int i = 0; i <= 7; i++)
                     {
-                        int j = 0;
+                        int j = 1;
                         while (Global.Variables.regression_OpticalDensity[i, j] != 0)
                         {
                             j++;
                             if (j > 5)  break;
                         }
-                        gridStandards.Rows[i].Cells[2].Value = j;
+                        gridStandards.Rows[i].Cells[2].Value = j - 1;
                         if (Global.Variables.regression_OpticalDensity[i, 0] == 0)
                         {
                             gridStandards.Rows[i].Cells[3].Value = 0;
@@ -2223,13 +2227,13 @@ namespace Q6000
                             gridStandards.Rows[ i].DefaultCellStyle.BackColor = System.Drawing.Color.White;
                         }
                     }
-                    int j = 0;
+                    int j = 1;
                     while (Global.Variables.regression_OpticalDensity[8, j] != 0)
                     {
                         j++;
                         if (j > 5) break;
                     }
-                    gridStandards.Rows[8].Cells[2].Value = j;
+                    gridStandards.Rows[8].Cells[2].Value = j - 1;
                 }
 
                 // Measure is allowed only if the current row's average is not flagged as excluded.
@@ -2275,6 +2279,22 @@ namespace Q6000
             }
 
             m_indexOpticPath = cboOpticPath.SelectedIndex;
+            // The cuvette reading is scaled to 10 mm by this factor, in the order of the list.
+            switch (cboOpticPath.SelectedIndex)
+            {
+                case 0:
+                    Global.Variables.convertTo_10mm = 1;
+                    break;
+                case 1:
+                    Global.Variables.convertTo_10mm = 2;
+                    break;
+                case 2:
+                    Global.Variables.convertTo_10mm = 5;
+                    break;
+                case 3:
+                    Global.Variables.convertTo_10mm = 10;
+                    break;
+            }
             lblAbsorbance.Text = "Abs (" + Global.Variables.proteinWave.ToString() + " nm) (" + cboOpticPath.Text.Trim() + ")";
             lblAbsorbance.Left = txtAbsorbance.Left - lblAbsorbance.PreferredWidth - 10;
 
@@ -2569,7 +2589,7 @@ namespace Q6000
                 return;
             }
 
-            if ((Convert.ToInt32(gridStandards.Rows[e.RowIndex].Cells[1].Value) != 0)
+            if ((Convert.ToDouble(gridStandards.Rows[e.RowIndex].Cells[1].Value) != 0)
                  || (Convert.ToInt32(gridStandards.Rows[e.RowIndex].Cells[2].Value) != 0))
             {
                 btnDeleteSelected.Enabled = true;
@@ -2765,7 +2785,7 @@ namespace Q6000
                                 // 0.750, every non-zero standard is lowered by 0.050.
                                 if (Global.Variables.regression_Concentration[i] == Global.Variables.regression_Concentration[8])
                                 {
-                                    double diffValue = regressionOD[i, 0] - regressionOD[8, 0];
+                                    double diffValue = regressionOD[i, 0] - Global.Variables.regression_OpticalDensity[8, 0];
                                     
                                     for (int j = 0; j <= 7; j++)
                                     {
