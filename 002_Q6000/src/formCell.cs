@@ -522,11 +522,11 @@ namespace Q6000
 			// This uses the same row-to-id rule as the other handlers. With 4 records, selected
 			// row 1 exports id 3.
 			outputData = Global.Variables.curveDictionary [m_numberRecords - index];
-			if (!Directory.Exists ("C:\\spdat\\Out\\")) {
-				Directory.CreateDirectory ("C:\\spdat\\Out\\");
+			if (!Directory.Exists (Global.Variables.archiveFolder_Out)) {
+				Directory.CreateDirectory (Global.Variables.archiveFolder_Out);
 			}
 			SaveFileDialog folderBrowser = new SaveFileDialog ();
-			folderBrowser.InitialDirectory = "C:\\spdat\\Out\\";
+			folderBrowser.InitialDirectory = Global.Variables.archiveFolder_Out;
 			folderBrowser.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
 			// The name is built from the module title, Sample ID, ID# and the acquisition time to
 			// the second.
@@ -887,13 +887,13 @@ namespace Q6000
 			gp.CopyFromScreen (this.Bounds.X, this.Bounds.Y, 0, 0, this.Size,
 				CopyPixelOperation.SourceCopy);
 			Clipboard.SetDataObject (bitMap, true);
-			string path = @"C:\Spdat\Out\" + Global.Variables.controlParameter.SystemSerialNumber;
+			string path = Path.Combine (Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 			if (!Directory.Exists (path)) {
 				Directory.CreateDirectory (path);
 			}
-			path = path + @"\" + this.Text + "_" + DateTime.Now.ToString ("yyyyMMddhhmmss") + ".png";
+			path = Path.Combine (path, this.Text + "_" + DateTime.Now.ToString ("yyyyMMddhhmmss") + ".png");
 			bitMap.Save (path, ImageFormat.Png);
-			System.Diagnostics.Process.Start (path, "mspaint.exe");
+			System.Diagnostics.Process.Start ("mspaint.exe", "\"" + path + "\"");
 			bitMap.Dispose ();
 			gp.Dispose ();
 		}

@@ -640,13 +640,13 @@ namespace Q6000
 			curveToExport = Global.Variables.curveDictionary[(m_numberRecords - iSelectedRow)];
 
 			//Open a file dialog box to select the save path and file name
-			if (!Directory.Exists("C:\\spdat\\Out\\"))
+			if (!Directory.Exists(Global.Variables.archiveFolder_Out))
 			{
-				Directory.CreateDirectory("C:\\spdat\\Out\\");
+				Directory.CreateDirectory(Global.Variables.archiveFolder_Out);
 			}
 
 			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-			saveFileDialog1.InitialDirectory = "C:\\spdat\\Out\\";
+			saveFileDialog1.InitialDirectory = Global.Variables.archiveFolder_Out;
 			saveFileDialog1.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
 			saveFileDialog1.FileName = this.Text + "_" + curveToExport.SampleType + "_" + curveToExport.SampleName + "_" + curveToExport.SampleID.ToString() + "_" + curveToExport.Acquisition_Date.ToString("yyyyMMddHHmmss");
 
@@ -1019,15 +1019,15 @@ namespace Q6000
 		
 			Clipboard.SetDataObject(bitmap1, true);
 
-			saveFilePath = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+			saveFilePath = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 			if (!(Directory.Exists(saveFilePath)))
 			{
 				Directory.CreateDirectory(saveFilePath);
 			}
 
-			saveFilePath = saveFilePath + "\\" + this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+			saveFilePath = Path.Combine(saveFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
 			bitmap1.Save(saveFilePath, ImageFormat.Png);
-			System.Diagnostics.Process.Start(saveFilePath, "mspaint.exe");
+			System.Diagnostics.Process.Start("mspaint.exe", "\"" + saveFilePath + "\"");
 
 			bitmap1.Dispose();
 			formGraphics.Dispose();

@@ -551,10 +551,10 @@ namespace Q6000
         return;
       // Selected row i holds curve m_numberRecords - i.
       Global.ArchiveCurve archiveCurve = Global.Variables.curveDictionary[this.m_numberRecords - index];
-      if (!Directory.Exists("C:\\spdat\\Out\\"))
-        Directory.CreateDirectory("C:\\spdat\\Out\\");
+      if (!Directory.Exists(Global.Variables.archiveFolder_Out))
+        Directory.CreateDirectory(Global.Variables.archiveFolder_Out);
       SaveFileDialog saveFileDialog = new SaveFileDialog();
-      saveFileDialog.InitialDirectory = "C:\\spdat\\Out\\";
+      saveFileDialog.InitialDirectory = Global.Variables.archiveFolder_Out;
       saveFileDialog.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
       saveFileDialog.FileName = this.Text + "_" + archiveCurve.SampleType + "_" + archiveCurve.SampleName + "_" + archiveCurve.SampleID.ToString() + "_" + archiveCurve.Acquisition_Date.ToString("yyyyMMddHHmmss");
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
@@ -815,12 +815,12 @@ namespace Q6000
       Graphics graphics = Graphics.FromImage((Image) bitmap);
       graphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, CopyPixelOperation.SourceCopy);
       Clipboard.SetDataObject((object) bitmap, true);
-      string path1 = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+      string path1 = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
       if (!Directory.Exists(path1))
         Directory.CreateDirectory(path1);
-      string str = path1 + "\\" + this.Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+      string str = Path.Combine(path1, this.Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
       bitmap.Save(str, ImageFormat.Png);
-      Process.Start(str, "mspaint.exe");
+      Process.Start("mspaint.exe", "\"" + str + "\"");
       bitmap.Dispose();
       graphics.Dispose();
     }

@@ -512,7 +512,7 @@ namespace Q6000
             // The selected row is mapped to its curve id as m_numberRecords − row.
             Global.ArchiveCurve curve = Global.Variables.curveDictionary[m_numberRecords - rowIndex];
 
-            const string exportFolder = "C:\\spdat\\Out\\";
+            string exportFolder = Global.Variables.archiveFolder_Out;
             if (!Directory.Exists(exportFolder))
             {
                 Directory.CreateDirectory(exportFolder);
@@ -854,15 +854,15 @@ namespace Q6000
             // Passing true keeps the image on the clipboard after the program exits.
             Clipboard.SetDataObject(screenShot, true);
 
-            string filePath = "C:\\Spdat\\Out\\" + Global.Variables.controlParameter.SystemSerialNumber;
+            string filePath = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(filePath))
             {
                 Directory.CreateDirectory(filePath);
             }
 
-            filePath = filePath + "\\" + this.Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+            filePath = Path.Combine(filePath, this.Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             screenShot.Save(filePath, ImageFormat.Png);
-            Process.Start(filePath, "mspaint.exe");
+            Process.Start("mspaint.exe", "\"" + filePath + "\"");
 
             screenShot.Dispose();
             graphics.Dispose();

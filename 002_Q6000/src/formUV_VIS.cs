@@ -1346,13 +1346,13 @@ namespace Q6000
             ArchiveCurve a;
             a = new ArchiveCurve();
             a = curveDictionary[m_numberRecords - selectedIndex];
-            if (!Directory.Exists("C:\\spdat\\Out\\"))
+            if (!Directory.Exists(archiveFolder_Out))
             {
-                Directory.CreateDirectory("C:\\spdat\\Out\\");
+                Directory.CreateDirectory(archiveFolder_Out);
             }
             // Get a SaveFileDialog.
             SaveFileDialog result = new SaveFileDialog();
-            result.InitialDirectory = "C:\\spdat\\Out\\";
+            result.InitialDirectory = archiveFolder_Out;
             result.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
             result.FileName = Text + "_" + a.SampleName + "_" + a.SampleID.ToString() + "_" + a.Acquisition_Date.ToString("yyyyMMddHHmmss");
             // Get the output csv file name.
@@ -1581,14 +1581,14 @@ namespace Q6000
             // form there. The image also goes to the clipboard.
             Graph.CopyFromScreen(Bounds.X, Bounds.Y, 0, 0, Size, CopyPixelOperation.SourceCopy);
             Clipboard.SetDataObject(MyImage, true);
-            stPath = "C:\\Spdat\\Out\\" + controlParameter.SystemSerialNumber;
+            stPath = Path.Combine(archiveFolder_Out, controlParameter.SystemSerialNumber);
             if (!Directory.Exists(stPath))
             {
                 Directory.CreateDirectory(stPath);
             }
-            stPath = stPath + "\\" + Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+            stPath = Path.Combine(stPath, Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             MyImage.Save(stPath, ImageFormat.Png);
-            Process.Start(stPath, "mspaint.exe");
+            Process.Start("mspaint.exe", "\"" + stPath + "\"");
             MyImage.Dispose();
             Graph.Dispose();
         }

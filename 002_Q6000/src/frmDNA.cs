@@ -1532,12 +1532,12 @@ public class frmDNA : Form
 		
 		//2. Where is MyData?
 		//---------------------
-		if (!Directory.Exists("C:\\spdat\\Out\\")) {
-			Directory.CreateDirectory("C:\\spdat\\Out\\");
+		if (!Directory.Exists(Variables.archiveFolder_Out)) {
+			Directory.CreateDirectory(Variables.archiveFolder_Out);
 		}
 		
 		SaveFileDialog sfd = new SaveFileDialog();
-		sfd.InitialDirectory = "C:\\spdat\\Out\\";
+		sfd.InitialDirectory = Variables.archiveFolder_Out;
 		sfd.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
 		sfd.FileName = Text + "_" + tmpRecord.SampleType + "_" + tmpRecord.SampleName + "_" + tmpRecord.SampleID + "_" + tmpRecord.Acquisition_Date.ToString("yyyyMMddHHmmss");
 		
@@ -1854,15 +1854,15 @@ public class frmDNA : Form
 		Clipboard.SetDataObject(oBitmap, true);
 		//Save
 		//-------------
-		strPicPath = "C:\\Spdat\\Out\\" + Variables.controlParameter.SystemSerialNumber;
+		strPicPath = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
 		if (!Directory.Exists(strPicPath)) {
 			Directory.CreateDirectory(strPicPath);
 		}
-		strPicPath = strPicPath + "\\" + Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".png";
+		strPicPath = Path.Combine(strPicPath, Text + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
 		oBitmap.Save(strPicPath, System.Drawing.Imaging.ImageFormat.Png);
 		//Open the picture
 		//-------------
-		System.Diagnostics.Process.Start(strPicPath, "mspaint.exe");
+		System.Diagnostics.Process.Start("mspaint.exe", "\"" + strPicPath + "\"");
 		//Dispose
 		//-------
 		oBitmap.Dispose();
