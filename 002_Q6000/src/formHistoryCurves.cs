@@ -345,8 +345,9 @@ namespace Q6000
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
             Functions.LOG(Variables.nameCurrentMethod);
 
-            // With EditProgrammatically, check boxes change only in gridList_FileNames_CellClick
-            // and chkSelectAll_Click.
+            // With EditProgrammatically, and the check box column ReadOnly (Mono's check box cell
+            // toggles itself on a click otherwise), check boxes change only in
+            // gridList_FileNames_CellClick and chkSelectAll_Click.
             gridList_FileNames.EditMode = DataGridViewEditMode.EditProgrammatically;
             gridList_FileNames.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             gridList_FileNames.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -354,6 +355,7 @@ namespace Q6000
 
             DataGridViewCheckBoxColumn chk = new DataGridViewCheckBoxColumn();
             chk.FlatStyle = FlatStyle.Standard;
+            chk.ReadOnly = true;
 
             gridList_FileNames.Columns.Add(chk);
             gridList_FileNames.Columns.Add("abc0", "Date Time");
