@@ -1462,6 +1462,9 @@ namespace Q6000
                     myCurveArray[i] = difVal;
                 }
                 archiveCurve.Data_1 = myCurveArray;
+                // Data_Write stores Data_2 for a Normal UV_Vis curve: the absorbance as read,
+                // before baseline and path scaling.
+                archiveCurve.Data_2 = (double[])tempDataAbsorbance.Clone();
                 if (textboxIDNumber.Text.Trim() == string.Empty)
                 {
                     textboxIDNumber.Text = "1";
