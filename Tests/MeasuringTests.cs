@@ -1,0 +1,173 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Global;
+using Xunit;
+
+namespace Q6000.Tests
+{
+    /// <summary>
+    /// The measuring screens' jobs through their own handlers, and the rules they rest on.
+    /// Message boxes (empty Sample ID, Clear's and Exit's questions) and save dialogs are left out.
+    /// </summary>
+    public class MeasuringTests
+    {
+        // 1.0 at 230-265 nm, 0.5 at 275-285, 0.25 at 350, 0.15 at 550 (Cy3), 0.1 at 600,
+        // 0.25 at 649 (Cy5), 0 at the baselines (340, 750 nm).
+        const string Spectrum = "220 1\n265 1\n275 .5\n285 .5\n300 0\n342 0\n347 .25\n355 .25\n360 0\n540 0\n545 .15\n555 .15\n"
+            + "560 0\n590 0\n595 .1\n605 .1\n610 0\n640 0\n645 .25\n653 .25\n658 0\n1100 0\n";
+
+        // Viewers ahead of stubs/bin on PATH that write down the file they are handed.
+        static readonly string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+
+        static MeasuringTests()
+        {
+            foreach (string viewer in new[] { "mspaint.exe", "excel.exe" })
+            {
+                File.WriteAllText(Path.Combine(bin, viewer), "#!/bin/sh\necho \"$1\" > \"$0.txt\"\n");
+            }
+            Process.Start("chmod", "+x " + bin + "/mspaint.exe " + bin + "/excel.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("Q6000_SAMPLE", Path.Combine(bin, "sample.txt"));
+        }
+
+        static void Click(Form form, string handler, object sender = null)
+        {
+            Start.Call(form, handler, sender, EventArgs.Empty);
+        }
+
+        // What Exit does once its question is answered, without the hardware reset.
+        static void Close(Form form)
+        {
+            Start.Call(form, "formInitialization");
+            form.Dispose();
+            Variables.viewHistory = false;
+            Variables.myCurveArray = null;
+        }
+
+        static string Handed(string viewer)
+        {
+            string record = Path.Combine(bin, viewer + ".txt");
+            for (int i = 0; i < 100 && !(File.Exists(record) && File.ReadAllText(record).EndsWith("\n")); i++)
+            {
+                Thread.Sleep(50);
+            }
+            string file = File.ReadAllText(record).Trim();
+            File.Delete(record);
+            return file;
+        }
+
+        [Theory]
+        [InlineData("Nucleic Acid", 12, "1000")]      // 1.0 at 260 nm x 20 (0.5 mm path) x 50 (dsDNA)
+        [InlineData("UV-VIS", 6, "5.000")]            // 0.25 at 350 nm x 20
+        [InlineData("Cell Cultures", 6, "2.000")]     // 0.1 at 600 nm x 20
+        [InlineData("Micro Array", 19, "20.000")]     // Dye 2 Cy5: 0.25 x 20 / 10 x 10^7 / 250000 uM
+        [InlineData("Labeled Proteins", 11, "14.9")]  // 0.5 at 280 nm x 20 x 1.49 (BSA)
+        [InlineData("Protein A280", 11, "14.9")]
+        public void Blank_measure_save_export_clear_and_open_again_from_History(string screen, int column, string value)
+        {
+            Variables.myCurveArray = null;
+            Variables.curveDictionary.Clear();
+            Start.Program().Show();
+            Form form = Start.Open(screen);
+            DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
+            TextBox dilution = Start.Field<TextBox>(form, "txtDilutionRate");
+            dilution.Text = "x";
+            Click(form, "Decimal_TextBox_Leave", dilution);
+            Assert.Equal("1", dilution.Text);
+
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
+            Click(form, "btnBlank_Click");
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+            Click(form, "btnMeasure_Click");
+            Assert.Equal(value, grid.Rows[0].Cells[column].Value.ToString());
+            Click(form, "btnMeasure_Click");
+            Assert.Equal(new[] { "2", "1" }, new[] { grid.Rows[0].Cells[2].Value.ToString(), grid.Rows[1].Cells[2].Value.ToString() });
+
+            string outFolder = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
+            Click(form, "btnSaveGraphic_Click");
+            string png = Handed("mspaint.exe");
+            Assert.Equal(outFolder, Path.GetDirectoryName(png));
+            Assert.True(File.Exists(png));
+            Click(form, "btnReport_Click");
+            string csv = Handed("excel.exe");
+            Assert.Equal(outFolder, Path.GetDirectoryName(csv));
+            Assert.Equal(3, File.ReadAllLines(csv).Length);
+
+            // What Clear Data Table does once its question is answered.
+            Start.Call(form, "formInitialization");
+            Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
+            Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[2].Value != null);
+            Close(form);
+
+            Start.Program().Show();
+            Form history = Start.Open("History");
+            Start.Field<ComboBox>(history, "cboApplications").SelectedItem = screen;
+            Start.Field<CheckBox>(history, "chkSelectAll").Checked = true;
+            Click(history, "chkSelectAll_Click");
+            Click(history, "btnOpen_Click");
+            Form opened = Variables.frmMyForm;
+            Assert.IsType(form.GetType(), opened);
+            Assert.Contains(value, Start.Field<DataGridView>(opened, "gridRecord").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[column].Value)));
+            Close(opened);
+        }
+
+        [Fact]
+        public void Absorbance_is_log_of_blank_over_sample_and_0_for_a_zero_reading()
+        {
+            Assert.Equal(1.0f, Functions.Get_Absorbance(10000, 1000), 5);
+            Assert.Equal(0f, Functions.Get_Absorbance(10000, 0));
+        }
+
+        [Fact]
+        public void A_curve_file_is_named_by_its_24_hour_time()
+        {
+            Start.Program();
+            Variables.curveDictionary.Clear();
+            Variables.archiveCurve.SerialNumber = "T24";
+            Variables.archiveCurve.Acquisition_Date = new DateTime(2026, 1, 2, 15, 4, 5);
+            Variables.archiveCurve.Acquisition_Mod = Variables.archiveCurve.Acquisition_Module = Variables.archiveCurve.SampleName = Variables.archiveCurve.SampleType = "";
+            Variables.archiveCurve.Data_1 = new double[Variables.archiveCurve.DataSize];
+            Variables.fileExtension = "6.dna";
+            Functions.Data_Write(1);
+            Assert.True(File.Exists(Path.Combine(Variables.archiveFolder_Data, "T24", "202601021504056.dna")));
+            Variables.curveDictionary.Clear();
+            Directory.Delete(Path.Combine(Variables.archiveFolder_Data, "T24"), true);
+        }
+
+        [Fact]
+        public void History_lists_Lowry_curves_and_a_second_click_unticks_one()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Variables.archiveFolder_Data, "TLowry")).FullName;
+            File.WriteAllText(Path.Combine(folder, "202601021504056.lowry"), "");
+            File.WriteAllText(Path.Combine(folder, "202601021504056.dna"), "");
+            Start.Program().Show();
+            Form history = Start.Open("History");
+            Start.Field<ComboBox>(history, "cboUSB_List").SelectedItem = "TLowry";
+            Start.Field<ComboBox>(history, "cboApplications").SelectedItem = "Protein Loway";
+            DataGridView files = Start.Field<DataGridView>(history, "gridList_FileNames");
+            Assert.Equal(new DateTime(2026, 1, 2, 15, 4, 5).ToString(), files.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+
+            // Two mouse clicks on the tick box, as the grid gets them.
+            Application.DoEvents();
+            files.Focus();
+            System.Drawing.Rectangle box = files.GetCellDisplayRectangle(0, 0, false);
+            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+            for (int i = 0; i < 2; i++)
+            {
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { mouse });
+                }
+            }
+            Assert.False((bool)files.Rows[0].Cells[0].Value);
+            Assert.Equal("0", Start.Field<Label>(history, "lblSelectedFiles").Text);
+            Click(history, "btnCancel_Click");
+            Directory.Delete(folder, true);
+        }
+    }
+}
