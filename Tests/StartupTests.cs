@@ -34,6 +34,44 @@ namespace Q6000.Tests
         }
     }
 
+    public class DemoUnitTests
+    {
+        [Fact]
+        public void Demo_unit_reads_its_stored_count_and_writes_a_used_up_allowance_to_the_EEPROM()
+        {
+            frmMain menu = Start.Program();
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + Variables.controlParameter.SystemModelName);
+            key.SetValue(Variables.engineerData.usbSerialNumber, 7);
+            key.Close();
+            string eeprom = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.Environment.SetEnvironmentVariable("Q6000_EEPROM", eeprom);
+            Variables.isDemoSystem = true;
+            try
+            {
+                Start.Call(menu, "System_Initialize");
+                Assert.Equal(7, Variables.numberMeasurementsPreformed);
+
+                Variables.numberMeasurementsAllowed = 0;
+                Variables.isUsbUpdateCompleted = false;
+                Variables.bgwUsbUpdate.RunWorkerAsync();
+                for (int i = 0; i < 500 && !Variables.isUsbUpdateCompleted; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(Variables.isUsbUpdateCompleted);
+                Assert.True(System.IO.File.Exists(eeprom));
+                Assert.Equal(0, Variables.wrapper.getFeatureControllerIrradianceCalibrationFactor(0).getIrradianceCalibrationFactors()[69]);
+            }
+            finally
+            {
+                Variables.isDemoSystem = false;
+                Variables.numberMeasurementsPreformed = 0;
+                System.Environment.SetEnvironmentVariable("Q6000_EEPROM", null);
+            }
+        }
+    }
+
     public class FittingTests
     {
         [Fact]
