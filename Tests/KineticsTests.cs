@@ -79,6 +79,8 @@ namespace Q6000.Tests
                 Start.Field<TextBox>(dialog, "txtName").Text = "Round Trip";
                 Start.Field<ComboBox>(dialog, "cboTimeUnit").SelectedIndex = 1;
                 Start.Field<DataGridView>(dialog, "gridWave").Rows.Add((object)450);
+                // A click on the Repeats header leaves the sections in their order.
+                Start.ClickCell(Start.Field<DataGridView>(dialog, "gridSection"), 1, -1);
                 Start.Call(dialog, "btnSave_Click", null, EventArgs.Empty);
             });
             Start.Call(kinetics, "txtProcedure_DoubleClick", null, EventArgs.Empty);
@@ -100,19 +102,25 @@ namespace Q6000.Tests
         }
 
         [Fact]
-        public void Editor_refuses_a_wavelength_off_the_chart_and_Cancel_keeps_the_procedure()
+        public void Editor_refuses_a_name_no_file_can_have_and_a_wavelength_off_the_chart_and_Cancel_keeps_the_procedure()
         {
             Form kinetics = Open();
             Kinetics_Procedure before = Variables.kineticsProcedure;
             string message = null;
+            string nameMessage = null;
             OnDialog(dialog =>
             {
+                Start.Field<TextBox>(dialog, "txtName").Text = "A/B";
+                Start.Call(dialog, "btnSave_Click", null, EventArgs.Empty);
+                nameMessage = Start.Field<Label>(dialog, "lblMessage").Text;
+                Start.Field<TextBox>(dialog, "txtName").Text = "A";
                 Start.Field<DataGridView>(dialog, "gridWave").Rows.Add((object)900);
                 Start.Call(dialog, "btnSave_Click", null, EventArgs.Empty);
                 message = Start.Field<Label>(dialog, "lblMessage").Text;
                 Start.Field<Button>(dialog, "btnCancel").PerformClick();
             });
             Start.Call(kinetics, "txtProcedure_DoubleClick", null, EventArgs.Empty);
+            Assert.Equal("The procedure name can not be used as a file name.", nameMessage);
             Assert.Equal("Wavelength 4 must be a whole number from 200 to 800 nm.", message);
             Assert.False(Variables.isModified_CKSP);
             Assert.Equal(before, Variables.kineticsProcedure);

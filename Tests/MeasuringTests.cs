@@ -72,7 +72,6 @@ namespace Q6000.Tests
         {
             Variables.myCurveArray = null;
             Variables.curveDictionary.Clear();
-            Start.Program().Show();
             Form form = Start.Open(screen);
             DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
             TextBox dilution = Start.Field<TextBox>(form, "txtDilutionRate");
@@ -102,9 +101,9 @@ namespace Q6000.Tests
             Start.Call(form, "formInitialization");
             Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
             Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[2].Value != null);
+            Assert.Equal("0", Start.Field<TextBox>(form, "txtIDNumber").Text);
             Close(form);
 
-            Start.Program().Show();
             Form history = Start.Open("History");
             Start.Field<ComboBox>(history, "cboApplications").SelectedItem = screen;
             Start.Field<CheckBox>(history, "chkSelectAll").Checked = true;
@@ -112,8 +111,93 @@ namespace Q6000.Tests
             Click(history, "btnOpen_Click");
             Form opened = Variables.frmMyForm;
             Assert.IsType(form.GetType(), opened);
-            Assert.Contains(value, Start.Field<DataGridView>(opened, "gridRecord").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[column].Value)));
+            DataGridView curves = Start.Field<DataGridView>(opened, "gridRecord");
+            Assert.Contains(value, curves.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[column].Value)));
+            // A click on each row shows that curve alone.
+            for (int i = 2; i >= 0; i--)
+            {
+                Start.ClickCell(curves, 3, i);
+                Assert.Equal(new[] { i }, curves.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index));
+            }
             Close(opened);
+        }
+
+        [Theory]
+        [InlineData("Nucleic Acid")]
+        [InlineData("UV-VIS")]
+        [InlineData("Cell Cultures")]
+        [InlineData("Micro Array")]
+        [InlineData("Labeled Proteins")]
+        [InlineData("Protein A280")]
+        public void Five_measurements_with_a_sample_type_change_show_the_newest_alone_on_top(string screen)
+        {
+            Variables.myCurveArray = null;
+            Variables.curveDictionary.Clear();
+            Form form = Start.Open(screen);
+            DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
+            ComboBox sampleType = form.GetType().GetField("cboSampleType", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as ComboBox;
+            var messages = new System.Collections.Generic.List<string>();
+            var closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add(box.Text);
+                    box.Close();
+                }
+            };
+            closer.Start();
+            for (int i = 1; i <= 5; i++)
+            {
+                if (i == 1 || i == 3 && sampleType != null)
+                {
+                    if (i == 3)
+                    {
+                        sampleType.SelectedIndex = 1 - sampleType.SelectedIndex;
+                        Assert.Equal(new[] { "Warnning" }, messages);
+                        messages.Clear();
+                    }
+                    File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
+                    Click(form, "btnBlank_Click");
+                    File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+                }
+                Click(form, "btnMeasure_Click");
+                Application.DoEvents();
+            }
+            closer.Stop();
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "5", "4", "3", "2", "1" }, grid.Rows.Cast<DataGridViewRow>().Take(5).Select(row => Convert.ToString(row.Cells[2].Value)));
+            Assert.Equal(new[] { 0 }, grid.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index));
+            if (sampleType != null)
+            {
+                Assert.Equal(1, sampleType.SelectedIndex);
+            }
+            Close(form);
+        }
+
+        [Fact]
+        public void Multiple_Sample_Spectra_Display_toggles_a_curve_once_a_click()
+        {
+            Variables.myCurveArray = null;
+            Variables.curveDictionary.Clear();
+            Form form = Start.Open("Nucleic Acid");
+            DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
+            Click(form, "btnBlank_Click");
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+            Click(form, "btnMeasure_Click");
+            Click(form, "btnMeasure_Click");
+            Start.Field<CheckBox>(form, "chkMultiLine").Checked = true;
+            // Untick, tick again, untick: each click toggles the tick once.
+            var ticks = new System.Collections.Generic.List<bool>();
+            for (int i = 0; i < 3; i++)
+            {
+                Start.ClickCell(grid, 0, 1);
+                ticks.Add((bool)grid.Rows[1].Cells[0].Value);
+            }
+            Assert.Equal(new[] { false, true, false }, ticks);
+            Assert.True((bool)grid.Rows[0].Cells[0].Value);
+            Close(form);
         }
 
         [Fact]
@@ -145,25 +229,14 @@ namespace Q6000.Tests
             string folder = Directory.CreateDirectory(Path.Combine(Variables.archiveFolder_Data, "TLowry")).FullName;
             File.WriteAllText(Path.Combine(folder, "202601021504056.lowry"), "");
             File.WriteAllText(Path.Combine(folder, "202601021504056.dna"), "");
-            Start.Program().Show();
             Form history = Start.Open("History");
             Start.Field<ComboBox>(history, "cboUSB_List").SelectedItem = "TLowry";
             Start.Field<ComboBox>(history, "cboApplications").SelectedItem = "Protein Loway";
             DataGridView files = Start.Field<DataGridView>(history, "gridList_FileNames");
             Assert.Equal(new DateTime(2026, 1, 2, 15, 4, 5).ToString(), files.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
 
-            // Two mouse clicks on the tick box, as the grid gets them.
-            Application.DoEvents();
-            files.Focus();
-            System.Drawing.Rectangle box = files.GetCellDisplayRectangle(0, 0, false);
-            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
-            for (int i = 0; i < 2; i++)
-            {
-                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                {
-                    typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { mouse });
-                }
-            }
+            Start.ClickCell(files, 0, 0);
+            Start.ClickCell(files, 0, 0);
             Assert.False((bool)files.Rows[0].Cells[0].Value);
             Assert.Equal("0", Start.Field<Label>(history, "lblSelectedFiles").Text);
             Click(history, "btnCancel_Click");

@@ -176,7 +176,15 @@ namespace Q6000.Tests
                 View(f, r =>
                 {
                     Assert.Equal("Y = 0.009 X + 0.097", Start.Field<TextBox>(r, "txtRegressionEquation").Text);
-                    Select(r, 1, 0);
+                    // Tick, untick, tick again: each click on the box toggles it once.
+                    var ticks = new List<bool>();
+                    DataGridView g = Start.Field<DataGridView>(r, "gridAbaorbance");
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Start.ClickCell(g, 0, 1);
+                        ticks.Add((bool)g.Rows[1].Cells[0].Value);
+                    }
+                    Assert.Equal(new[] { true, false, true }, ticks);
                     Start.Call(r, "btnIgnoreSelected_Click", r, EventArgs.Empty);
                     Assert.Equal("2", Start.Field<TextBox>(r, "txtPoints").Text);
                     Assert.Equal(0.0088, Variables.regressionSlope, 9);

@@ -20,6 +20,8 @@ namespace Q6000.Tests
         {
             if (menu == null)
             {
+                // An exception in an event handler fails the test instead of opening Mono's dialog.
+                Application.ThreadException += (sender, e) => { throw e.Exception; };
                 frmStartup startup = new frmStartup();
                 Call(startup, "OperatingMode_Determine");
                 Variables.noDetector = Variables.wrapper.openAllSpectrometers() == 0;
@@ -49,9 +51,24 @@ namespace Q6000.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
         }
 
+        /// <summary>A real left mouse click (xdotool on the X display) in the middle of a grid cell; row -1 is the header.</summary>
+        public static void ClickCell(DataGridView grid, int column, int row)
+        {
+            Application.DoEvents();
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            System.Drawing.Point p = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
+            for (int i = 0; i < 20; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+                Application.DoEvents();
+            }
+        }
+
         /// <summary>Clicks the menu button with this text and returns the screen it opened.</summary>
         public static Form Open(string button)
         {
+            Program().Show();
             foreach (Control c in Program().Controls)
             {
                 if (c is Button && c.Text == button)

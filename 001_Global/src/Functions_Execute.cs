@@ -2072,6 +2072,7 @@ namespace Global
                 // DataPresentation_Data_Clear adds.
                 if (numberRecords <= 4)
                 {
+                    gridRecord.CurrentCell = null;
                     while (gridRecord.RowCount > 4)
                     {
                         gridRecord.Rows.RemoveAt(gridRecord.RowCount - 1);

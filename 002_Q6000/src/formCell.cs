@@ -271,6 +271,7 @@ namespace Q6000
 			myColumnChk.FlatStyle = FlatStyle.Standard;
 			myColumnChk.FalseValue = false;
 			myColumnChk.TrueValue = true;
+			myColumnChk.ReadOnly = true;
 			gridRecord.Columns.Add (myColumnChk);
 			gridRecord.Columns.Add ("abc0", "");
 			gridRecord.Columns.Add ("abc1", "No.");
@@ -1227,7 +1228,7 @@ namespace Q6000
 		{
 			Global.Variables.nameCurrentMethod = System.Reflection.
 				MethodBase.GetCurrentMethod ().Name;
-			if (m_numberRecords == 0) {
+			if (m_numberRecords == 0 || gridRecord.SelectedRows.Count == 0) {
 				return;
 			}
 

@@ -298,6 +298,7 @@ namespace Q6000
 			chkHeader.FlatStyle = FlatStyle.Standard;
 			chkHeader.FalseValue = false;
 			chkHeader.TrueValue = true;
+			chkHeader.ReadOnly = true;
 			gridRecord.Columns.Add(chkHeader);
 			
 			gridRecord.Columns.Add("abc0", "");
@@ -1580,7 +1581,7 @@ namespace Q6000
 		{
 			//We won't occurr any action on exception conditions.
 			Global.Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			if (m_numberRecords == 0)
+			if (m_numberRecords == 0 || gridRecord.SelectedRows.Count == 0)
 			{
 				return;
 			}

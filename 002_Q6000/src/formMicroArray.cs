@@ -304,6 +304,7 @@ namespace Q6000
       boxColumn.FlatStyle = FlatStyle.Standard;
       boxColumn.FalseValue = (object) false;
       boxColumn.TrueValue = (object) true;
+      boxColumn.ReadOnly = true;
       this.gridRecord.Columns.Add((DataGridViewColumn) boxColumn);
       // Column 0 is the hidden checkbox column used in multi-line mode, so each "abcN" column sits
       // at index N + 1. That gives Cells[2] No., [3] Sample ID, [4] ID#, [5] Sample Type, [6] SW
@@ -1235,7 +1236,7 @@ namespace Q6000
     private void gridRecord_SelectionChanged(object sender, EventArgs e)
     {
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      if (this.m_numberRecords == 0)
+      if (this.m_numberRecords == 0 || this.gridRecord.SelectedRows.Count == 0)
         return;
       int index = this.gridRecord.SelectedRows[0].Index;
       Global.Variables.isBlankData = false;

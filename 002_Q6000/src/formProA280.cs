@@ -272,6 +272,7 @@ namespace Q6000
             checkColumn.FlatStyle = FlatStyle.Standard;
             checkColumn.FalseValue = false;
             checkColumn.TrueValue = true;
+            checkColumn.ReadOnly = true;
             gridRecord.Columns.Add(checkColumn);
 
             gridRecord.Columns.Add("abc0", "");
@@ -1290,7 +1291,7 @@ namespace Q6000
         {
             Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
-            if (m_numberRecords == 0)
+            if (m_numberRecords == 0 || gridRecord.SelectedRows.Count == 0)
                 return;
 
             int rowIndex = gridRecord.SelectedRows[0].Index;

@@ -1631,6 +1631,7 @@ namespace Q6000
 			this.Column.FillWeight = 205.5837f;
 			this.Column.HeaderText = " ";
 			this.Column.Name = "Column";
+			this.Column.ReadOnly = true;
 			this.Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
 			this.Column.Width = 35;
 			//

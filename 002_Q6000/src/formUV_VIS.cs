@@ -42,7 +42,7 @@ namespace Q6000
         internal Label Label35;
         internal TextBox txtSampleID;
         internal TextBox txtAbsorbance;
-        internal TextBox textboxIDNumber;
+        internal TextBox txtIDNumber;
         internal Label Label39;
         internal PictureBox picSpectrum;
         internal NumericUpDown nmcMaxAbsorbance;
@@ -172,7 +172,7 @@ namespace Q6000
             this.Label35 = new Label();
             this.txtSampleID = new TextBox();
             this.txtAbsorbance = new TextBox();
-            this.textboxIDNumber = new TextBox();
+            this.txtIDNumber = new TextBox();
             this.Label39 = new Label();
             this.lblAbsorbance_05mm = new Label();
             this.gridRecord = new DataGridView();
@@ -628,7 +628,7 @@ namespace Q6000
             this.panelData.Controls.Add(this.Label35);
             this.panelData.Controls.Add(this.txtSampleID);
             this.panelData.Controls.Add(this.txtAbsorbance);
-            this.panelData.Controls.Add(this.textboxIDNumber);
+            this.panelData.Controls.Add(this.txtIDNumber);
             this.panelData.Controls.Add(this.Label39);
             this.panelData.Controls.Add(this.lblAbsorbance_05mm);
             this.panelData.Dock = DockStyle.Right;
@@ -773,16 +773,16 @@ namespace Q6000
             this.txtAbsorbance.Size = new Size(60, 21);
             this.txtAbsorbance.TabIndex = 64;
             // 
-            // textboxIDNumber
+            // txtIDNumber
             // 
-            this.textboxIDNumber.BackColor = SystemColors.Window;
-            this.textboxIDNumber.Font = new Font("Arial", 9f);
-            this.textboxIDNumber.Location = new Point(180, 20);
-            this.textboxIDNumber.Name = "textboxIDNumber";
-            this.textboxIDNumber.ReadOnly = true;
-            this.textboxIDNumber.Size = new Size(40, 21);
-            this.textboxIDNumber.TabIndex = 59;
-            this.textboxIDNumber.Text = "0";
+            this.txtIDNumber.BackColor = SystemColors.Window;
+            this.txtIDNumber.Font = new Font("Arial", 9f);
+            this.txtIDNumber.Location = new Point(180, 20);
+            this.txtIDNumber.Name = "txtIDNumber";
+            this.txtIDNumber.ReadOnly = true;
+            this.txtIDNumber.Size = new Size(40, 21);
+            this.txtIDNumber.TabIndex = 59;
+            this.txtIDNumber.Text = "0";
             // 
             // Label39
             // 
@@ -1112,6 +1112,7 @@ namespace Q6000
                     checkColumn.FlatStyle = FlatStyle.Standard;
                     checkColumn.FalseValue = false;
                     checkColumn.TrueValue = true;
+                    checkColumn.ReadOnly = true;
                 }
             }
             gridRecord.Columns.Add(checkColumn);
@@ -1164,7 +1165,7 @@ namespace Q6000
                 }
                 btnBlank.Enabled = false;
                 btnReport.Enabled = true;
-                textboxIDNumber.Enabled = false;
+                txtIDNumber.Enabled = false;
                 txtSampleID.Enabled = false;
                 nmcBaseline.Enabled = false;
                 ckBaseline.Enabled = false;
@@ -1465,9 +1466,9 @@ namespace Q6000
                 // Data_Write stores Data_2 for a Normal UV_Vis curve: the absorbance as read,
                 // before baseline and path scaling.
                 archiveCurve.Data_2 = (double[])tempDataAbsorbance.Clone();
-                if (textboxIDNumber.Text.Trim() == string.Empty)
+                if (txtIDNumber.Text.Trim() == string.Empty)
                 {
-                    textboxIDNumber.Text = "1";
+                    txtIDNumber.Text = "1";
                 }
                 else
                 {
@@ -1476,12 +1477,12 @@ namespace Q6000
                     // txtSampleID_TextChanged sets to 0, so numbering starts at 1.
                     if (m_numberRecords > 1 && txtSampleID.Text.Trim() == gridRecord.Rows[0].Cells[3].Value.ToString())
                     {
-                        textboxIDNumber.Text = gridRecord.Rows[0].Cells[4].Value.ToString();
+                        txtIDNumber.Text = gridRecord.Rows[0].Cells[4].Value.ToString();
                     }
-                    textboxIDNumber.Text = (Convert.ToInt32(textboxIDNumber.Text) + 1).ToString();
+                    txtIDNumber.Text = (Convert.ToInt32(txtIDNumber.Text) + 1).ToString();
                 }
                 archiveCurve.SampleName = txtSampleID.Text;
-                archiveCurve.SampleID = Convert.ToInt32(textboxIDNumber.Text);
+                archiveCurve.SampleID = Convert.ToInt32(txtIDNumber.Text);
                 archiveCurve.Baseline = Convert.ToInt32(nmcBaseline.Value) * Convert.ToInt32(ckBaseline.Checked);
                 // A failed write is only reported; the record still goes into the grid.
                 try
@@ -1936,7 +1937,7 @@ namespace Q6000
         private void gridRecord_SelectionChanged(object sender, EventArgs e)
         {
             nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-            if (m_numberRecords == 0)
+            if (m_numberRecords == 0 || gridRecord.SelectedRows.Count == 0)
             {
                 return;
             }
@@ -2249,7 +2250,7 @@ namespace Q6000
                     }
                     gridRecord.Rows[selectedIndex].Cells[5].Value = nmcWave.Value;
                     txtSampleID.Text = gridRecord.Rows[selectedIndex].Cells[3].Value.ToString();
-                    textboxIDNumber.Text = gridRecord.Rows[selectedIndex].Cells[4].Value.ToString();
+                    txtIDNumber.Text = gridRecord.Rows[selectedIndex].Cells[4].Value.ToString();
                     // A baseline of 0 means the record was measured without baseline correction.
                     if (baseline == 0)
                     {
@@ -2480,11 +2481,11 @@ namespace Q6000
             // Measure numbers it from 1.
             if (txtSampleID.Text == gridRecord.Rows[0].Cells[3].Value.ToString())
             {
-                textboxIDNumber.Text = gridRecord.Rows[0].Cells[4].Value.ToString();
+                txtIDNumber.Text = gridRecord.Rows[0].Cells[4].Value.ToString();
             }
             else
             {
-                textboxIDNumber.Text = "0";
+                txtIDNumber.Text = "0";
             }
         }
 

@@ -1287,6 +1287,7 @@ public class frmDNA : Form
 		colCheck.FlatStyle = FlatStyle.Standard;
 		colCheck.FalseValue = false;
 		colCheck.TrueValue = true;
+		colCheck.ReadOnly = true;
 		gridRecord.Columns.Add(colCheck);
 		
 		gridRecord.Columns.Add("abc0", "");
@@ -2218,7 +2219,7 @@ public class frmDNA : Form
 		Global.Variables.nameCurrentMethod = System.Reflection.MethodInfo.GetCurrentMethod().Name;
 		
 		//Stop acting when datagrid has no row
-		if (m_numberRecords == 0) {
+		if (m_numberRecords == 0 || gridRecord.SelectedRows.Count == 0) {
 			return;
 		}
 		int idxSelected = gridRecord.SelectedRows[0].Index;

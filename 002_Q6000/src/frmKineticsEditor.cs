@@ -57,6 +57,11 @@ namespace Q6000
                 lblMessage.Text = "The procedure name can not be empty.";
                 return;
             }
+            if (procedure.name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                lblMessage.Text = "The procedure name can not be used as a file name.";
+                return;
+            }
             foreach (DataGridViewRow row in gridSection.Rows)
             {
                 if (row.IsNewRow) continue;
@@ -223,11 +228,13 @@ namespace Q6000
             // 
             this.colInterval.HeaderText = "Interval";
             this.colInterval.Name = "colInterval";
+            this.colInterval.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // colRepeats
             // 
             this.colRepeats.HeaderText = "Repeats";
             this.colRepeats.Name = "colRepeats";
+            this.colRepeats.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // label5
             // 
@@ -251,6 +258,7 @@ namespace Q6000
             // 
             this.colWave.HeaderText = "Wave (nm)";
             this.colWave.Name = "colWave";
+            this.colWave.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colWave.Width = 120;
             // 
             // lblMessage
