@@ -201,6 +201,23 @@ namespace Q6000.Tests
         }
 
         [Fact]
+        public void Absorbance_axis_numbers_are_drawn_left_of_the_axis()
+        {
+            Form form = Start.Open("Nucleic Acid");
+            System.Drawing.Bitmap chart = (System.Drawing.Bitmap)Start.Field<PictureBox>(form, "picSpectrum").Image;
+            int dark = 0;
+            for (int x = 0; x < Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 8; x++)
+            {
+                for (int y = 0; y < chart.Height; y++)
+                {
+                    dark += chart.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+                }
+            }
+            Close(form);
+            Assert.True(dark > 50, dark + " dark pixels");
+        }
+
+        [Fact]
         public void Absorbance_is_log_of_blank_over_sample_and_0_for_a_zero_reading()
         {
             Assert.Equal(1.0f, Functions.Get_Absorbance(10000, 1000), 5);

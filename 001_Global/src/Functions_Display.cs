@@ -9,6 +9,19 @@ namespace Global
 {
     public partial class Functions
     {
+        /// <summary>
+        /// TextRenderer.DrawText at a location in device pixels. The charts draw with a
+        /// ScaleTransform and place their text in device pixels, as GDI ignores the transform on
+        /// Windows; Mono's TextRenderer applies it, so the transform is reset while the text is drawn.
+        /// </summary>
+        public static void DrawText(Graphics graphics, string text, Font font, Point location, Color color)
+        {
+            System.Drawing.Drawing2D.Matrix transform = graphics.Transform;
+            graphics.ResetTransform();
+            TextRenderer.DrawText(graphics, text, font, location, color);
+            graphics.Transform = transform;
+        }
+
         #region Float Functions
         public static Bitmap Coordinate_System(float sngMaxAbsorbance)
         {
@@ -132,7 +145,7 @@ namespace Global
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width;
                     txtLocation.Y = (int)(f3 / intOffset - 5);
 
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 // If sngMaxAbsorbace value does not exceed the last Y-axis value.
@@ -159,7 +172,7 @@ namespace Global
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width;
                     txtLocation.Y = (int)(f3 / intOffset - 5);
 
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 fltDelta_2 = 0;
@@ -187,7 +200,7 @@ namespace Global
                 txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
                 txtLocation.Y = (int)(f3 / intOffset + 5);
 
-                TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
 
                 j = Variables.myWindow.MinWave;
                 k = 1;
@@ -218,7 +231,7 @@ namespace Global
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
                     txtLocation.Y = (int)(f3 / intOffset + 5);
 
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 if ((fltDelta_2 * (k - 1) + j != (float)Variables.myWindow.MaxWave) &&
@@ -240,7 +253,7 @@ namespace Global
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
                     txtLocation.Y = (int)(f3 / intOffset + 5);
 
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 if (Variables.myWindow.MaxWave < 360)
@@ -251,7 +264,7 @@ namespace Global
                 txtLocation.X = Variables.myWindow.Width / 2 - Variables.myWindow.FrameEdge;
                 txtLocation.Y = (int)(Variables.myWindow.Height * 0.96);
 
-                TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
 
                 strLabel = "Absorbance (" + Variables.opticPath + ")";
 
@@ -342,7 +355,7 @@ namespace Global
                     txtLocation.X = (int)(maxLableWidth - objImage.MeasureString(strLabel, fontIndicator).Width - 1);
                     txtLocation.Y = (int)(f3 / intOffset - objImage.MeasureString(strLabel, fontIndicator).Height * 1 / 3);
 
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 f1 = (float)maxLableWidth * intOffset;
@@ -359,7 +372,7 @@ namespace Global
                 {
                     strLabel = namePicture + " mm";
                     txtLocation = new System.Drawing.Point(40, 10);
-                    TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
+                    DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
             }
             catch (Exception ex)
@@ -450,7 +463,7 @@ namespace Global
                     txtLocation.Y = Convert.ToInt32(f2 / 1000 - 8);
                 }
 
-                TextRenderer.DrawText(objImage, strLabel, fontIndicator, txtLocation, myPan.Color);
+                DrawText(objImage, strLabel, fontIndicator, txtLocation, myPan.Color);
             }
             catch (Exception ex)
             {
@@ -564,7 +577,7 @@ namespace Global
                     txtLocation.Y = (int)(y1 / 1000 - 25);
                 }
 
-                TextRenderer.DrawText(g1, strLabel, fontIndicator, txtLocation, Color.Black);
+                DrawText(g1, strLabel, fontIndicator, txtLocation, Color.Black);
             }
             catch (Exception ex)
             {

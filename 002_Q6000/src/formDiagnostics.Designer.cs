@@ -2200,7 +2200,7 @@ namespace Q6000
 				pointLabel.X = m_frameEdge + m_marginLeft - 8;
 				pointLabel.X -= (int)objGraphics.MeasureString(strLabel, fontLabel).Width;
 				pointLabel.Y = (int)(y1 / scale - 5f);
-				TextRenderer.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
+				Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 			}
 
 			if (((index - 1) * stepAbsorbance < sngMaxAbsorbance && sngMaxAbsorbance - Convert.ToSingle(strLabel) > stepAbsorbance / 2.5) || index * stepAbsorbance < sngMaxAbsorbance) {
@@ -2218,7 +2218,7 @@ namespace Q6000
 				pointLabel.X = m_frameEdge + m_marginLeft - 8;
 				pointLabel.X -= (int)objGraphics.MeasureString(strLabel, fontLabel).Width;
 				pointLabel.Y = (int)(y1 / scale - 5f);
-				TextRenderer.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
+				Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 			}
 
 			//Wavelength axis
@@ -2234,7 +2234,7 @@ namespace Q6000
 			pointLabel.X = (int)(x1 / scale);
 			pointLabel.X -= (int)objGraphics.MeasureString(strLabel, fontLabel).Width / 2;
 			pointLabel.Y = (int)(y1 / scale + 5f);
-			TextRenderer.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
+			Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 
 			int firstWave = Variables.myWindow.MinWave;
 			int step = 1;
@@ -2289,7 +2289,7 @@ namespace Q6000
 				pointLabel.X = (int)(x1 / scale);
 				pointLabel.X -= (int)objGraphics.MeasureString(strLabel, fontLabel).Width / 2;
 				pointLabel.Y = (int)(y1 / scale + 5f);
-				TextRenderer.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
+				Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 			}
 
 			if (stepWave * (step - 1) + firstWave != Variables.myWindow.MaxWave && stepWave / 2f <= Variables.myWindow.MaxWave - (stepWave * (step - 1) + firstWave)) {
@@ -2305,7 +2305,7 @@ namespace Q6000
 				pointLabel.X = (int)(x1 / scale);
 				pointLabel.X -= (int)objGraphics.MeasureString(strLabel, fontLabel).Width / 2;
 				pointLabel.Y = (int)(y1 / scale + 5f);
-				TextRenderer.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
+				Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 			}
 
 			penAxis.Dispose();
@@ -2379,7 +2379,7 @@ namespace Q6000
 			} else {
 				pointLabel.Y = (int)(y1 / 1000f - 25f);
 			}
-			TextRenderer.DrawText(objImage, strLabel, fontLabel, pointLabel, Color.Black);
+			Global.Functions.DrawText(objImage, strLabel, fontLabel, pointLabel, Color.Black);
 		}
 
 		private void Data_Analysis()

@@ -1453,7 +1453,7 @@ namespace Q6000
             coord_Y2 = coord_Y1;
             graphics.DrawLine(pen, coord_X1, coord_Y1, coord_X2, coord_Y2);
             stringLocation.Y = m_marginTop + 10;
-            TextRenderer.DrawText(graphics, strWave, stringFont, stringLocation, Color.Black);
+            Functions.DrawText(graphics, strWave, stringFont, stringLocation, Color.Black);
 
         }
 
@@ -1553,7 +1553,7 @@ namespace Q6000
                 stringLocation.X = m_frameEdge + m_marginLeft - 8;
                 stringLocation.X -= (int)graphics.MeasureString(Str, labelFont).Width;
                 stringLocation.Y = (int)(coord_Y1 / scaling - 5);
-                TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
                 count++;
             }
 
@@ -1575,7 +1575,7 @@ namespace Q6000
                 stringLocation.X = m_frameEdge + m_marginLeft - 8;
                 stringLocation.X = stringLocation.X - (int)graphics.MeasureString(Str, labelFont).Width;
                 stringLocation.Y = (int)(coord_Y1 / scaling - 5);
-                TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
             }
 
             //'Draw and label on X axis of coordinate with propoer interval.
@@ -1602,7 +1602,7 @@ namespace Q6000
             stringLocation.X = (int)(coord_X1 / scaling);
             stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
             stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-            TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+            Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
 
             int begin = Begining;
             count = 0;
@@ -1624,7 +1624,7 @@ namespace Q6000
                 stringLocation.X = (int)(coord_X1 / scaling);
                 stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
                 stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-                TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
                 count++;
             }
 
@@ -1644,7 +1644,7 @@ namespace Q6000
                 stringLocation.X = (int)(coord_X1 / scaling);
                 stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
                 stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-                TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
             }
             //'Put title on X and Y axises 
             if (Begining == 0)
@@ -1658,7 +1658,7 @@ namespace Q6000
 
             stringLocation.X = (Variables.myWindow.Width / 2) - m_frameEdge;
             stringLocation.Y = (int)(Variables.myWindow.Height * 0.96);
-            TextRenderer.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+            Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
 
             Str = "Absorbance (" + cboOpticPath.Text + ")";
 
@@ -2134,7 +2134,7 @@ namespace Q6000
                     // and restored afterwards for the marker.
                     graphics.ResetTransform();      // Without this line, the text will move to a wrong point.
                     graphics.ScaleTransform(1, 1);
-                    TextRenderer.DrawText(graphics, strWave, stringFont, stringLocation, m_curvePen.Color);
+                    Functions.DrawText(graphics, strWave, stringFont, stringLocation, m_curvePen.Color);
 
                     // The marker sits horizontally at the x of time 15 on the monitor's time axis.
                     X = 15;

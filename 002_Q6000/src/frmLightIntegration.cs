@@ -1016,7 +1016,7 @@ namespace Q6000
                 }
 
                 objPoint.Y = (int)(sngY1 / lngCounter - 5);
-                TextRenderer.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strBinary, objFont,
                                       objPoint, Color.Black);
             }
 
@@ -1059,7 +1059,7 @@ namespace Q6000
                 }
 
                 objPoint.Y = (int)(sngY1 / lngCounter - 5);
-                TextRenderer.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strBinary, objFont,
                                       objPoint, Color.Black);
             }
 
@@ -1103,7 +1103,7 @@ namespace Q6000
             }
 
             objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-            TextRenderer.DrawText(objGraphics, strBinary, objFont,
+            Functions.DrawText(objGraphics, strBinary, objFont,
                                   objPoint, Color.Black);
 
             // Finds the first multiple of the step above MinWave: 230 on the 220 - 360 tab and 250
@@ -1153,7 +1153,7 @@ namespace Q6000
                 }
 
                 objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-                TextRenderer.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strBinary, objFont,
                                       objPoint, Color.Black);
 
                 i = i + 1;
@@ -1189,7 +1189,7 @@ namespace Q6000
                 }
 
                 objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-                TextRenderer.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strBinary, objFont,
                                       objPoint, Color.Black);
             }
 
