@@ -161,6 +161,10 @@ namespace Q6000.Tests
                     Click(form, "btnBlank_Click");
                     File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
                 }
+                if (i == 5)
+                {
+                    Start.ClickCell(grid, 2, 1);    // record 3, of the type now chosen
+                }
                 Click(form, "btnMeasure_Click");
                 Application.DoEvents();
             }

@@ -2078,6 +2078,8 @@ namespace Global
                         gridRecord.Rows.RemoveAt(gridRecord.RowCount - 1);
                     }
                 }
+                // The screens then select row 0 alone (Mono keeps other selected rows).
+                gridRecord.ClearSelection();
 
                 return bFlag;
             }
