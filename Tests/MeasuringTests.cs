@@ -40,6 +40,14 @@ namespace Q6000.Tests
             Start.Call(form, handler, sender, EventArgs.Empty);
         }
 
+        // Blank with no sample, then the instrument reads Spectrum.
+        static void Blank(Form form)
+        {
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
+            Click(form, "btnBlank_Click");
+            File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+        }
+
         // What Exit does once its question is answered, without the hardware reset.
         static void Close(Form form)
         {
@@ -79,9 +87,7 @@ namespace Q6000.Tests
             Click(form, "Decimal_TextBox_Leave", dilution);
             Assert.Equal("1", dilution.Text);
 
-            File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
-            Click(form, "btnBlank_Click");
-            File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+            Blank(form);
             Click(form, "btnMeasure_Click");
             Assert.Equal(value, grid.Rows[0].Cells[column].Value.ToString());
             Click(form, "btnMeasure_Click");
@@ -136,40 +142,23 @@ namespace Q6000.Tests
             Form form = Start.Open(screen);
             DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
             ComboBox sampleType = form.GetType().GetField("cboSampleType", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as ComboBox;
-            var messages = new System.Collections.Generic.List<string>();
-            var closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    messages.Add(box.Text);
-                    box.Close();
-                }
-            };
-            closer.Start();
             for (int i = 1; i <= 5; i++)
             {
+                if (i == 3 && sampleType != null)
+                {
+                    Assert.Equal(new[] { "SampleType has been changed, please re-do Blank" }, Start.Modal(() => sampleType.SelectedIndex = 1 - sampleType.SelectedIndex, "OK"));
+                }
                 if (i == 1 || i == 3 && sampleType != null)
                 {
-                    if (i == 3)
-                    {
-                        sampleType.SelectedIndex = 1 - sampleType.SelectedIndex;
-                        Assert.Equal(new[] { "Warnning" }, messages);
-                        messages.Clear();
-                    }
-                    File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
-                    Click(form, "btnBlank_Click");
-                    File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+                    Blank(form);
                 }
                 if (i == 5)
                 {
                     Start.ClickCell(grid, 2, 1);    // record 3, of the type now chosen
                 }
-                Click(form, "btnMeasure_Click");
-                Application.DoEvents();
+                // No message box comes up during Measure: Modal fails on any window.
+                Start.Modal(() => Click(form, "btnMeasure_Click"));
             }
-            closer.Stop();
-            Assert.Empty(messages);
             Assert.Equal(new[] { "5", "4", "3", "2", "1" }, grid.Rows.Cast<DataGridViewRow>().Take(5).Select(row => Convert.ToString(row.Cells[2].Value)));
             Assert.Equal(new[] { 0 }, grid.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index));
             if (sampleType != null)
@@ -186,9 +175,7 @@ namespace Q6000.Tests
             Variables.curveDictionary.Clear();
             Form form = Start.Open("Nucleic Acid");
             DataGridView grid = Start.Field<DataGridView>(form, "gridRecord");
-            File.WriteAllText(Path.Combine(bin, "sample.txt"), "");
-            Click(form, "btnBlank_Click");
-            File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
+            Blank(form);
             Click(form, "btnMeasure_Click");
             Click(form, "btnMeasure_Click");
             Start.Field<CheckBox>(form, "chkMultiLine").Checked = true;

@@ -25,58 +25,6 @@ namespace Q6000.Tests
             Environment.SetEnvironmentVariable("Q6000_SAMPLE", sample);
         }
 
-        /// <summary>
-        /// Runs act while a timer works each modal window it opens with the next step: a message
-        /// box gets the button of that text, a file dialog the path typed and accepted, any other
-        /// window the action. A window with no step left is closed and fails the call, so nothing
-        /// waits forever. Returns the message box texts.
-        /// </summary>
-        private static List<string> Modal(Action act, params object[] steps)
-        {
-            List<string> texts = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
-            Exception failed = null;
-            bool busy = false;
-            int next = 0;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (busy || top == null || !seen.Add(top)) return;
-                string text = (string)top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(top);
-                if (text != null) texts.Add(text);
-                busy = true;
-                try
-                {
-                    if (next == steps.Length) throw new InvalidOperationException("Unexpected window: " + top.Text + " " + text);
-                    object step = steps[next++];
-                    if (step is Action<Form>)
-                    {
-                        ((Action<Form>)step)(top);
-                    }
-                    else if (Path.IsPathRooted((string)step))
-                    {
-                        top.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = (string)step;
-                        ((Button)top.AcceptButton).PerformClick();
-                    }
-                    else
-                    {
-                        top.Controls.OfType<Button>().First(b => b.Text == (string)step).PerformClick();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    failed = failed ?? ex;
-                    top.Close();
-                }
-                busy = false;
-            };
-            timer.Start();
-            try { act(); } finally { timer.Dispose(); }
-            if (failed != null) throw failed;
-            return texts;
-        }
-
         private static DataGridView Grid(Form f)
         {
             return Start.Field<DataGridView>(f, "gridStandards");
@@ -90,7 +38,7 @@ namespace Q6000.Tests
             Variables.useArchivedCurve = false;
             Form f = Start.Open(button);
             try { body(f); }
-            finally { Modal(() => Start.Call(f, "btnExit_Click", f, EventArgs.Empty), "Yes"); }
+            finally { Start.Modal(() => Start.Call(f, "btnExit_Click", f, EventArgs.Empty), "Yes"); }
         }
 
         /// <summary>Clicks the Conc. cell of a standard row, types conc (null keeps it) and measures a.</summary>
@@ -116,7 +64,7 @@ namespace Q6000.Tests
 
         private static void View(Form f, Action<Form> inCurve)
         {
-            Modal(() => Start.Call(f, "btnViewDetial_Click", f, EventArgs.Empty), (Action<Form>)(r => { try { inCurve(r); } finally { r.Close(); } }));
+            Start.Modal(() => Start.Call(f, "btnViewDetial_Click", f, EventArgs.Empty), (Action<Form>)(r => { try { inCurve(r); } finally { r.Close(); } }));
         }
 
         /// <summary>Switches to Sample (after View Standard Curve enabled it) and measures a.</summary>
@@ -209,12 +157,12 @@ namespace Q6000.Tests
             Assay("Protein BCA", f =>
             {
                 Standards(f);
-                View(f, r => Assert.Equal("Standard Curve has been archived.", Modal(() => Start.Call(r, "btnStandard_Archive_Click", r, EventArgs.Empty), std, "OK").Single()));
+                View(f, r => Assert.Equal("Standard Curve has been archived.", Start.Modal(() => Start.Call(r, "btnStandard_Archive_Click", r, EventArgs.Empty), std, "OK").Single()));
                 first = Sample(f, 0.0126);
             });
             Assay("Protein BCA", f =>
             {
-                Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), saved, "OK");
+                Start.Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), saved, "OK");
                 Assert.Equal("Calibriation", Grid(f).Rows[8].Cells[0].Value);
                 Absorbance(0);
                 Start.Call(f, "btnBlank_Click", f, EventArgs.Empty);
@@ -250,7 +198,7 @@ namespace Q6000.Tests
             FileSystem.FileClose(number);
             Assay("Protein BCA", f =>
             {
-                string message = Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), file, "OK").Single();
+                string message = Start.Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), file, "OK").Single();
                 Assert.Equal("This standard file (bradford.std) is not for Protein_BCA.\r\n\nIt is for Protein_Bradford.", message);
                 Assert.Equal(8, Grid(f).RowCount);
                 Assert.False(Variables.useArchivedCurve);

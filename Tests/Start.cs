@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Global;
@@ -49,6 +52,58 @@ namespace Q6000.Tests
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Runs act while a timer works each modal window it opens with the next step: a message
+        /// box gets the button of that text, a file dialog the path typed and accepted, any other
+        /// window the action. A window with no step left is closed and fails the call, so nothing
+        /// waits forever. Returns the message box texts.
+        /// </summary>
+        public static List<string> Modal(Action act, params object[] steps)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Exception failed = null;
+            bool busy = false;
+            int next = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (busy || top == null || !seen.Add(top)) return;
+                string text = (string)top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(top);
+                if (text != null) texts.Add(text);
+                busy = true;
+                try
+                {
+                    if (next == steps.Length) throw new InvalidOperationException("Unexpected window: " + top.Text + " " + text);
+                    object step = steps[next++];
+                    if (step is Action<Form>)
+                    {
+                        ((Action<Form>)step)(top);
+                    }
+                    else if (Path.IsPathRooted((string)step))
+                    {
+                        top.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = (string)step;
+                        ((Button)top.AcceptButton).PerformClick();
+                    }
+                    else
+                    {
+                        top.Controls.OfType<Button>().First(b => b.Text == (string)step).PerformClick();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failed = failed ?? ex;
+                    top.Close();
+                }
+                busy = false;
+            };
+            timer.Start();
+            try { act(); } finally { timer.Dispose(); }
+            if (failed != null) throw failed;
+            return texts;
         }
 
         /// <summary>A real left mouse click (xdotool on the X display) in the middle of a grid cell; row -1 is the header.</summary>

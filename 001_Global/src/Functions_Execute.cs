@@ -2069,7 +2069,8 @@ namespace Global
                 }
                 
                 // With four or fewer records the grid is trimmed back to the four rows that
-                // DataPresentation_Data_Clear adds.
+                // DataPresentation_Data_Clear adds. With no current cell, Mono's row removal
+                // selects no older record on the way.
                 if (numberRecords <= 4)
                 {
                     gridRecord.CurrentCell = null;
