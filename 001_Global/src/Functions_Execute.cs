@@ -696,7 +696,7 @@ namespace Global
 
             if (saveFiledialog.ShowDialog() == DialogResult.OK)
             {
-                string[] strResult = (saveFiledialog.FileName).Split(Convert.ToChar(".xml"));
+                string[] strResult = (saveFiledialog.FileName).Split(new string[] { ".xml" }, StringSplitOptions.None);
                 strFileName = strResult[0];
             }
             else
