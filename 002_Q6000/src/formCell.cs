@@ -148,9 +148,9 @@ namespace Q6000
 		{
 			if (e.KeyCode == Keys.Escape) {
 				btnExit_Click (sender, e);
-			} else if (e.KeyCode == Keys.F2) {
+			} else if (e.KeyCode == Keys.F2 && btnBlank.Enabled) {
 				btnBlank_Click (sender, e);
-			} else if (e.KeyCode == Keys.F8) {
+			} else if (e.KeyCode == Keys.F8 && btnMeasure.Enabled) {
 				btnMeasure_Click (sender, e);
 			}
 		}
@@ -505,6 +505,7 @@ namespace Q6000
 			// m_numberRecords is passed by reference so the helper can reset the count.
 			Global.Functions.DataPresentation_Data_Clear (ref m_numberRecords,
 				panelButton, panelData, gridRecord, picSpectrum);
+			m_dialogResult = (m_numberRecords == 0) ? DialogResult.Yes : DialogResult.Cancel;
 		}
 
 		private void btnCurveDataExport_Click (object sender, EventArgs e)
@@ -589,7 +590,7 @@ namespace Q6000
 			if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette") {
 				// The dilution rate is read here only in cuvette mode, and read again after the
 				// scan.
-				Global.Variables.dilutionRate = System.Convert.ToSingle (txtDilutionRate.Text.Trim ());
+				float.TryParse (txtDilutionRate.Text.Trim (), out Global.Variables.dilutionRate);
 				if (Global.Variables.dilutionRate == 0) {
 					MessageBox.Show ("The dilution rate must be great than 0.",
 						"Wrong Dilution Rate !",
@@ -837,7 +838,8 @@ namespace Q6000
 			int index = gridRecord.SelectedRows [0].Index;
 
 			if (m_numberRecords > index) {
-				if (System.Convert.ToSingle (txtDilutionRate_New.Text.Trim ()) == 0) {
+				float newRate;
+				if (!float.TryParse (txtDilutionRate_New.Text.Trim (), out newRate) || newRate == 0) {
 					MessageBox.Show ("The dilution rate must be great than 0.",
 						"Wrong Dilution Rate !",
 						MessageBoxButtons.OK,
