@@ -1632,6 +1632,8 @@ namespace Q6000
 
 			} catch (Exception ex) {
 				Global.Functions.LOG(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message + "\n\r" + ex.StackTrace);
+				this.Enabled = true;
+				return;
 			}
 
 			Variables.isDataArchived = true;
@@ -3014,10 +3016,13 @@ namespace Q6000
 				objWorkbook.Close(true, m_reportFile, false);
 			} catch (Exception ex) {
 				Global.Functions.LOG(ex.Message);
+				m_reportFile = string.Empty;
 			} finally {
+				objExcelApp.DisplayAlerts = false;
+				objExcelApp.Quit();
+				Global.Functions.Release_Object(objExcelApp);
 				objWorkbook = null;
 				objExcelApp = null;
-				Global.Functions.Release_Object(objExcelApp);
 			}
 		}
 
@@ -3029,6 +3034,7 @@ namespace Q6000
 			Excel.Application objExcelApp = new Excel.ApplicationClass();
 			Excel.Workbook objWorkbook = null;
 			string strTempFile = m_reportPath + "_temp.xlsx";
+			bool isSaved = false;
 
 			try {
 				objWorkbook = objExcelApp.Application.Workbooks.Add(m_reportFile);
@@ -3053,14 +3059,19 @@ namespace Q6000
 				}
 
 				objWorkbook.Close(true, strTempFile, false);
+				isSaved = true;
 			} catch (Exception ex) {
 				Global.Functions.LOG(ex.Message);
 			} finally {
+				objExcelApp.DisplayAlerts = false;
+				objExcelApp.Quit();
+				Global.Functions.Release_Object(objExcelApp);
 				objWorkbook = null;
 				objExcelApp = null;
-				Global.Functions.Release_Object(objExcelApp);
-				System.IO.File.Delete(m_reportFile);
-				System.IO.File.Move(strTempFile, m_reportFile);
+				if (isSaved) {
+					System.IO.File.Delete(m_reportFile);
+					System.IO.File.Move(strTempFile, m_reportFile);
+				}
 			}
 		}
 

@@ -45,6 +45,9 @@ namespace Microsoft.Office.Interop.Excel
         // Nothing is ever shown; the flag is only remembered.
         public bool Visible { get; set; }
 
+        // No prompt is ever shown; the flag is only remembered.
+        public bool DisplayAlerts { get; set; }
+
         public Workbooks Workbooks
         {
             get { return m_workbooks; }
