@@ -503,8 +503,8 @@ namespace Q6000
             }
 
             // These case labels must match the cboApplications items exactly, including the
-            // "Protein Loway" spelling. Any other text opens no analysis window, but this form
-            // still closes.
+            // "Protein Loway" spelling. Any other text opens no analysis window, and this form
+            // stays open.
             switch (cboApplications.Text)
             {
                 case "Nucleic Acid":
@@ -576,6 +576,11 @@ namespace Q6000
                         break;
                     }
 
+                default:
+                    {
+                        return;
+                    }
+
             }
 
             m_isOpen = true;
@@ -594,6 +599,8 @@ namespace Q6000
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
             gridList_FileNames.Rows.Clear();
+            chkSelectAll.Checked = false;
+            lblSelectedFiles.Text = "0";
 
             string location = Path.Combine(Variables.archiveFolder_Data, cboUSB_List.Text);
             int idx;
