@@ -618,6 +618,7 @@ namespace Q6000
 				return;
 			}
 			Global.Functions.DataPresentation_Data_Clear(ref m_numberRecords, panelButton, panelData, gridRecord, picSpectrum);
+			m_dialogResult = (m_numberRecords == 0) ? DialogResult.Yes : DialogResult.Cancel;
 		}
 
 		private void btnCurveDataExport_Click(object sender, EventArgs e)
@@ -962,7 +963,8 @@ namespace Q6000
 			if (m_numberRecords > iSelectedRow)
 			{
 				//Check dilution rate
-				if (Convert.ToSingle(txtDilutionRate_New.Text.Trim()) == 0)
+				float fNewRate;
+				if (!float.TryParse(txtDilutionRate_New.Text.Trim(), out fNewRate) || fNewRate == 0)
 				{
 					MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					txtDilutionRate_New.SelectionStart = 0;
