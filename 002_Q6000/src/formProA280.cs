@@ -499,6 +499,7 @@ namespace Q6000
                 return;
 
             Global.Functions.DataPresentation_Data_Clear(ref m_numberRecords, panelButton, panelData, gridRecord, picSpectrum);
+            m_dialogResult = m_numberRecords == 0 ? DialogResult.Yes : DialogResult.Cancel;
         }
 
         private void btnCurveDataExport_Click(object sender, EventArgs e)
@@ -553,7 +554,7 @@ namespace Q6000
 
             if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
             {
-                Global.Variables.dilutionRate = Convert.ToSingle(txtDilutionRate.Text.Trim());
+                float.TryParse(txtDilutionRate.Text.Trim(), out Global.Variables.dilutionRate);
                 if (Global.Variables.dilutionRate == 0f)
                 {
                     MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
