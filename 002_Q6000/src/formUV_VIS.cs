@@ -965,11 +965,11 @@ namespace Q6000
             {
                 btnExit_Click(sender, e);
             }
-            else if (e.KeyCode == Keys.F2)
+            else if (e.KeyCode == Keys.F2 && btnBlank.Enabled)
             {
                 btnBlank_Click(sender, e);
             }
-            else if (e.KeyCode == Keys.F8)
+            else if (e.KeyCode == Keys.F8 && btnMeasure.Enabled)
             {
                 btnMeasure_Click(sender, e);
             }
@@ -1330,6 +1330,7 @@ namespace Q6000
                 return;
             }
             Functions.DataPresentation_Data_Clear(ref m_numberRecords, panelButton, panelData, gridRecord, picSpectrum);
+            m_dialogResult = m_numberRecords == 0 ? DialogResult.Yes : DialogResult.Cancel;
         }
 
         private void btnCurveDataExport_Click(object sender, EventArgs e)
@@ -1540,7 +1541,8 @@ namespace Q6000
             int selectedIndex = gridRecord.SelectedRows[0].Index;
             if (m_numberRecords > selectedIndex)
             {
-                if (Convert.ToSingle(txtDilutionRate_New.Text.Trim()) == 0.0f)
+                float newRate;
+                if (!float.TryParse(txtDilutionRate_New.Text.Trim(), out newRate) || newRate == 0.0f)
                 {
                     MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     txtDilutionRate_New.SelectionStart = 0;
