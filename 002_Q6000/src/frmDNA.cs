@@ -1160,13 +1160,13 @@ public class frmDNA : Form
 
 	private void frmDNA_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 	{
-		// Shortcuts call the button handlers directly, so the buttons' Enabled state is not
-		// consulted; only the handlers' own checks apply.
+		// Shortcuts call the button handlers directly. F8 acts only while Measure is enabled;
+		// otherwise only the handlers' own checks apply.
 		if (e.KeyCode == Keys.Escape  ) {//Esc
 			btnExit_Click(sender, e);
         } else if (e.KeyCode == Keys.F2 ) {//F2
           	btnBlank_Click(sender, e);
-        } else if (e.KeyCode == Keys.F8) {//F8
+        } else if (e.KeyCode == Keys.F8 && btnMeasure.Enabled) {//F8
           	btnMeasure_Click(sender, e);
         }
 	}
@@ -1516,6 +1516,7 @@ public class frmDNA : Form
 		Global.Variables.nameCurrentMethod = System.Reflection.MethodInfo.GetCurrentMethod().Name;
 		if (m_numberRecords == 0) return;
 		Global.Functions.DataPresentation_Data_Clear(ref m_numberRecords, panelButton, panelData, gridRecord, picSpectrum);
+		m_dialogResult = (m_numberRecords == 0) ? DialogResult.Yes : DialogResult.Cancel;
 	}
 
 	private void btnCurveDataExport_Click(System.Object sender, System.EventArgs e)
