@@ -264,7 +264,7 @@ namespace Q6000
             {
                 case 0: // 220 - 360 nm
                     //-- get integration time
-                    intExposureTime = Convert.ToInt32(textbox360.Text);
+                    if (!int.TryParse(textbox360.Text, out intExposureTime)) intExposureTime = int.MinValue;
 
                     // The limits come from the spectrometer at index 0.
                     if (intExposureTime < Variables.wrapper.getMinimumIntegrationTime(0) ||
@@ -331,7 +331,7 @@ namespace Q6000
 
                 case 1: // 200 - 850 nm
                     //-- get integration time
-                    intExposureTime = Convert.ToInt32(textbox850.Text);
+                    if (!int.TryParse(textbox850.Text, out intExposureTime)) intExposureTime = int.MinValue;
 
                     if (intExposureTime < Variables.wrapper.getMinimumIntegrationTime(0) ||
                         intExposureTime > Variables.wrapper.getMaximumIntegrationTime(0))
