@@ -926,9 +926,9 @@ namespace Q6000
 		{
 			if (e.KeyCode == Keys.Escape) {						//Press ESC
 				this.btnExit_Click(sender, e);
-			} else if (e.KeyCode == Keys.F2) {					//Press F2
+			} else if (e.KeyCode == Keys.F2 && this.btnBlank.Enabled) {					//Press F2
 				this.btnBlank_Click(sender, e);
-			} else if (e.KeyCode == Keys.F8) {					//Press F8
+			} else if (e.KeyCode == Keys.F8 && this.btnMeasure.Enabled) {					//Press F8
 				this.btnMeasure_Click(sender, e);
 			} else if (sender == this.gridRecord) {
 				if (ModifierKeys == Keys.Shift) {						//Press Shift

@@ -154,11 +154,11 @@ namespace Q6000
 			{
 				btnExit_Click(sender, e);
 			}
-			if (e.KeyCode == Keys.F2)
+			if (e.KeyCode == Keys.F2 && btnBlank.Enabled)
 			{
 				btnBlank_Click(sender, e);
 			}
-			if (e.KeyCode == Keys.F8)
+			if (e.KeyCode == Keys.F8 && btnMeasure.Enabled)
 			{
 				btnMeasure_Click(sender, e);
 			}

@@ -205,13 +205,13 @@ namespace Q6000
       {
         this.btnExit_Click(sender, (EventArgs) e);
       }
-      else if (e.KeyCode == Keys.F2)
+      else if (e.KeyCode == Keys.F2 && this.btnBlank.Enabled)
       {
         this.btnBlank_Click(sender, (EventArgs) e);
       }
       else
       {
-        if (e.KeyCode != Keys.F8)
+        if (e.KeyCode != Keys.F8 || !this.btnMeasure.Enabled)
           return;
 
         this.btnMeasure_Click(sender, (EventArgs) e);

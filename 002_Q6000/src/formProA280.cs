@@ -142,17 +142,20 @@ namespace Q6000
 
         private void formProA280_KeyDown(object sender, KeyEventArgs e)
         {
-            // F2 and F8 call the same handlers as the buttons, and isInProcessing guards both.
+            // F2 and F8 call the same handlers as the buttons while those are enabled, and
+            // isInProcessing guards both.
             switch (e.KeyCode)
             {
                 case Keys.Escape:
                     btnExit_Click(sender, e);
                     break;
                 case Keys.F2:
-                    btnBlank_Click(sender, e);
+                    if (btnBlank.Enabled)
+                        btnBlank_Click(sender, e);
                     break;
                 case Keys.F8:
-                    btnMeasure_Click(sender, e);
+                    if (btnMeasure.Enabled)
+                        btnMeasure_Click(sender, e);
                     break;
             }
         }

@@ -1039,11 +1039,11 @@ namespace Q6000
             {
                 btnExit_Click(sender, e);
             }
-            else if (e.KeyCode == Keys.F2)
+            else if (e.KeyCode == Keys.F2 && btnBlank.Enabled)
             {
                 btnBlank_Click(sender, e);
             }
-            else if (e.KeyCode == Keys.F8)
+            else if (e.KeyCode == Keys.F8 && btnMeasure.Enabled)
             {
                 btnMeasure_Click(sender, e);
             }

@@ -1160,11 +1160,11 @@ public class frmDNA : Form
 
 	private void frmDNA_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 	{
-		// Shortcuts call the button handlers directly. F8 acts only while Measure is enabled;
-		// otherwise only the handlers' own checks apply.
+		// Shortcuts call the button handlers directly, F2 only while Blank and F8 only while
+		// Measure is enabled.
 		if (e.KeyCode == Keys.Escape  ) {//Esc
 			btnExit_Click(sender, e);
-        } else if (e.KeyCode == Keys.F2 ) {//F2
+        } else if (e.KeyCode == Keys.F2 && btnBlank.Enabled) {//F2
           	btnBlank_Click(sender, e);
         } else if (e.KeyCode == Keys.F8 && btnMeasure.Enabled) {//F8
           	btnMeasure_Click(sender, e);

@@ -359,13 +359,13 @@ namespace Q6000
             {
                 btnExit_Click(sender, e);
             }
-            else if (e.KeyCode == Keys.F2)
+            else if (e.KeyCode == Keys.F2 && btnBlank.Enabled)
             {
                 btnBlank_Click(sender, e);
             }
 
             // F8 starts a run or, during one, asks whether to stop it.
-            if (e.KeyCode == Keys.F8)
+            if (e.KeyCode == Keys.F8 && btnMeasure.Enabled)
             {
                 btnMeasure_Click(sender, e);
             }
