@@ -541,6 +541,7 @@ namespace Q6000
       if (this.m_numberRecords == 0)
         return;
       Global.Functions.DataPresentation_Data_Clear(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
+      this.m_dialogResult = this.m_numberRecords == 0 ? DialogResult.Yes : DialogResult.Cancel;
     }
 
     private void btnCurveDataExport_Click(object sender, EventArgs e)
