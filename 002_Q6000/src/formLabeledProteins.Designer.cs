@@ -684,7 +684,7 @@ namespace Q6000
 
 			if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
 			{
-				Global.Variables.dilutionRate = Convert.ToSingle(txtDilutionRate.Text.Trim());
+				float.TryParse(txtDilutionRate.Text.Trim(), out Global.Variables.dilutionRate);
 
 				if (Global.Variables.dilutionRate == 0)
 				{

@@ -588,7 +588,7 @@ namespace Q6000
       {
         if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
         {
-          Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
+          float.TryParse(this.txtDilutionRate.Text.Trim(), out Global.Variables.dilutionRate);
           if ((double) Global.Variables.dilutionRate == 0.0)
           {
             int num2 = (int) MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -781,7 +781,8 @@ namespace Q6000
       int index = this.gridRecord.SelectedRows[0].Index;
       if (this.m_numberRecords <= index)
         return;
-      if ((double) Convert.ToSingle(this.txtDilutionRate_New.Text.Trim()) == 0.0)
+      float newRate;
+      if (!float.TryParse(this.txtDilutionRate_New.Text.Trim(), out newRate) || (double) newRate == 0.0)
       {
         int num = (int) MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         this.txtDilutionRate_New.SelectionStart = 0;

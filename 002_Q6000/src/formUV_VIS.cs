@@ -1397,7 +1397,7 @@ namespace Q6000
             // multiply every cuvette reading to 0.
             if (archiveCurve.Acquisition_Mod == "Cuvette")
             {
-                dilutionRate = Convert.ToSingle(txtDilutionRate.Text.Trim());
+                float.TryParse(txtDilutionRate.Text.Trim(), out dilutionRate);
                 if (dilutionRate == 0.0f)
                 {
                     MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

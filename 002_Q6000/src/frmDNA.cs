@@ -1586,7 +1586,7 @@ public class frmDNA : Form
 		
 		txtSampleTypeValue.ReadOnly = true;
 		if (Variables.archiveCurve.Acquisition_Mod == "Cuvette")
-		{   Variables.dilutionRate = Convert.ToSingle(txtDilutionRate.Text.Trim());
+		{   float.TryParse(txtDilutionRate.Text.Trim(), out Variables.dilutionRate);
 		    if (Variables.dilutionRate == 0)
 		    {   MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		        txtDilutionRate.SelectionStart = 0;
