@@ -144,7 +144,13 @@ namespace Q6000.Tests
             Sample(0.5);
             Start.Call(form, "btnCheck_Click", form, EventArgs.Empty);
             string second = Start.Field<TextBox>(form, "textboxIntensity").Text + " " + Start.Field<TextBox>(form, "textboxReproducibility").Text;
+            // An empty integration time is out of range, and the screen is usable again.
+            Start.Field<TextBox>(form, "textbox360").Text = "";
+            string refused = Start.Modal(() => Start.Call(form, "btnCheck_Click", form, EventArgs.Empty), "OK")[0];
+            bool enabled = form.Enabled;
             Leave(form);
+            Assert.StartsWith("NEW Integration Value is out of range.", refused);
+            Assert.True(enabled);
             Assert.Equal("Pass Pass", first);
             // A sample of absorbance 0.5 leaves 30000 * 10^-0.5 = 9487 counts at 260 nm: below 10000, and 68 % below the first check.
             Assert.Equal("Fail Fail", second);

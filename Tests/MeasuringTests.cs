@@ -48,6 +48,11 @@ namespace Q6000.Tests
             File.WriteAllText(Path.Combine(bin, "sample.txt"), Spectrum);
         }
 
+        static void Key(Form form, Keys key)
+        {
+            Start.Call(form, "OnKeyDown", new KeyEventArgs(key));
+        }
+
         // What Exit does once its question is answered, without the hardware reset.
         static void Close(Form form)
         {
@@ -168,6 +173,45 @@ namespace Q6000.Tests
             Close(form);
         }
 
+        [Theory]
+        [InlineData("Nucleic Acid")]
+        [InlineData("UV-VIS")]
+        [InlineData("Cell Cultures")]
+        [InlineData("Micro Array")]
+        [InlineData("Labeled Proteins")]
+        [InlineData("Protein A280")]
+        public void F8_waits_for_a_blank_Cancel_keeps_the_records_and_mode_and_an_empty_dilution_is_refused(string screen)
+        {
+            Variables.myCurveArray = null;
+            Variables.curveDictionary.Clear();
+            Form form = Start.Open(screen);
+            CheckBox cuvette = Start.Field<CheckBox>(form, "chkCuvette");
+            Start.Modal(() => Key(form, Keys.F8));
+            Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
+            Blank(form);
+            Key(form, Keys.F8);
+            Start.Modal(() => cuvette.Checked = true, "Cancel");
+            Assert.False(cuvette.Checked);
+            Assert.Equal(1, Start.Field<int>(form, "m_numberRecords"));
+            Start.Modal(() => cuvette.Checked = true, "No");
+            Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
+
+            string refused = "The dilution rate must be great than 0.";
+            Blank(form);
+            Start.Field<TextBox>(form, "txtDilutionRate").Text = "";
+            Assert.Equal(new[] { refused }, Start.Modal(() => Key(form, Keys.F8), "OK"));
+            Start.Field<TextBox>(form, "txtDilutionRate").Text = "2";
+            Key(form, Keys.F8);
+            // Nucleic Acid's new-rate box puts 1 back when it is left empty, as a click on Re-Calculate does.
+            if (screen != "Nucleic Acid")
+            {
+                Start.Field<TextBox>(form, "txtDilutionRate_New").Text = "";
+                Assert.Equal(new[] { refused }, Start.Modal(() => Click(form, "btnReCalculate_Click"), "OK"));
+            }
+            Assert.Equal(1, Start.Field<int>(form, "m_numberRecords"));
+            Close(form);
+        }
+
         [Fact]
         public void Multiple_Sample_Spectra_Display_toggles_a_curve_once_a_click()
         {
@@ -243,6 +287,15 @@ namespace Q6000.Tests
             DataGridView files = Start.Field<DataGridView>(history, "gridList_FileNames");
             Assert.Equal(new DateTime(2026, 1, 2, 15, 4, 5).ToString(), files.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
 
+            Start.ClickCell(files, 0, 0);
+            // Another application lists its own files unticked, and Open waits for a tick.
+            Start.Field<ComboBox>(history, "cboApplications").SelectedItem = "Nucleic Acid";
+            Assert.False(Start.Field<Button>(history, "btnOpen").Enabled);
+            // Open with an application typed that no screen has leaves History open.
+            Start.Field<ComboBox>(history, "cboApplications").Text = "Lowry";
+            Click(history, "btnOpen_Click");
+            Assert.True(history.Visible);
+            Start.Field<ComboBox>(history, "cboApplications").SelectedItem = "Protein Loway";
             Start.ClickCell(files, 0, 0);
             Start.ClickCell(files, 0, 0);
             Assert.False((bool)files.Rows[0].Cells[0].Value);
