@@ -17,7 +17,7 @@ namespace Q6000
   /// </summary>
   public class formMicroArray : Form
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private int m_numberRecords = 0;
     private int m_indexOpticPath;
     private DateTime m_blankTime;
@@ -131,9 +131,9 @@ namespace Q6000
       Global.Variables.isBlankData = true;
       this.InitializeComponent();
       this.Text += Global.Variables.strTestMode;
-      Global.Variables.nameCurrentClass = ((MemberInfo) this.GetType()).Name;
-      ((Form) this).Height = SystemInformation.WorkingArea.Height;
-      ((Form) this).Width = SystemInformation.WorkingArea.Width;
+      Global.Variables.nameCurrentClass = this.GetType().Name;
+      this.Height = SystemInformation.WorkingArea.Height;
+      this.Width = SystemInformation.WorkingArea.Width;
       this.Icon = Global.Variables.icon;
     }
 
@@ -144,7 +144,7 @@ namespace Q6000
       // Answering No cancels the close and skips all hardware cleanup below.
       if (MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       {
-        Global.Functions.Array_CleanUp(19);
+        Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
         e.Cancel = false;
       }
       else
@@ -165,12 +165,12 @@ namespace Q6000
           this.lblAction.Text = "Please wait ...";
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
-          ((Control) this).Refresh();
+          this.Refresh();
 
           if (Global.Variables.controlParameter.isAutoDetectMode)
-            Global.Variables.myGPIO.MoveTo((short) 2);
+            Global.Variables.myGPIO.MoveTo(2);
           else
-            Global.Variables.myGPIO.MoveTo((short) 1);
+            Global.Variables.myGPIO.MoveTo(1);
         }
 
         Global.Variables.myGPIO.Reset("Initial");
@@ -195,7 +195,7 @@ namespace Q6000
 
       this.Cursor = Cursors.Arrow;
       Global.Variables.viewHistory = false;
-      Global.Variables.myCurveArray = (double[]) null;
+      Global.Variables.myCurveArray = null;
       Global.Variables.mainForm.Show();
     }
 
@@ -203,18 +203,18 @@ namespace Q6000
     {
       if (e.KeyCode == Keys.Escape)
       {
-        this.btnExit_Click(sender, (EventArgs) e);
+        this.btnExit_Click(sender, e);
       }
       else if (e.KeyCode == Keys.F2 && this.btnBlank.Enabled)
       {
-        this.btnBlank_Click(sender, (EventArgs) e);
+        this.btnBlank_Click(sender, e);
       }
       else
       {
         if (e.KeyCode != Keys.F8 || !this.btnMeasure.Enabled)
           return;
 
-        this.btnMeasure_Click(sender, (EventArgs) e);
+        this.btnMeasure_Click(sender, e);
       }
     }
 
@@ -227,8 +227,8 @@ namespace Q6000
       this.KeyPreview = true;
       this.KeyDown += new KeyEventHandler(this.formMicroArray_KeyDown);
       ToolTip toolTip = new ToolTip();
-      toolTip.SetToolTip((Control) this.btnBlank, "Solution (F2)");
-      toolTip.SetToolTip((Control) this.btnMeasure, "Sample (F8)");
+      toolTip.SetToolTip(this.btnBlank, "Solution (F2)");
+      toolTip.SetToolTip(this.btnMeasure, "Sample (F8)");
       this.lblClock.Text = DateAndTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
       Global.Variables.myWindow.Width = this.picSpectrum.Width;
       Global.Variables.myWindow.Height = this.picSpectrum.Height;
@@ -245,8 +245,8 @@ namespace Q6000
       Global.Variables.myWindow.DrawingHeight = Global.Variables.myWindow.Height - 2 * Global.Variables.myWindow.FrameEdge;
       this.nmcMaxAbsorbance.Maximum = new Decimal(100);
       this.nmcMaxAbsorbance.Value = new Decimal(10);
-      this.nmcWave.Minimum = (Decimal) Global.Variables.myWindow.MinWave;
-      this.nmcWave.Maximum = (Decimal) Global.Variables.myWindow.MaxWave;
+      this.nmcWave.Minimum = Global.Variables.myWindow.MinWave;
+      this.nmcWave.Maximum = Global.Variables.myWindow.MaxWave;
       this.nmcWave.Value = new Decimal(260);
       this.lblBlank_TimeOut.Left = this.picSpectrum.Left + (this.picSpectrum.Width - this.lblBlank_TimeOut.Width) / 2;
       this.lblBlank_TimeOut.BackColor = Color.LightBlue;
@@ -257,16 +257,16 @@ namespace Q6000
       // everything below move up into its place.
       if (!this.pnlCuvette.Visible)
       {
-        int num = this.chkMultiLine.Location.Y - this.pnlCuvette.Location.Y;
-        this.chkMultiLine.Top -= num;
-        this.btnCurveDataExport.Top -= num;
+        int shift = this.chkMultiLine.Location.Y - this.pnlCuvette.Location.Y;
+        this.chkMultiLine.Top -= shift;
+        this.btnCurveDataExport.Top -= shift;
       }
       else if (Global.Variables.isWithoutMotor)
       {
-        int num = this.pnlCuvette.Location.Y - this.pnlHigh_Concentration.Location.Y;
-        this.pnlCuvette.Top -= num;
-        this.chkMultiLine.Top -= num;
-        this.btnCurveDataExport.Top -= num;
+        int shift = this.pnlCuvette.Location.Y - this.pnlHigh_Concentration.Location.Y;
+        this.pnlCuvette.Top -= shift;
+        this.chkMultiLine.Top -= shift;
+        this.btnCurveDataExport.Top -= shift;
       }
       this.btnClearData.Enabled = false;
       this.btnCurveDataExport.Enabled = false;
@@ -278,7 +278,7 @@ namespace Q6000
       Global.Variables.interestWave = (int) this.nmcWave.Value;
       Global.Variables.lightIntegrationTime = Global.Variables.controlParameter.IntegrationTime850;
       Global.Variables.opticPath = "10 mm";
-      Global.Variables.convertTo_10mm = (short) 1;
+      Global.Variables.convertTo_10mm = 1;
       Global.Variables.dilutionRate = 1f;
       Global.Variables.fileExtension = "6.micro";
       Global.Variables.archiveCurve.Acquisition_Mod = "Normal";
@@ -291,10 +291,10 @@ namespace Q6000
       Global.Variables.archiveCurve.Wave_Begin = Global.Variables.myWindow.MinWave;
       Global.Variables.archiveCurve.Wave_End = Global.Variables.myWindow.MaxWave;
       // The hint is 60 times the sample-type factor, so the default dsDNA (50) gives 3000.
-      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Global.Variables.archiveCurve.SampleTypeValue));
+      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * Global.Variables.archiveCurve.SampleTypeValue));
       this.lblHighConc_Recommention.Text = Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
       Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      this.picSpectrum.Image = Global.Variables.bgImage_Blank;
       Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
       this.gridRecord.Font = new Font("Arial", 9f);
       this.gridRecord.EditMode = DataGridViewEditMode.EditProgrammatically;
@@ -302,10 +302,10 @@ namespace Q6000
       this.gridRecord.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
       DataGridViewCheckBoxColumn boxColumn = new DataGridViewCheckBoxColumn();
       boxColumn.FlatStyle = FlatStyle.Standard;
-      boxColumn.FalseValue = (object) false;
-      boxColumn.TrueValue = (object) true;
+      boxColumn.FalseValue = false;
+      boxColumn.TrueValue = true;
       boxColumn.ReadOnly = true;
-      this.gridRecord.Columns.Add((DataGridViewColumn) boxColumn);
+      this.gridRecord.Columns.Add(boxColumn);
       // Column 0 is the hidden checkbox column used in multi-line mode, so each "abcN" column sits
       // at index N + 1. That gives Cells[2] No., [3] Sample ID, [4] ID#, [5] Sample Type, [6] SW
       // nm, [7] SW Abs, [8]–[10] 260, 280 and the ratio, [11] Conc., [12]–[15] Dye1, [16]–[19]
@@ -376,20 +376,20 @@ namespace Q6000
       // strDyeArray ends at the first entry with a null name. "None" is added after the real dyes
       // in both lists. Dye2 defaults to the second dye only when at least two dyes exist;
       // otherwise it stays unselected.
-      int index1 = 0;
-      while (Global.Variables.strDyeArray[index1].name != null)
+      int dyeCount = 0;
+      while (Global.Variables.strDyeArray[dyeCount].name != null)
       {
-        this.cboDye1.Items.Add((object) Global.Variables.strDyeArray[index1].name);
-        this.cboDye2.Items.Add((object) Global.Variables.strDyeArray[index1].name);
-        ++index1;
+        this.cboDye1.Items.Add(Global.Variables.strDyeArray[dyeCount].name);
+        this.cboDye2.Items.Add(Global.Variables.strDyeArray[dyeCount].name);
+        ++dyeCount;
       }
-      this.cboDye1.Items.Add((object) "None");
-      this.cboDye2.Items.Add((object) "None");
+      this.cboDye1.Items.Add("None");
+      this.cboDye2.Items.Add("None");
       this.cboDye1.SelectedIndex = 0;
       this.m_indexDye1 = this.cboDye1.SelectedIndex;
       this.txtWave_Dye1.Text = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].wave.ToString();
       this.m_nameDye1 = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].name;
-      if (index1 > 1)
+      if (dyeCount > 1)
       {
         this.cboDye2.SelectedIndex = 1;
         this.m_indexDye2 = this.cboDye2.SelectedIndex;
@@ -403,13 +403,13 @@ namespace Q6000
         // for Cuvette, "6.micro" otherwise. The mode controls are then locked. Checking High
         // Concentration here does not move the head, because viewHistory is set.
         int length = Global.Variables.curveNameList[0].Length;
-        string Left = Global.Variables.curveNameList[0].Substring(length - 1);
-        if (Left == "5")
+        string modeSuffix = Global.Variables.curveNameList[0].Substring(length - 1);
+        if (modeSuffix == "5")
         {
           this.chkHigh_Concentration.Checked = true;
           this.chkHigh_Concentration.Enabled = false;
         }
-        else if (Left == "c")
+        else if (modeSuffix == "c")
         {
           this.chkCuvette.Checked = true;
           this.grpCuvette.Enabled = false;
@@ -428,10 +428,10 @@ namespace Q6000
         // Each file that reads successfully takes the next record number and is taken from
         // curveDictionary under that number. It is inserted at row 0, so the last file in the list
         // ends up on top. A file that fails is reported and uses no number.
-        for (int index2 = 1; index2 <= Global.Variables.curveNameList.Count; ++index2)
+        for (int fileNumber = 1; fileNumber <= Global.Variables.curveNameList.Count; ++fileNumber)
         {
-          string str = Global.Variables.curveNameList[index2 - 1];
-          if (Global.Functions.Data_Read(str))
+          string fileName = Global.Variables.curveNameList[fileNumber - 1];
+          if (Global.Functions.Data_Read(fileName))
           {
             ++this.m_numberRecords;
             Global.Variables.archiveCurve = Global.Variables.curveDictionary[this.m_numberRecords];
@@ -439,13 +439,13 @@ namespace Q6000
             this.Update_Displaying(this.m_numberRecords);
           }
           else
-            MessageBox.Show(Global.Variables.curveNameList[index2 - 1] + " is failed to open.");
+            MessageBox.Show(Global.Variables.curveNameList[fileNumber - 1] + " is failed to open.");
         }
         // The sample type combo follows the newest record, and its curve is drawn.
         if (this.m_numberRecords != 0)
         {
           string sampleType = Global.Variables.curveDictionary[this.m_numberRecords].SampleType;
-          this.cboSampleType.SelectedIndex = this.cboSampleType.Items.IndexOf((object) sampleType);
+          this.cboSampleType.SelectedIndex = this.cboSampleType.Items.IndexOf(sampleType);
           this.Prepare_Spectrum_Curve(this.m_numberRecords);
         }
       }
@@ -493,40 +493,38 @@ namespace Q6000
       Application.DoEvents();
       Global.Variables.isBlankData = true;
       this.lblBlank_TimeOut.Visible = false;
-      Global.Functions.Array_CleanUp(18);
+      Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
       this.CleanUp_Spectrum_Data();
       // The sample type at blank time is kept, so cboSampleType_SelectedIndexChanged can disable
       // Measure if the type changes afterwards.
       this.m_sampleType_Blank = this.cboSampleType.Text;
-      bool andCheckFlat = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-      if (!andCheckFlat)
+      bool scanSucceeded = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+      if (!scanSucceeded)
       {
-        string text = "Failed on data collection.";
-        string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+        string message = "Failed on data collection. (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
         Global.Functions.LOG(message);
-        int num = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
       else if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
       {
         this.m_Blank_Normal = Global.Variables.tempDataBlank;
-        Global.Variables.myGPIO.MoveTo((short) 9);
-        andCheckFlat = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-        if (!andCheckFlat)
+        Global.Variables.myGPIO.MoveTo(9);
+        scanSucceeded = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+        if (!scanSucceeded)
         {
-          string text = "Failed on data collection.";
-          string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+          string message = "Failed on data collection. (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
           Global.Functions.LOG(message);
-          int num = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+          MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
           this.m_Blank_02mm = Global.Variables.tempDataBlank;
-        Global.Variables.myGPIO.MoveTo((short) 2);
+        Global.Variables.myGPIO.MoveTo(2);
       }
       // Measure is enabled only if the last scan succeeded, so a failed second blank in
       // auto-detect mode keeps Measure off. The blank time and the 30-minute reminder timer are
       // set either way.
-      this.m_isBlankDone = andCheckFlat;
-      this.btnMeasure.Enabled = andCheckFlat;
+      this.m_isBlankDone = scanSucceeded;
+      this.btnMeasure.Enabled = scanSucceeded;
       this.m_blankTime = DateTime.Now;
       this.tmrBlank_TimeOut.Enabled = true;
       this.pnlMessage.Visible = false;
@@ -540,7 +538,7 @@ namespace Q6000
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Global.Functions.DataPresentation_Data_Clear(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
+      Global.Functions.DataPresentation_Data_Clear(ref this.m_numberRecords, this.panelButton, this.panelData, this.gridRecord, this.picSpectrum);
       this.m_dialogResult = this.m_numberRecords == 0 ? DialogResult.Yes : DialogResult.Cancel;
     }
 
@@ -561,8 +559,7 @@ namespace Q6000
       saveFileDialog.FileName = this.Text + "_" + archiveCurve.SampleType + "_" + archiveCurve.SampleName + "_" + archiveCurve.SampleID.ToString() + "_" + archiveCurve.Acquisition_Date.ToString("yyyyMMddHHmmss");
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
-      string str2 = saveFileDialog.FileName;
-      Global.Functions.ExportCurve(str2, archiveCurve);
+      Global.Functions.ExportCurve(saveFileDialog.FileName, archiveCurve);
     }
 
     private void btnExit_Click(object sender, EventArgs e)
@@ -580,7 +577,7 @@ namespace Q6000
       // changes.
       if (this.txtSampleID.Text.Trim() == string.Empty)
       {
-        int num1 = (int) MessageBox.Show("Please enter the Sample ID.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show("Please enter the Sample ID.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         this.txtSampleID.Text = "";
         this.txtSampleID.Select();
       }
@@ -589,9 +586,9 @@ namespace Q6000
         if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
         {
           float.TryParse(this.txtDilutionRate.Text.Trim(), out Global.Variables.dilutionRate);
-          if ((double) Global.Variables.dilutionRate == 0.0)
+          if (Global.Variables.dilutionRate == 0.0)
           {
-            int num2 = (int) MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.txtDilutionRate.SelectionStart = 0;
             this.txtDilutionRate.SelectAll();
             this.txtDilutionRate.Select();
@@ -604,12 +601,12 @@ namespace Q6000
         Global.Functions.LOG(Global.Variables.nameCurrentMethod);
         // isBlankData false marks that a sample curve is about to be shown.
         Global.Variables.isBlankData = false;
-        Global.Functions.Array_CleanUp(18);
+        Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
         this.CleanUp_Spectrum_Data();
-        double num3 = 0.0;
-        double num4 = Global.Variables.controlParameter.CCE05mm;
-        double num5 = 2.0;
-        double num6 = 0.0;
+        double absorbance260 = 0.0;
+        double adjustment = Global.Variables.controlParameter.CCE05mm;
+        double factor = 2.0;
+        double plotCeiling = 0.0;
         Global.Variables.archiveCurve.Acquisition_Date = DateAndTime.Now;
         Global.Variables.myCurveArray = new double[Global.Variables.DataSize];
         this.lblAction.Text = "Collecting Data ...";
@@ -624,47 +621,45 @@ namespace Q6000
         // scan.
         if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
           Global.Variables.tempDataBlank = this.m_Blank_Normal;
-        bool andCheckFlat = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-        if (!andCheckFlat)
+        bool scanSucceeded = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+        if (!scanSucceeded)
         {
-          string text = "Failed on data collection.";
-          string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+          string message = "Failed on data collection. (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
           Global.Functions.LOG(message);
-          int num7 = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+          MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
         {
           int index = Global.Functions.WavelengthToPixel(260);
-          num4 = Global.Variables.controlParameter.CCE05mm;
-          num5 = 20.0;
-          num3 = Global.Variables.tempDataAbsorbance[index];
-          double num8 = num3 * num4;
-          if (num8 >= 1.0)
+          adjustment = Global.Variables.controlParameter.CCE05mm;
+          factor = 20.0;
+          absorbance260 = Global.Variables.tempDataAbsorbance[index];
+          double adjusted260 = absorbance260 * adjustment;
+          if (adjusted260 >= 1.0)
           {
-            Global.Variables.myGPIO.MoveTo((short) 9);
+            Global.Variables.myGPIO.MoveTo(9);
             Global.Variables.tempDataBlank = this.m_Blank_02mm;
-            num4 = Global.Variables.controlParameter.CCE02mm;
-            num5 = 40.0;
-            andCheckFlat = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-            if (!andCheckFlat)
+            adjustment = Global.Variables.controlParameter.CCE02mm;
+            factor = 40.0;
+            scanSucceeded = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+            if (!scanSucceeded)
             {
-              string text = "Failed on data collection.";
-              string message = text + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
+              string message = "Failed on data collection. (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
               Global.Functions.LOG(message);
-              int num11 = (int) MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            Global.Variables.myGPIO.MoveTo((short) 2);
+            Global.Variables.myGPIO.MoveTo(2);
           }
         }
-        if (andCheckFlat)
+        if (scanSucceeded)
         {
           ++this.m_numberRecords;
           if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette")
           {
-            num4 = Global.Variables.controlParameter.CCECuvette;
+            adjustment = Global.Variables.controlParameter.CCECuvette;
             // convertTo_10mm is the multiplier for the chosen cuvette path: 10 mm ×1, 5 mm ×2, 2
             // mm ×5, 1 mm ×10.
-            num5 = (double) Global.Variables.convertTo_10mm;
+            factor = Global.Variables.convertTo_10mm;
             this.m_recommendation = "The concentration is reaching to the limited.";
             Global.Variables.dilutionRate = Convert.ToSingle(this.txtDilutionRate.Text.Trim());
           }
@@ -672,15 +667,15 @@ namespace Q6000
           {
             // Without auto-detect the fixed path selects the calibration. Exactly 0.5 uses CCE05mm
             // and factor 20; any other value uses CCE02mm and factor 40.
-            if ((double) Global.Variables.controlParameter.FixedOpticPath == 0.5)
+            if (Global.Variables.controlParameter.FixedOpticPath == 0.5)
             {
-              num4 = Global.Variables.controlParameter.CCE05mm;
-              num5 = 20.0;
+              adjustment = Global.Variables.controlParameter.CCE05mm;
+              factor = 20.0;
             }
             else
             {
-              num4 = Global.Variables.controlParameter.CCE02mm;
-              num5 = 40.0;
+              adjustment = Global.Variables.controlParameter.CCE02mm;
+              factor = 40.0;
               this.m_recommendation = "The concentration is reaching to the limited of normal mode, ";
               this.m_recommendation += "please using the High Concentration mode and making measurement again.";
             }
@@ -688,24 +683,24 @@ namespace Q6000
           else if (Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration")
           {
             // High Concentration uses CCE005mm and factor 200.
-            num4 = Global.Variables.controlParameter.CCE005mm;
-            num5 = 200.0;
+            adjustment = Global.Variables.controlParameter.CCE005mm;
+            factor = 200.0;
             this.m_recommendation = "The concentration is too low.\r\r";
             this.m_recommendation += "Please un-check the High Concentration selection and make measurement again.";
           }
-          Global.Functions.LOG("_adjustment", num4.ToString());
-          Global.Functions.LOG("_factor", num5.ToString());
-          // Every pixel of the raw absorbance is multiplied by num4 (the mode's CCE adjustment)
-          // times num5 (the mode's factor) before it is stored and drawn. num6 keeps the highest
+          Global.Functions.LOG("_adjustment", adjustment.ToString());
+          Global.Functions.LOG("_factor", factor.ToString());
+          // Every pixel of the raw absorbance is multiplied by adjustment times factor (the mode's
+          // CCE value and factor) before it is stored and drawn. plotCeiling keeps the highest
           // scaled value between 220 and 750 nm as a whole number plus one. A peak of 7.3 gives
           // Convert.ToInt32(7.3) + 1 = 8. Convert.ToInt32 rounds half to even, so 6.5 gives 6 + 1
           // = 7.
           for (int index = 0; index < Global.Variables.DataSize; ++index)
           {
-            double num8 = Global.Variables.tempDataAbsorbance[index] * (num4 * num5);
-            if (num6 < num8 && (double) Global.Functions.PixelToWavelength(index) >= (double) Global.Variables.myWindow.MinWave && (double) Global.Functions.PixelToWavelength(index) <= (double) Global.Variables.myWindow.MaxWave)
-              num6 = (double) (Convert.ToInt32(num8) + 1);
-            Global.Variables.myCurveArray[index] = num8;
+            double scaledValue = Global.Variables.tempDataAbsorbance[index] * (adjustment * factor);
+            if (plotCeiling < scaledValue && Global.Functions.PixelToWavelength(index) >= Global.Variables.myWindow.MinWave && Global.Functions.PixelToWavelength(index) <= Global.Variables.myWindow.MaxWave)
+              plotCeiling = Convert.ToInt32(scaledValue) + 1;
+            Global.Variables.myCurveArray[index] = scaledValue;
           }
           Global.Variables.archiveCurve.Data_1 = Global.Variables.myCurveArray;
           // ID# numbering. An empty box starts at 1. If the Sample ID matches row 0, which still
@@ -735,7 +730,7 @@ namespace Q6000
           catch (Exception ex)
           {
             Global.Functions.LOG(ex.Message);
-            int num7 = (int) MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
           // The newest record goes in at row 0, so grid row i holds curve m_numberRecords - i.
           // With 3 records, row 0 is curve 3 and row 2 is curve 1. Rows at or past m_numberRecords
@@ -745,16 +740,16 @@ namespace Q6000
           this.gridRecord.Rows[0].Selected = true;
           // The plot ceiling follows the largest scaled value, clamped between 5 and the control's
           // Maximum. The Maximum is 100 in Normal and Cuvette mode and 500 in High Concentration.
-          if (num6 > Convert.ToDouble(this.nmcMaxAbsorbance.Maximum))
-            num6 = Convert.ToDouble(this.nmcMaxAbsorbance.Maximum);
-          if (num6 < 5.0)
-            num6 = 5.0;
+          if (plotCeiling > Convert.ToDouble(this.nmcMaxAbsorbance.Maximum))
+            plotCeiling = Convert.ToDouble(this.nmcMaxAbsorbance.Maximum);
+          if (plotCeiling < 5.0)
+            plotCeiling = 5.0;
           // Assigning the value the control already holds raises no ValueChanged, so the handler
           // is called directly to rebuild the axes and draw the new curve.
-          if (this.nmcMaxAbsorbance.Value == Convert.ToDecimal(num6))
+          if (this.nmcMaxAbsorbance.Value == Convert.ToDecimal(plotCeiling))
             this.nmcMaxAbsorbance_ValueChanged(sender, e);
           else
-            this.nmcMaxAbsorbance.Value = Convert.ToDecimal(num6);
+            this.nmcMaxAbsorbance.Value = Convert.ToDecimal(plotCeiling);
           Global.Variables.isGraphicArchived = false;
           Global.Variables.isDataArchived = false;
         }
@@ -769,7 +764,7 @@ namespace Q6000
         // returned true and the unit has a motor.
         if (!this.m_showRecommendation || Global.Variables.isWithoutMotor)
           return;
-        int num12 = (int) MessageBox.Show(this.m_recommendation, "Recommendation !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(this.m_recommendation, "Recommendation !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
     }
 
@@ -782,9 +777,9 @@ namespace Q6000
       if (this.m_numberRecords <= index)
         return;
       float newRate;
-      if (!float.TryParse(this.txtDilutionRate_New.Text.Trim(), out newRate) || (double) newRate == 0.0)
+      if (!float.TryParse(this.txtDilutionRate_New.Text.Trim(), out newRate) || newRate == 0.0)
       {
-        int num = (int) MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show("The dilution rate must be great than 0.", "Wrong Dilution Rate !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         this.txtDilutionRate_New.SelectionStart = 0;
         this.txtDilutionRate_New.SelectAll();
         this.txtDilutionRate_New.Select();
@@ -796,10 +791,10 @@ namespace Q6000
         // Concentration = A260 × sample-type factor × dilution. For example, A260 1.234 for dsDNA
         // at dilution 2 gives 1.234 × 50 × 2 = 123.40. Only the panel and cells 11 (Conc.) and 20
         // (Dilution Rate) of the selected row change here.
-        double num = Convert.ToDouble(this.txtAbsorbance_260.Text) * (double) Global.Variables.archiveCurve.SampleTypeValue;
-        this.txtConcentration.Text = string.Format("{0:F2}", (object) (num * (double) Global.Variables.dilutionRate));
-        this.gridRecord.Rows[index].Cells[11].Value = (object) this.txtConcentration.Text;
-        this.gridRecord.Rows[index].Cells[20].Value = (object) Global.Variables.dilutionRate.ToString();
+        double undilutedConcentration = Convert.ToDouble(this.txtAbsorbance_260.Text) * Global.Variables.archiveCurve.SampleTypeValue;
+        this.txtConcentration.Text = string.Format("{0:F2}", undilutedConcentration * Global.Variables.dilutionRate);
+        this.gridRecord.Rows[index].Cells[11].Value = this.txtConcentration.Text;
+        this.gridRecord.Rows[index].Cells[20].Value = Global.Variables.dilutionRate.ToString();
       }
     }
 
@@ -808,22 +803,22 @@ namespace Q6000
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Global.Functions.DataPresentation_Data_Export(this.m_numberRecords, this.pnlMessage, this.gridRecord, (Form) this);
+      Global.Functions.DataPresentation_Data_Export(this.m_numberRecords, this.pnlMessage, this.gridRecord, this);
     }
 
     private void btnSaveGraphic_Click(object sender, EventArgs e)
     {
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       Bitmap bitmap = new Bitmap(this.Bounds.Width, this.Bounds.Height, PixelFormat.Format32bppArgb);
-      Graphics graphics = Graphics.FromImage((Image) bitmap);
+      Graphics graphics = Graphics.FromImage(bitmap);
       graphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, CopyPixelOperation.SourceCopy);
-      Clipboard.SetDataObject((object) bitmap, true);
-      string path1 = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
-      if (!Directory.Exists(path1))
-        Directory.CreateDirectory(path1);
-      string str = Path.Combine(path1, this.Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
-      bitmap.Save(str, ImageFormat.Png);
-      Process.Start("mspaint.exe", "\"" + str + "\"");
+      Clipboard.SetDataObject(bitmap, true);
+      string outputFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
+      if (!Directory.Exists(outputFolder))
+        Directory.CreateDirectory(outputFolder);
+      string filePath = Path.Combine(outputFolder, this.Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
+      bitmap.Save(filePath, ImageFormat.Png);
+      Process.Start("mspaint.exe", "\"" + filePath + "\"");
       bitmap.Dispose();
       graphics.Dispose();
     }
@@ -851,19 +846,19 @@ namespace Q6000
         }
         else
         {
-          int int32 = Convert.ToInt32(this.txtWave_Dye1.Text);
-          int index = Global.Functions.WavelengthToPixel(int32);
-          double num1 = Global.Variables.myCurveArray[index];
-          this.txtAbsorbance_Dye1.Text = string.Format("{0:F3}", (object) num1);
+          int wave = Convert.ToInt32(this.txtWave_Dye1.Text);
+          int pixel = Global.Functions.WavelengthToPixel(wave);
+          double absorbance = Global.Variables.myCurveArray[pixel];
+          this.txtAbsorbance_Dye1.Text = string.Format("{0:F3}", absorbance);
           long extinction = Global.Variables.strDyeArray[this.cboDye1.SelectedIndex].extinction;
-          float num2 = Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
-          this.txtConcentration_Dye1.Text = string.Format("{0:F3}", (object) num2);
+          float concentration = Global.Functions.Get_Fluorescence(absorbance / 10.0, extinction);
+          this.txtConcentration_Dye1.Text = string.Format("{0:F3}", concentration);
         }
-        int index1 = this.gridRecord.SelectedRows[0].Index;
-        this.gridRecord.Rows[index1].Cells[12].Value = (object) this.cboDye1.Text;
-        this.gridRecord.Rows[index1].Cells[13].Value = (object) this.txtWave_Dye1.Text;
-        this.gridRecord.Rows[index1].Cells[14].Value = (object) this.txtAbsorbance_Dye1.Text;
-        this.gridRecord.Rows[index1].Cells[15].Value = (object) this.txtConcentration_Dye1.Text;
+        int rowIndex = this.gridRecord.SelectedRows[0].Index;
+        this.gridRecord.Rows[rowIndex].Cells[12].Value = this.cboDye1.Text;
+        this.gridRecord.Rows[rowIndex].Cells[13].Value = this.txtWave_Dye1.Text;
+        this.gridRecord.Rows[rowIndex].Cells[14].Value = this.txtAbsorbance_Dye1.Text;
+        this.gridRecord.Rows[rowIndex].Cells[15].Value = this.txtConcentration_Dye1.Text;
       }
     }
 
@@ -888,19 +883,19 @@ namespace Q6000
         }
         else
         {
-          int int32 = Convert.ToInt32(this.txtWave_Dye2.Text);
-          int index = Global.Functions.WavelengthToPixel(int32);
-          double num1 = Global.Variables.myCurveArray[index];
-          this.txtAbsorbance_Dye2.Text = string.Format("{0:F3}", (object) num1);
+          int wave = Convert.ToInt32(this.txtWave_Dye2.Text);
+          int pixel = Global.Functions.WavelengthToPixel(wave);
+          double absorbance = Global.Variables.myCurveArray[pixel];
+          this.txtAbsorbance_Dye2.Text = string.Format("{0:F3}", absorbance);
           long extinction = Global.Variables.strDyeArray[this.cboDye2.SelectedIndex].extinction;
-          float num2 = Global.Functions.Get_Fluorescence(num1 / 10.0, extinction);
-          this.txtConcentration_Dye2.Text = string.Format("{0:F3}", (object) num2);
+          float concentration = Global.Functions.Get_Fluorescence(absorbance / 10.0, extinction);
+          this.txtConcentration_Dye2.Text = string.Format("{0:F3}", concentration);
         }
-        int index1 = this.gridRecord.SelectedRows[0].Index;
-        this.gridRecord.Rows[index1].Cells[16].Value = (object) this.cboDye2.Text;
-        this.gridRecord.Rows[index1].Cells[17].Value = (object) this.txtWave_Dye2.Text;
-        this.gridRecord.Rows[index1].Cells[18].Value = (object) this.txtAbsorbance_Dye2.Text;
-        this.gridRecord.Rows[index1].Cells[19].Value = (object) this.txtConcentration_Dye2.Text;
+        int rowIndex = this.gridRecord.SelectedRows[0].Index;
+        this.gridRecord.Rows[rowIndex].Cells[16].Value = this.cboDye2.Text;
+        this.gridRecord.Rows[rowIndex].Cells[17].Value = this.txtWave_Dye2.Text;
+        this.gridRecord.Rows[rowIndex].Cells[18].Value = this.txtAbsorbance_Dye2.Text;
+        this.gridRecord.Rows[rowIndex].Cells[19].Value = this.txtConcentration_Dye2.Text;
       }
     }
 
@@ -932,13 +927,13 @@ namespace Q6000
         if (this.m_dialogResult == DialogResult.Cancel)
         {
           this.m_cancel = true;
-          if ((int) Global.Variables.convertTo_10mm == 1)
+          if (Global.Variables.convertTo_10mm == 1)
             this.cboOpticPath.SelectedIndex = 0;
-          else if ((int) Global.Variables.convertTo_10mm == 2)
+          else if (Global.Variables.convertTo_10mm == 2)
             this.cboOpticPath.SelectedIndex = 1;
-          else if ((int) Global.Variables.convertTo_10mm == 5)
+          else if (Global.Variables.convertTo_10mm == 5)
             this.cboOpticPath.SelectedIndex = 2;
-          else if ((int) Global.Variables.convertTo_10mm == 10)
+          else if (Global.Variables.convertTo_10mm == 10)
             this.cboOpticPath.SelectedIndex = 3;
           this.m_cancel = false;
           return;
@@ -953,35 +948,34 @@ namespace Q6000
       switch (this.cboOpticPath.SelectedIndex)
       {
         case 0:
-          Global.Variables.convertTo_10mm = (short) 1;
+          Global.Variables.convertTo_10mm = 1;
           break;
         case 1:
-          Global.Variables.convertTo_10mm = (short) 2;
+          Global.Variables.convertTo_10mm = 2;
           break;
         case 2:
-          Global.Variables.convertTo_10mm = (short) 5;
+          Global.Variables.convertTo_10mm = 5;
           break;
         case 3:
-          Global.Variables.convertTo_10mm = (short) 10;
+          Global.Variables.convertTo_10mm = 10;
           break;
       }
       Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      this.picSpectrum.Image = Global.Variables.bgImage_Blank;
       Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
     }
 
     private void cboOpticPath_TextChanged(object sender, EventArgs e)
     {
-      string str = this.cboOpticPath.Text;
       // Text that is not one of the paths reverts to the last applied index.
-      if (this.cboOpticPath.Items.IndexOf((object) str) != -1)
+      if (this.cboOpticPath.Items.IndexOf(this.cboOpticPath.Text) != -1)
         return;
       this.cboOpticPath.SelectedIndex = this.m_indexOpticPath;
     }
 
     private void cboSampleType_Leave(object sender, EventArgs e)
     {
-      if (this.cboSampleType.Items.Contains((object) this.cboSampleType.Text))
+      if (this.cboSampleType.Items.Contains(this.cboSampleType.Text))
         return;
       this.cboSampleType.Text = Global.Variables.archiveCurve.SampleType;
     }
@@ -1006,7 +1000,7 @@ namespace Q6000
       }
       else
         Global.Variables.archiveCurve.SampleTypeValue = 50f;
-      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * (double) Global.Variables.archiveCurve.SampleTypeValue));
+      Global.Variables.intRecommention = Convert.ToInt16((float) (60.0 * Global.Variables.archiveCurve.SampleTypeValue));
       this.lblHighConc_Recommention.Text = Global.Variables.intRecommention.ToString() + " (ng / nL) or higher";
       // This only matters once a blank exists. A type different from the blank's disables Measure
       // until a new blank is taken; switching back to the blank's type re-enables it.
@@ -1015,7 +1009,7 @@ namespace Q6000
       if (Global.Variables.archiveCurve.SampleType != this.m_sampleType_Blank)
       {
         this.btnMeasure.Enabled = false;
-        int num = (int) MessageBox.Show("SampleType has been changed, please re-do Blank", "Warnning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show("SampleType has been changed, please re-do Blank", "Warnning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       else
         this.btnMeasure.Enabled = true;
@@ -1024,7 +1018,7 @@ namespace Q6000
     private void cboSampleType_TextChanged(object sender, EventArgs e)
     {
       // Typed text that is not a sample type reverts to the current archive sample type.
-      if (this.cboSampleType.Items.Contains((object) this.cboSampleType.Text))
+      if (this.cboSampleType.Items.Contains(this.cboSampleType.Text))
         return;
       this.cboSampleType.Text = Global.Variables.archiveCurve.SampleType;
     }
@@ -1081,7 +1075,7 @@ namespace Q6000
         this.pnlMessage.Visible = false;
       }
       Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      this.picSpectrum.Image = Global.Variables.bgImage_Blank;
       Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
       this.cboOpticPath.Enabled = this.chkCuvette.Checked;
       this.grpDilutionEdit.Enabled = this.chkCuvette.Checked;
@@ -1120,7 +1114,7 @@ namespace Q6000
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
           Application.DoEvents();
-          Global.Variables.myGPIO.MoveTo((short)5);
+          Global.Variables.myGPIO.MoveTo(5);
           this.m_atHome = false;
         }
         this.chkCuvette.Enabled = false;
@@ -1137,7 +1131,7 @@ namespace Q6000
           this.lblScanType.Visible = false;
           this.pnlMessage.Visible = true;
           Application.DoEvents();
-          Global.Variables.myGPIO.MoveTo((short)2);
+          Global.Variables.myGPIO.MoveTo(2);
           this.m_atHome = true;
         }
         this.chkCuvette.Enabled = true;
@@ -1214,7 +1208,7 @@ namespace Q6000
         return;
       if (e.ColumnIndex != 0)
         return;
-      this.gridRecord.Rows[e.RowIndex].Cells[0].Value = (object) !Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value);
+      this.gridRecord.Rows[e.RowIndex].Cells[0].Value = !Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value);
       Global.Variables.isBlankData = false;
       if (!Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value))
       {
@@ -1227,7 +1221,7 @@ namespace Q6000
       Global.Variables.myCurveArray = Global.Variables.curveDictionary[this.m_numberRecords - e.RowIndex].Data_1;
       if (!Convert.ToBoolean(this.gridRecord.Rows[e.RowIndex].Cells[0].Value))
         return;
-      this.nmcWave.Value = (Decimal) Convert.ToInt32(this.gridRecord.Rows[e.RowIndex].Cells[6].Value);
+      this.nmcWave.Value = Convert.ToInt32(this.gridRecord.Rows[e.RowIndex].Cells[6].Value);
       this.nmcWave_ValueChanged(sender, e);
     }
 
@@ -1249,15 +1243,15 @@ namespace Q6000
         Global.Variables.isBlankData = true;
         this.CleanUp_Spectrum_Data();
       }
-      int num = this.m_numberRecords - index;
+      int curveID = this.m_numberRecords - index;
       if (this.chkMultiLine.Checked)
         this.Prepare_Spectrum_Curve(0);
       if (index < this.m_numberRecords)
       {
-        this.Prepare_Spectrum_Curve(num);
-        Global.Variables.myCurveArray = Global.Variables.curveDictionary[num].Data_1;
+        this.Prepare_Spectrum_Curve(curveID);
+        Global.Variables.myCurveArray = Global.Variables.curveDictionary[curveID].Data_1;
         if (this.gridRecord.Rows[index].Cells[6].Value != null)
-          this.nmcWave.Value = (Decimal) Convert.ToInt32(this.gridRecord.Rows[index].Cells[6].Value);
+          this.nmcWave.Value = Convert.ToInt32(this.gridRecord.Rows[index].Cells[6].Value);
       }
       this.btnCurveDataExport.Enabled = index < this.m_numberRecords;
       this.nmcWave_ValueChanged(sender, e);
@@ -1481,7 +1475,7 @@ namespace Q6000
         // at the new ceiling and the selected data row's curve is redrawn onto them.
         this.m_nmcMaxAbsorbanceValue = Convert.ToSingle(this.nmcMaxAbsorbance.Value);
         Global.Variables.bgImage_Blank = Global.Functions.Coordinate_System((float) this.nmcMaxAbsorbance.Value);
-        this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+        this.picSpectrum.Image = Global.Variables.bgImage_Blank;
         Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
         int index = this.gridRecord.SelectedRows[0].Index;
         int curveID = 0;
@@ -1503,33 +1497,33 @@ namespace Q6000
       // into cells 6 and 7.
       if (this.m_numberRecords > 0 && !Global.Variables.isBlankData)
       {
-        int index1 = this.gridRecord.SelectedRows[0].Index;
-        if (this.m_numberRecords > index1 && this.gridRecord.Rows[index1].Cells[5].Value != null)
+        int rowIndex = this.gridRecord.SelectedRows[0].Index;
+        if (this.m_numberRecords > rowIndex && this.gridRecord.Rows[rowIndex].Cells[5].Value != null)
         {
-          int index2 = this.m_numberRecords - index1;
-          double num2 = Global.Variables.curveDictionary[index2].Data_1[Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcWave.Value))];
-          this.txtAbsorbance.Text = string.Format("{0:F3}", (object) num2);
-          this.txtSampleID.Text = this.gridRecord.Rows[index1].Cells[3].Value.ToString();
-          this.txtIDNumber.Text = this.gridRecord.Rows[index1].Cells[4].Value.ToString();
-          this.cboSampleType.Text = this.gridRecord.Rows[index1].Cells[5].Value.ToString();
-          this.gridRecord.Rows[index1].Cells[6].Value = (object) this.nmcWave.Value;
-          this.gridRecord.Rows[index1].Cells[7].Value = (object) this.txtAbsorbance.Text;
-          this.txtAbsorbance_260.Text = this.gridRecord.Rows[index1].Cells[8].Value.ToString();
-          this.txtAbsorbance_280.Text = this.gridRecord.Rows[index1].Cells[9].Value.ToString();
-          this.txtAbsorbance_260vs280.Text = this.gridRecord.Rows[index1].Cells[10].Value.ToString();
-          this.txtConcentration.Text = this.gridRecord.Rows[index1].Cells[11].Value.ToString();
+          int curveID = this.m_numberRecords - rowIndex;
+          double absorbance = Global.Variables.curveDictionary[curveID].Data_1[Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcWave.Value))];
+          this.txtAbsorbance.Text = string.Format("{0:F3}", absorbance);
+          this.txtSampleID.Text = this.gridRecord.Rows[rowIndex].Cells[3].Value.ToString();
+          this.txtIDNumber.Text = this.gridRecord.Rows[rowIndex].Cells[4].Value.ToString();
+          this.cboSampleType.Text = this.gridRecord.Rows[rowIndex].Cells[5].Value.ToString();
+          this.gridRecord.Rows[rowIndex].Cells[6].Value = this.nmcWave.Value;
+          this.gridRecord.Rows[rowIndex].Cells[7].Value = this.txtAbsorbance.Text;
+          this.txtAbsorbance_260.Text = this.gridRecord.Rows[rowIndex].Cells[8].Value.ToString();
+          this.txtAbsorbance_280.Text = this.gridRecord.Rows[rowIndex].Cells[9].Value.ToString();
+          this.txtAbsorbance_260vs280.Text = this.gridRecord.Rows[rowIndex].Cells[10].Value.ToString();
+          this.txtConcentration.Text = this.gridRecord.Rows[rowIndex].Cells[11].Value.ToString();
           // Dye2 is read from the row before anything else, because setting cboDye2 to "None"
           // fires cboDye2_SelectedIndexChanged, which overwrites cells 16–19 of this row. With
           // Dye2 parked at "None", the cboDye1 handler does not reject the row's Dye1 as equal to
           // Dye2. Restoring Dye2 afterwards recomputes its absorbance and concentration from the
           // current curve.
-          string str = this.gridRecord.Rows[index1].Cells[16].Value.ToString();
+          string dye2Name = this.gridRecord.Rows[rowIndex].Cells[16].Value.ToString();
           this.cboDye2.Text = "None";
-          this.cboDye1.Text = this.gridRecord.Rows[index1].Cells[12].Value.ToString();
-          this.txtWave_Dye1.Text = this.gridRecord.Rows[index1].Cells[13].Value.ToString();
-          this.txtAbsorbance_Dye1.Text = this.gridRecord.Rows[index1].Cells[14].Value.ToString();
-          this.txtConcentration_Dye1.Text = this.gridRecord.Rows[index1].Cells[15].Value.ToString();
-          this.cboDye2.Text = str;
+          this.cboDye1.Text = this.gridRecord.Rows[rowIndex].Cells[12].Value.ToString();
+          this.txtWave_Dye1.Text = this.gridRecord.Rows[rowIndex].Cells[13].Value.ToString();
+          this.txtAbsorbance_Dye1.Text = this.gridRecord.Rows[rowIndex].Cells[14].Value.ToString();
+          this.txtConcentration_Dye1.Text = this.gridRecord.Rows[rowIndex].Cells[15].Value.ToString();
+          this.cboDye2.Text = dye2Name;
         }
       }
       this.picSpectrum.Refresh();
@@ -1542,14 +1536,14 @@ namespace Q6000
       // is sent only when the sender is not the button now checked, so StirControl runs once per
       // change: 1 is Low, 2 is High, 0 is None.
       if (this.optStirSpeed_Low.Checked && ((Control) sender).Text != this.optStirSpeed_Low.Text)
-        Global.Variables.myGPIO.StirControl((sbyte) 1);
+        Global.Variables.myGPIO.StirControl(1);
       else if (this.optStirSpeed_High.Checked && ((Control) sender).Text != this.optStirSpeed_High.Text)
-        Global.Variables.myGPIO.StirControl((sbyte) 2);
+        Global.Variables.myGPIO.StirControl(2);
       else
       {
         if (!this.optStirSpeed_None.Checked || ((Control) sender).Text == this.optStirSpeed_None.Text)
           return;
-        Global.Variables.myGPIO.StirControl((sbyte)0);
+        Global.Variables.myGPIO.StirControl(0);
       }
     }
 
@@ -1565,8 +1559,8 @@ namespace Q6000
       }
       else
       {
-        float num = Global.Functions.Get_Wavelength(mousePos);
-        this.nmcWave.Value = (Decimal) num;
+        float wave = Global.Functions.Get_Wavelength(mousePos);
+        this.nmcWave.Value = (Decimal) wave;
       }
       if (Global.Variables.isNavigationAvailable)
         this.picSpectrum.Cursor = Cursors.VSplit;
@@ -1612,13 +1606,13 @@ namespace Q6000
 
     private void tmrThermalMonitor_Tick(object sender, EventArgs e)
     {
-      string str = Global.Functions.Elapse(this.m_HeatingTime);
-      this.lblAction.Text = "Heating cuvette, Please wait ... (" + str + ")";
+      string elapsed = Global.Functions.Elapse(this.m_HeatingTime);
+      this.lblAction.Text = "Heating cuvette, Please wait ... (" + elapsed + ")";
       this.pnlMessage.Visible = true;
       // Heating ends when bit 0 of the GPIO controller reads 1. The timer then stops and Blank is
       // enabled again. Until that happens each tick refreshes the elapsed time at the timer's
       // default interval.
-      if (1 != Convert.ToInt32(Global.Variables.gpioController.getValueBit((short) 0)))
+      if (1 != Convert.ToInt32(Global.Variables.gpioController.getValueBit(0)))
         return;
       this.tmrThermalMonitor.Enabled = false;
       this.btnBlank.Enabled = true;
@@ -1641,7 +1635,7 @@ namespace Q6000
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       // Only digits, '.' and backspace are accepted, and a '.' is refused if the text already has
       // one.
-      if (!Information.IsNumeric((object) e.KeyChar) && e.KeyChar.ToString() != "." && (e.KeyChar != '.' && e.KeyChar != '\b'))
+      if (!Information.IsNumeric(e.KeyChar) && e.KeyChar.ToString() != "." && (e.KeyChar != '.' && e.KeyChar != '\b'))
         e.Handled = true;
       if (!(e.KeyChar.ToString() == ".") || (((Control) sender).Text.IndexOf(".") == -1))
         return;
@@ -1652,31 +1646,31 @@ namespace Q6000
     private void Decimal_TextBox_Leave(object sender, EventArgs e)
     {
       // On leaving the box, text that doesn't parse, or parses to 0, is replaced with 1.
-      float single;
+      float value;
       try
       {
-        single = Convert.ToSingle(((Control) sender).Text);
-        if ((double) single == 0.0)
-          single = 1f;
+        value = Convert.ToSingle(((Control) sender).Text);
+        if (value == 0.0)
+          value = 1f;
       }
       catch (FormatException)
       {
-        single = 1f;
+        value = 1f;
       }
-      ((Control) sender).Text = single.ToString();
+      ((Control) sender).Text = value.ToString();
     }
 
     private void formInitialization()
     {
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-      Global.Functions.DataPresentation_Form_Initialization(ref this.m_numberRecords, (Panel) this.panelButton, (Panel) this.panelData, this.gridRecord, this.picSpectrum);
+      Global.Functions.DataPresentation_Form_Initialization(ref this.m_numberRecords, this.panelButton, this.panelData, this.gridRecord, this.picSpectrum);
     }
 
     private bool Update_Displaying(int curveID)
     {
       // The returned flag is what btnMeasure_Click uses to decide whether to show the
       // recommendation.
-      return Global.Functions.DataPresentation_Refresh_Data(curveID, this.m_numberRecords, (int) this.nmcWave.Value, (Panel) this.panelData, this.gridRecord, this.cboDye1.Text, this.cboDye2.Text, (Form) this);
+      return Global.Functions.DataPresentation_Refresh_Data(curveID, this.m_numberRecords, (int) this.nmcWave.Value, this.panelData, this.gridRecord, this.cboDye1.Text, this.cboDye2.Text, this);
     }
 
     private void Prepare_Spectrum_Curve(int curveID)
@@ -1684,14 +1678,14 @@ namespace Q6000
       Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
       if (this.m_numberRecords == 0)
         return;
-      Global.Functions.DataPresentation_Refresh_Curve(curveID, this.m_numberRecords, this.chkMultiLine.Checked, (Panel) this.pnlMessage, this.picSpectrum, this.gridRecord);
+      Global.Functions.DataPresentation_Refresh_Curve(curveID, this.m_numberRecords, this.chkMultiLine.Checked, this.pnlMessage, this.picSpectrum, this.gridRecord);
     }
 
     private void CleanUp_Spectrum_Data()
     {
       // The plot is reset to the empty axes and all readouts are cleared. DoEvents lets the
       // cleared display paint before a scan starts.
-      this.picSpectrum.Image = (Image) Global.Variables.bgImage_Blank;
+      this.picSpectrum.Image = Global.Variables.bgImage_Blank;
       Global.Variables.bgImage_Chart = this.picSpectrum.Image;
       this.txtAbsorbance.Text = "";
       this.txtAbsorbance_260.Text = "";
@@ -1715,7 +1709,7 @@ namespace Q6000
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
       DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
       DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
@@ -1815,27 +1809,27 @@ namespace Q6000
       this.spcRecord.Location = new Point(0, 0);
       this.spcRecord.Name = "spcRecord";
       this.spcRecord.Orientation = Orientation.Horizontal;
-      this.spcRecord.Panel1.Controls.Add((Control) this.panelChart);
-      this.spcRecord.Panel1.Controls.Add((Control) this.panelData);
-      this.spcRecord.Panel1.Controls.Add((Control) this.panelButton);
-      this.spcRecord.Panel2.Controls.Add((Control) this.gridRecord);
+      this.spcRecord.Panel1.Controls.Add(this.panelChart);
+      this.spcRecord.Panel1.Controls.Add(this.panelData);
+      this.spcRecord.Panel1.Controls.Add(this.panelButton);
+      this.spcRecord.Panel2.Controls.Add(this.gridRecord);
       this.spcRecord.Size = new Size(1018, 737);
       this.spcRecord.SplitterDistance = 620;
       this.spcRecord.TabIndex = 0;
-      this.panelChart.Controls.Add((Control) this.pnlMessage);
-      this.panelChart.Controls.Add((Control) this.lblBlank_TimeOut);
-      this.panelChart.Controls.Add((Control) this.nmcMaxAbsorbance);
-      this.panelChart.Controls.Add((Control) this.lblClock);
-      this.panelChart.Controls.Add((Control) this.CheckHelpOn);
-      this.panelChart.Controls.Add((Control) this.picSpectrum);
+      this.panelChart.Controls.Add(this.pnlMessage);
+      this.panelChart.Controls.Add(this.lblBlank_TimeOut);
+      this.panelChart.Controls.Add(this.nmcMaxAbsorbance);
+      this.panelChart.Controls.Add(this.lblClock);
+      this.panelChart.Controls.Add(this.CheckHelpOn);
+      this.panelChart.Controls.Add(this.picSpectrum);
       this.panelChart.Dock = DockStyle.Fill;
       this.panelChart.Location = new Point(240, 0);
       this.panelChart.Name = "panelChart";
       this.panelChart.Size = new Size(536, 618);
       this.panelChart.TabIndex = 2;
       this.pnlMessage.BackColor = Color.Cyan;
-      this.pnlMessage.Controls.Add((Control) this.lblScanType);
-      this.pnlMessage.Controls.Add((Control) this.lblAction);
+      this.pnlMessage.Controls.Add(this.lblScanType);
+      this.pnlMessage.Controls.Add(this.lblAction);
       this.pnlMessage.Location = new Point(30, 160);
       this.pnlMessage.Name = "pnlMessage";
       this.pnlMessage.Size = new Size(480, 120);
@@ -1928,35 +1922,35 @@ namespace Q6000
       this.picSpectrum.Paint += new PaintEventHandler(this.picSpectrum_Paint);
       this.picSpectrum.MouseUp += new MouseEventHandler(this.picSpectrum_MouseUp);
       this.panelData.BorderStyle = BorderStyle.FixedSingle;
-      this.panelData.Controls.Add((Control) this.txtConcentration_Dye2);
-      this.panelData.Controls.Add((Control) this.cboDye2);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance_Dye2);
-      this.panelData.Controls.Add((Control) this.txtWave_Dye2);
-      this.panelData.Controls.Add((Control) this.txtConcentration_Dye1);
-      this.panelData.Controls.Add((Control) this.Label4);
-      this.panelData.Controls.Add((Control) this.cboDye1);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance_Dye1);
-      this.panelData.Controls.Add((Control) this.txtWave_Dye1);
-      this.panelData.Controls.Add((Control) this.Label42);
-      this.panelData.Controls.Add((Control) this.Label7);
-      this.panelData.Controls.Add((Control) this.Label8);
-      this.panelData.Controls.Add((Control) this.Label5);
-      this.panelData.Controls.Add((Control) this.txtConcentration);
-      this.panelData.Controls.Add((Control) this.Label1);
-      this.panelData.Controls.Add((Control) this.txtSampleID);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance_260vs280);
-      this.panelData.Controls.Add((Control) this.cboSampleType);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance_280);
-      this.panelData.Controls.Add((Control) this.txtIDNumber);
-      this.panelData.Controls.Add((Control) this.lblAbsorbance_260v280);
-      this.panelData.Controls.Add((Control) this.Label35);
-      this.panelData.Controls.Add((Control) this.lblAbsorbance_280);
-      this.panelData.Controls.Add((Control) this.nmcWave);
-      this.panelData.Controls.Add((Control) this.lblWave);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance_260);
-      this.panelData.Controls.Add((Control) this.lblAbsorbance);
-      this.panelData.Controls.Add((Control) this.txtAbsorbance);
-      this.panelData.Controls.Add((Control) this.lblAbsorbance_260);
+      this.panelData.Controls.Add(this.txtConcentration_Dye2);
+      this.panelData.Controls.Add(this.cboDye2);
+      this.panelData.Controls.Add(this.txtAbsorbance_Dye2);
+      this.panelData.Controls.Add(this.txtWave_Dye2);
+      this.panelData.Controls.Add(this.txtConcentration_Dye1);
+      this.panelData.Controls.Add(this.Label4);
+      this.panelData.Controls.Add(this.cboDye1);
+      this.panelData.Controls.Add(this.txtAbsorbance_Dye1);
+      this.panelData.Controls.Add(this.txtWave_Dye1);
+      this.panelData.Controls.Add(this.Label42);
+      this.panelData.Controls.Add(this.Label7);
+      this.panelData.Controls.Add(this.Label8);
+      this.panelData.Controls.Add(this.Label5);
+      this.panelData.Controls.Add(this.txtConcentration);
+      this.panelData.Controls.Add(this.Label1);
+      this.panelData.Controls.Add(this.txtSampleID);
+      this.panelData.Controls.Add(this.txtAbsorbance_260vs280);
+      this.panelData.Controls.Add(this.cboSampleType);
+      this.panelData.Controls.Add(this.txtAbsorbance_280);
+      this.panelData.Controls.Add(this.txtIDNumber);
+      this.panelData.Controls.Add(this.lblAbsorbance_260v280);
+      this.panelData.Controls.Add(this.Label35);
+      this.panelData.Controls.Add(this.lblAbsorbance_280);
+      this.panelData.Controls.Add(this.nmcWave);
+      this.panelData.Controls.Add(this.lblWave);
+      this.panelData.Controls.Add(this.txtAbsorbance_260);
+      this.panelData.Controls.Add(this.lblAbsorbance);
+      this.panelData.Controls.Add(this.txtAbsorbance);
+      this.panelData.Controls.Add(this.lblAbsorbance_260);
       this.panelData.Dock = DockStyle.Right;
       this.panelData.Location = new Point(776, 0);
       this.panelData.Name = "panelData";
@@ -2091,9 +2085,9 @@ namespace Q6000
       this.cboSampleType.FormattingEnabled = true;
       this.cboSampleType.Items.AddRange(new object[3]
       {
-        (object) "dsDNA",
-        (object) "ssDNA",
-        (object) "RNA"
+        "dsDNA",
+        "ssDNA",
+        "RNA"
       });
       this.cboSampleType.Location = new Point(140, 50);
       this.cboSampleType.Name = "cboSampleType";
@@ -2201,16 +2195,16 @@ namespace Q6000
       this.lblAbsorbance_260.TabIndex = 62;
       this.lblAbsorbance_260.Text = "260 nm Abs (10 mm)";
       this.panelButton.BorderStyle = BorderStyle.FixedSingle;
-      this.panelButton.Controls.Add((Control) this.btnCurveDataExport);
-      this.panelButton.Controls.Add((Control) this.chkMultiLine);
-      this.panelButton.Controls.Add((Control) this.pnlCuvette);
-      this.panelButton.Controls.Add((Control) this.btnMeasure);
-      this.panelButton.Controls.Add((Control) this.btnSaveGraphic);
-      this.panelButton.Controls.Add((Control) this.btnClearData);
-      this.panelButton.Controls.Add((Control) this.btnReport);
-      this.panelButton.Controls.Add((Control) this.btnExit);
-      this.panelButton.Controls.Add((Control) this.btnBlank);
-      this.panelButton.Controls.Add((Control) this.pnlHigh_Concentration);
+      this.panelButton.Controls.Add(this.btnCurveDataExport);
+      this.panelButton.Controls.Add(this.chkMultiLine);
+      this.panelButton.Controls.Add(this.pnlCuvette);
+      this.panelButton.Controls.Add(this.btnMeasure);
+      this.panelButton.Controls.Add(this.btnSaveGraphic);
+      this.panelButton.Controls.Add(this.btnClearData);
+      this.panelButton.Controls.Add(this.btnReport);
+      this.panelButton.Controls.Add(this.btnExit);
+      this.panelButton.Controls.Add(this.btnBlank);
+      this.panelButton.Controls.Add(this.pnlHigh_Concentration);
       this.panelButton.Dock = DockStyle.Left;
       this.panelButton.Location = new Point(0, 0);
       this.panelButton.Name = "panelButton";
@@ -2235,19 +2229,19 @@ namespace Q6000
       this.chkMultiLine.UseVisualStyleBackColor = false;
       this.chkMultiLine.CheckedChanged += new EventHandler(this.chkMultiLine_CheckedChanged);
       this.pnlCuvette.BorderStyle = BorderStyle.FixedSingle;
-      this.pnlCuvette.Controls.Add((Control) this.grpCuvette);
-      this.pnlCuvette.Controls.Add((Control) this.chkCuvette);
-      this.pnlCuvette.Controls.Add((Control) this.grpDilutionEdit);
+      this.pnlCuvette.Controls.Add(this.grpCuvette);
+      this.pnlCuvette.Controls.Add(this.chkCuvette);
+      this.pnlCuvette.Controls.Add(this.grpDilutionEdit);
       this.pnlCuvette.Location = new Point(5, 252);
       this.pnlCuvette.Name = "pnlCuvette";
       this.pnlCuvette.Size = new Size(228, 295);
       this.pnlCuvette.TabIndex = 136;
-      this.grpCuvette.Controls.Add((Control) this.txtDilutionRate);
-      this.grpCuvette.Controls.Add((Control) this.label2);
-      this.grpCuvette.Controls.Add((Control) this.cboOpticPath);
-      this.grpCuvette.Controls.Add((Control) this.groupBox2);
-      this.grpCuvette.Controls.Add((Control) this.label6);
-      this.grpCuvette.Controls.Add((Control) this.chkTemperature);
+      this.grpCuvette.Controls.Add(this.txtDilutionRate);
+      this.grpCuvette.Controls.Add(this.label2);
+      this.grpCuvette.Controls.Add(this.cboOpticPath);
+      this.grpCuvette.Controls.Add(this.groupBox2);
+      this.grpCuvette.Controls.Add(this.label6);
+      this.grpCuvette.Controls.Add(this.chkTemperature);
       this.grpCuvette.Enabled = false;
       this.grpCuvette.Location = new Point(5, 25);
       this.grpCuvette.Name = "grpCuvette";
@@ -2275,10 +2269,10 @@ namespace Q6000
       this.cboOpticPath.FormattingEnabled = true;
       this.cboOpticPath.Items.AddRange(new object[4]
       {
-        (object) "10 mm",
-        (object) "  5 mm",
-        (object) "  2 mm",
-        (object) "  1 mm"
+        "10 mm",
+        "  5 mm",
+        "  2 mm",
+        "  1 mm"
       });
       this.cboOpticPath.Location = new Point(105, 15);
       this.cboOpticPath.Name = "cboOpticPath";
@@ -2287,9 +2281,9 @@ namespace Q6000
       this.cboOpticPath.Text = "10 mm";
       this.cboOpticPath.SelectedIndexChanged += new EventHandler(this.cboOpticPath_SelectedIndexChanged);
       this.cboOpticPath.TextChanged += new EventHandler(this.cboOpticPath_TextChanged);
-      this.groupBox2.Controls.Add((Control) this.optStirSpeed_None);
-      this.groupBox2.Controls.Add((Control) this.optStirSpeed_Low);
-      this.groupBox2.Controls.Add((Control) this.optStirSpeed_High);
+      this.groupBox2.Controls.Add(this.optStirSpeed_None);
+      this.groupBox2.Controls.Add(this.optStirSpeed_Low);
+      this.groupBox2.Controls.Add(this.optStirSpeed_High);
       this.groupBox2.Font = new Font("Arial", 9f);
       this.groupBox2.Location = new Point(12, 105);
       this.groupBox2.Name = "groupBox2";
@@ -2351,8 +2345,8 @@ namespace Q6000
       this.chkCuvette.Text = "Cuvette Mod";
       this.chkCuvette.UseVisualStyleBackColor = true;
       this.chkCuvette.CheckedChanged += new EventHandler(this.chkCuvette_CheckedChanged);
-      this.grpDilutionEdit.Controls.Add((Control) this.txtDilutionRate_New);
-      this.grpDilutionEdit.Controls.Add((Control) this.btnReCalculate);
+      this.grpDilutionEdit.Controls.Add(this.txtDilutionRate_New);
+      this.grpDilutionEdit.Controls.Add(this.btnReCalculate);
       this.grpDilutionEdit.Font = new Font("Arial", 9f);
       this.grpDilutionEdit.Location = new Point(5, 236);
       this.grpDilutionEdit.Name = "grpDilutionEdit";
@@ -2424,8 +2418,8 @@ namespace Q6000
       this.btnBlank.UseVisualStyleBackColor = true;
       this.btnBlank.Click += new EventHandler(this.btnBlank_Click);
       this.pnlHigh_Concentration.BorderStyle = BorderStyle.FixedSingle;
-      this.pnlHigh_Concentration.Controls.Add((Control) this.lblHighConc_Recommention);
-      this.pnlHigh_Concentration.Controls.Add((Control) this.chkHigh_Concentration);
+      this.pnlHigh_Concentration.Controls.Add(this.lblHighConc_Recommention);
+      this.pnlHigh_Concentration.Controls.Add(this.chkHigh_Concentration);
       this.pnlHigh_Concentration.Location = new Point(5, 190);
       this.pnlHigh_Concentration.Name = "pnlHigh_Concentration";
       this.pnlHigh_Concentration.Size = new Size(228, 55);
@@ -2475,7 +2469,7 @@ namespace Q6000
       dataGridViewCellStyle3.WrapMode = DataGridViewTriState.True;
       this.gridRecord.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
       dataGridViewCellStyle4.Format = "N0";
-      dataGridViewCellStyle4.NullValue = (object) null;
+      dataGridViewCellStyle4.NullValue = null;
       this.gridRecord.RowsDefaultCellStyle = dataGridViewCellStyle4;
       this.gridRecord.RowTemplate.Height = 23;
       this.gridRecord.Size = new Size(1016, 111);
@@ -2491,7 +2485,7 @@ namespace Q6000
       this.tmrThermalMonitor.Tick += new EventHandler(this.tmrThermalMonitor_Tick);
       this.AutoScaleMode = AutoScaleMode.None;
       this.ClientSize = new Size(1018, 737);
-      this.Controls.Add((Control) this.spcRecord);
+      this.Controls.Add(this.spcRecord);
       this.DoubleBuffered = true;
       this.FormBorderStyle = FormBorderStyle.FixedSingle;
       this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
