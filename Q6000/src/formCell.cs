@@ -87,7 +87,7 @@ namespace Q6000
 					"Exit",
 					MessageBoxButtons.YesNo,
 					MessageBoxIcon.Question) == DialogResult.Yes) {
-				Global.Functions.Array_CleanUp (19);
+				Global.Functions.Array_CleanUp (Global.Variables.MODULE_CLOSE);
 				e.Cancel = false;
 			} else {
 				e.Cancel = true;
@@ -205,20 +205,20 @@ namespace Q6000
 			if (!pnlCuvette.Visible) {
 				// With the cuvette panel hidden, the multi-line box and export button move up by
 				// the gap, from the designer's 555 and 585 to 252 and 282.
-				int fixDis = chkMultiLine.Location.Y;
-				fixDis = fixDis - pnlCuvette.Location.Y;
-				chkMultiLine.Top -= fixDis;
-				btnCurveDataExport.Top -= fixDis;
+				int shift = chkMultiLine.Location.Y;
+				shift = shift - pnlCuvette.Location.Y;
+				chkMultiLine.Top -= shift;
+				btnCurveDataExport.Top -= shift;
 			} else {
 				if (Global.Variables.isWithoutMotor) 
 				{
 					// Without the motor the High Concentration panel is hidden, so the cuvette
 					// panel and the controls below it move up 64 px, from 252 to 188.
-					int fixDis = pnlCuvette.Location.Y;
-					fixDis = fixDis - pnlHigh_Concentration.Location.Y;
-					pnlCuvette.Top -= fixDis;
-					chkMultiLine.Top -= fixDis;
-					btnCurveDataExport.Top -= fixDis;
+					int shift = pnlCuvette.Location.Y;
+					shift = shift - pnlHigh_Concentration.Location.Y;
+					pnlCuvette.Top -= shift;
+					chkMultiLine.Top -= shift;
+					btnCurveDataExport.Top -= shift;
 				}
 			}
 
@@ -319,12 +319,12 @@ namespace Q6000
 			// CurrentRow only exists once rows have been added.
 			gridRecord.CurrentRow.Selected = false;
 			if (Global.Variables.viewHistory) {
-				int tempValue = Global.Variables.curveNameList [0].Length;
+				int nameLength = Global.Variables.curveNameList [0].Length;
 				// The last character of the first file name selects the mode. "5" means the High
 				// Concentration 6.cell5 files, "c" means the cuvette 6.cellc files, and anything
 				// else means Normal. These suffixes must stay in step with the fileExtension
 				// values set by the mode handlers.
-				string dataKind = Global.Variables.curveNameList [0].Substring (tempValue - 1);
+				string dataKind = Global.Variables.curveNameList [0].Substring (nameLength - 1);
 				if (dataKind == "5") {
 					// These checkbox changes run the mode handlers before any file is read.
 					// m_numberRecords is still 0, so no clear prompt appears, and with viewHistory
@@ -347,8 +347,8 @@ namespace Q6000
 
 				//read old data from shelf
 				for (int loop = 1; loop <= Global.Variables.curveNameList.Count; loop++) {
-					string CurvePath = Global.Variables.curveNameList [loop - 1];
-					if (Global.Functions.Data_Read (CurvePath)) {
+					string curvePath = Global.Variables.curveNameList [loop - 1];
+					if (Global.Functions.Data_Read (curvePath)) {
 						m_numberRecords += 1;
 						// archiveCurve is switched to the record just read before its row is
 						// filled.
@@ -361,7 +361,6 @@ namespace Q6000
 					}
 				}
 				if (m_numberRecords != 0) {
-					string kind = Global.Variables.curveDictionary [m_numberRecords].SampleType;
 					Prepare_Spectrum_Curve (m_numberRecords);
 				}
 			}
@@ -429,13 +428,13 @@ namespace Q6000
 			Global.Variables.isBlankData = true;
 			lblBlank_TimeOut.Visible = false;
 
-			Global.Functions.Array_CleanUp (18);
+			Global.Functions.Array_CleanUp (Global.Variables.MEASURE_SCAN);
 
 			CleanUp_Spectrum_Data ();
 
 			bool success = false;
 			string errMessage = string.Empty;
-			success = Global.Functions.DataScan_Measure (17,
+			success = Global.Functions.DataScan_Measure (Global.Variables.BLANK_SCAN,
 				                    Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH,
 				                    Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 			if (!success) {
@@ -459,7 +458,7 @@ namespace Q6000
 
 						Global.Variables.myGPIO.MoveTo (9);
 
-						success = Global.Functions.DataScan_Measure (17,
+						success = Global.Functions.DataScan_Measure (Global.Variables.BLANK_SCAN,
 							Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH,
 							Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 						if (!success) {
@@ -527,18 +526,18 @@ namespace Q6000
 			if (!Directory.Exists (Global.Variables.archiveFolder_Out)) {
 				Directory.CreateDirectory (Global.Variables.archiveFolder_Out);
 			}
-			SaveFileDialog folderBrowser = new SaveFileDialog ();
-			folderBrowser.InitialDirectory = Global.Variables.archiveFolder_Out;
-			folderBrowser.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
+			SaveFileDialog saveDialog = new SaveFileDialog ();
+			saveDialog.InitialDirectory = Global.Variables.archiveFolder_Out;
+			saveDialog.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
 			// The name is built from the module title, Sample ID, ID# and the acquisition time to
 			// the second.
-			folderBrowser.FileName = this.Text + "_" +
+			saveDialog.FileName = this.Text + "_" +
 			outputData.SampleName + "_" +
 			outputData.SampleID.ToString () + "_" +
 			outputData.Acquisition_Date.ToString ("yyyyMMddHHmmss");
 
-			if (folderBrowser.ShowDialog () == DialogResult.OK) {
-				savePath = folderBrowser.FileName;
+			if (saveDialog.ShowDialog () == DialogResult.OK) {
+				savePath = saveDialog.FileName;
 				Global.Functions.ExportCurve (savePath, outputData);
 			}
 		}
@@ -612,17 +611,17 @@ namespace Q6000
 			Global.Variables.isBlankData = false;
 
 			//data initializtion
-			Global.Functions.Array_CleanUp (18);
+			Global.Functions.Array_CleanUp (Global.Variables.MEASURE_SCAN);
 
 			//modify UI
 			CleanUp_Spectrum_Data ();
 
 			bool success = false;
-			double CCE = 0;
-			double factor = 0;
-			double tempCCE = Global.Variables.controlParameter.CCE05mm;
-			double temp10mm = 2;
-			double maxAbsorExpection = 0;
+			double absorbance = 0;
+			double maxAbsorbance = 0;
+			double adjustment = Global.Variables.controlParameter.CCE05mm;
+			double factor = 2;
+			double abs600 = 0;
 			string errMessage = string.Empty;
 			Global.Variables.archiveCurve.Acquisition_Date = DateTime.Now;
 			// A new array is created for each measurement. The loop below fills it, and it becomes
@@ -646,7 +645,7 @@ namespace Q6000
 				}
 			}
 
-			success = Global.Functions.DataScan_Measure (18,
+			success = Global.Functions.DataScan_Measure (Global.Variables.MEASURE_SCAN,
 				Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH,
 				Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 			if (!success) {
@@ -667,23 +666,23 @@ namespace Q6000
 						// against the second blank. A raw 1.2 with a correction of 1 triggers it;
 						// 0.8 does not. Without the second scan the result is scaled by CCE05mm
 						// and 20; with it, by CCE02mm and 40.
-						int checkPoint = Global.Functions.WavelengthToPixel (600);
-						tempCCE = Global.Variables.controlParameter.CCE05mm;
-						temp10mm = 20;
-						maxAbsorExpection = Global.Variables.tempDataAbsorbance [checkPoint];
-						maxAbsorExpection = maxAbsorExpection * tempCCE;
+						int pixel600 = Global.Functions.WavelengthToPixel (600);
+						adjustment = Global.Variables.controlParameter.CCE05mm;
+						factor = 20;
+						abs600 = Global.Variables.tempDataAbsorbance [pixel600];
+						abs600 = abs600 * adjustment;
 
-						if (maxAbsorExpection >= 1) {
+						if (abs600 >= 1) {
 							Global.Variables.myGPIO.MoveTo (9);
 
 							// The second scan must be referenced to the blank taken at the same
 							// position 9.
 							Global.Variables.tempDataBlank = m_Blank_02mm;
 
-							tempCCE = Global.Variables.controlParameter.CCE02mm;
-							temp10mm = 40;
+							adjustment = Global.Variables.controlParameter.CCE02mm;
+							factor = 40;
 
-							success = Global.Functions.DataScan_Measure (18,
+							success = Global.Functions.DataScan_Measure (Global.Variables.MEASURE_SCAN,
 								Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH,
 								Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 							if (!success) {
@@ -712,44 +711,44 @@ namespace Q6000
 				// Normal keeps the values chosen after the first scan. m_recommendation only holds
 				// the text; Update_Displaying decides whether it is shown.
 				if (Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette") {
-					tempCCE = Global.Variables.controlParameter.CCECuvette;
-					temp10mm = Global.Variables.convertTo_10mm;
+					adjustment = Global.Variables.controlParameter.CCECuvette;
+					factor = Global.Variables.convertTo_10mm;
 					m_recommendation = "The concentration is reaching to the limited.";
 					Global.Variables.dilutionRate = System.Convert.ToSingle (txtDilutionRate.Text.Trim ());
 				} else if (Global.Variables.archiveCurve.Acquisition_Mod == "Normal") {
 					if (!Global.Variables.controlParameter.isAutoDetectMode) {
 						if (Global.Variables.controlParameter.FixedOpticPath == 0.5f) {
-							tempCCE = Global.Variables.controlParameter.CCE05mm;
-							temp10mm = 20;
+							adjustment = Global.Variables.controlParameter.CCE05mm;
+							factor = 20;
 						} else {
-							tempCCE = Global.Variables.controlParameter.CCE02mm;
-							temp10mm = 40;
+							adjustment = Global.Variables.controlParameter.CCE02mm;
+							factor = 40;
 							m_recommendation = "The concentration is reaching to the limited of normal mode, ";
 							m_recommendation = m_recommendation + "please using the High Concentration mode and making measurement again.";
 						}
 					}
 				} else if (Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration") {
-					tempCCE = Global.Variables.controlParameter.CCE005mm;
-					temp10mm = 200;
+					adjustment = Global.Variables.controlParameter.CCE005mm;
+					factor = 200;
 					m_recommendation = "The concentration is too low.\r" + "\r" + "Please un-check the High Concentration " +
 						"selection and make measurement again.";
 				}
-				Global.Functions.LOG ("_adjustment", tempCCE.ToString ());
-				Global.Functions.LOG ("_factor", temp10mm.ToString ());
+				Global.Functions.LOG ("_adjustment", adjustment.ToString ());
+				Global.Functions.LOG ("_factor", factor.ToString ());
 
 				// Each point is scaled by the mode's correction and its path factor. A raw 0.05
-				// with a correction of 1 and a factor of 20 becomes 1.0. factor keeps the largest
-				// scaled value between MinWave and MaxWave, rounded to the nearest integer plus
-				// one: a peak of 3.4 gives 4, and 3.6 gives 5.
-				for (int loop_2 = 0; loop_2 < Global.Variables.DataSize; loop_2++) {
-					CCE = Global.Variables.tempDataAbsorbance [loop_2];
-					CCE = CCE * tempCCE * temp10mm;
-					if (factor < CCE &&
-					    Global.Functions.PixelToWavelength (loop_2) >= Global.Variables.myWindow.MinWave &&
-					    Global.Functions.PixelToWavelength (loop_2) <= Global.Variables.myWindow.MaxWave) {
-						factor = System.Convert.ToInt32 (CCE) + 1;
+				// with a correction of 1 and a factor of 20 becomes 1.0. maxAbsorbance keeps the
+				// largest scaled value between MinWave and MaxWave, rounded to the nearest integer
+				// plus one: a peak of 3.4 gives 4, and 3.6 gives 5.
+				for (int pixel = 0; pixel < Global.Variables.DataSize; pixel++) {
+					absorbance = Global.Variables.tempDataAbsorbance [pixel];
+					absorbance = absorbance * adjustment * factor;
+					if (maxAbsorbance < absorbance &&
+					    Global.Functions.PixelToWavelength (pixel) >= Global.Variables.myWindow.MinWave &&
+					    Global.Functions.PixelToWavelength (pixel) <= Global.Variables.myWindow.MaxWave) {
+						maxAbsorbance = System.Convert.ToInt32 (absorbance) + 1;
 					}
-					Global.Variables.myCurveArray [loop_2] = CCE;
+					Global.Variables.myCurveArray [pixel] = absorbance;
 				}
 
 				Global.Variables.archiveCurve.Data_1 = Global.Variables.myCurveArray;
@@ -789,19 +788,19 @@ namespace Q6000
 				gridRecord.Rows [0].Selected = true;
 
 				//Maximum of Absorbance control
-				if (factor > Convert.ToDouble (nmcMaxAbsorbance.Maximum)) {
-					factor = Convert.ToDouble (nmcMaxAbsorbance.Maximum);
+				if (maxAbsorbance > Convert.ToDouble (nmcMaxAbsorbance.Maximum)) {
+					maxAbsorbance = Convert.ToDouble (nmcMaxAbsorbance.Maximum);
 				}
-				if (factor < 5) {
-					factor = 5;
+				if (maxAbsorbance < 5) {
+					maxAbsorbance = 5;
 				}
 				// Assigning the value the spinner already holds raises no ValueChanged. The
 				// handler is therefore called directly so the axes and the new curve are redrawn
 				// anyway.
-				if (nmcMaxAbsorbance.Value == Convert.ToDecimal (factor)) {
+				if (nmcMaxAbsorbance.Value == Convert.ToDecimal (maxAbsorbance)) {
 					nmcMaxAbsorbance_ValueChanged (sender, e);
 				} else {
-					nmcMaxAbsorbance.Value = Convert.ToDecimal (factor);
+					nmcMaxAbsorbance.Value = Convert.ToDecimal (maxAbsorbance);
 				}
 
 				Global.Variables.isGraphicArchived = false;
@@ -1585,8 +1584,7 @@ namespace Q6000
 			// Digits pass through. Of the other keys, only '.' and backspace (8) are allowed, and
 			// a second '.' is refused.
 			if (!Microsoft.VisualBasic.Information.IsNumeric (e.KeyChar)) {
-				char cc = e.KeyChar;
-				if (cc.ToString () != "." && e.KeyChar != '.' && e.KeyChar != 8)
+				if (e.KeyChar.ToString () != "." && e.KeyChar != '.' && e.KeyChar != 8)
 					e.Handled = true;
 			}
 			if (e.KeyChar.ToString () == "." && ((TextBox)sender).Text.IndexOf (".") != -1)
@@ -1595,17 +1593,17 @@ namespace Q6000
 
 		private void Decimal_TextBox_Leave (object sender, EventArgs e)
 		{
-			float myValue;
+			float rate;
 			try {
 				// An empty box or a lone "." throws FormatException, and both become 1, as does 0.
 				// The rate left in the box is therefore never 0 or empty.
-				myValue = Convert.ToSingle (((TextBox)sender).Text);
-				if (myValue == 0)
-					myValue = 1;
+				rate = Convert.ToSingle (((TextBox)sender).Text);
+				if (rate == 0)
+					rate = 1;
 			} catch (FormatException) {
-				myValue = 1;
+				rate = 1;
 			}
-			((TextBox)sender).Text = myValue.ToString ();
+			((TextBox)sender).Text = rate.ToString ();
 		}
 
 		#endregion

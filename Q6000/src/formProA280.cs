@@ -77,7 +77,7 @@ namespace Q6000
             DialogResult answer = MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (answer == DialogResult.Yes)
             {
-                Global.Functions.Array_CleanUp(19);
+                Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
                 e.Cancel = false;
             }
             else
@@ -196,8 +196,8 @@ namespace Q6000
             nmcMaxAbsorbance.Value = 10;
 
             // The designer range of 200–360 nm is narrowed to the chart window of 220–360 nm.
-            nmcWave.Minimum = (decimal)Global.Variables.myWindow.MinWave;
-            nmcWave.Maximum = (decimal)Global.Variables.myWindow.MaxWave;
+            nmcWave.Minimum = Global.Variables.myWindow.MinWave;
+            nmcWave.Maximum = Global.Variables.myWindow.MaxWave;
             nmcWave.Value = 280;
 
             nmcBaseline.Minimum = nmcWave.Minimum;
@@ -442,7 +442,7 @@ namespace Q6000
             Global.Variables.isBlankData = true;
             lblBlank_TimeOut.Visible = false;
 
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             CleanUp_Spectrum_Data();
 
             // The sample type used for this blank is kept. Choosing another type later disables
@@ -450,7 +450,7 @@ namespace Q6000
             m_sampleType_Blank = cboSampleType.Text;
 
             string message;
-            bool isSuccess = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+            bool isSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
             if (!isSuccess)
             {
                 message = "Failed on data collection." + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
@@ -463,7 +463,7 @@ namespace Q6000
                 m_Blank_Normal = Global.Variables.tempDataBlank;
                 Global.Variables.myGPIO.MoveTo(9);
 
-                isSuccess = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+                isSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
                 if (!isSuccess)
                 {
                     message = "Failed on data collection." + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
@@ -577,7 +577,7 @@ namespace Q6000
             Global.Functions.LOG(Global.Variables.nameCurrentMethod);
 
             Global.Variables.isBlankData = false;
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             CleanUp_Spectrum_Data();
 
             double absorbance;
@@ -607,7 +607,7 @@ namespace Q6000
                 Global.Variables.tempDataBlank = m_Blank_Normal;
             }
 
-            bool isSuccess = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+            bool isSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
             if (!isSuccess)
             {
                 message = "Failed on data collection." + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";
@@ -636,7 +636,7 @@ namespace Q6000
                     adjustment = Global.Variables.controlParameter.CCE02mm;
                     factor = 40d;
 
-                    isSuccess = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+                    isSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
                     if (!isSuccess)
                     {
                         message = "Failed on data collection." + " (" + Global.Variables.archiveCurve.Acquisition_Mod + ")";

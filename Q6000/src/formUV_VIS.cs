@@ -908,7 +908,7 @@ namespace Q6000
             // Declining returns before any cleanup, leaving the optic and GPIO state as they are.
             if (MessageBox.Show("Are you sure to exit " + Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Functions.Array_CleanUp(19);
+                Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
                 e.Cancel = false;
             }
             else
@@ -982,9 +982,9 @@ namespace Q6000
             // KeyPreview lets Esc, F2 and F8 reach the form whichever control has focus.
             KeyPreview = true;
             KeyDown += formUV_VIS_KeyDown;
-            var _with1 = new ToolTip();
-            _with1.SetToolTip(btnBlank, "Solution (F2)");
-            _with1.SetToolTip(btnMeasure, "Sample (F8)");
+            var toolTip = new ToolTip();
+            toolTip.SetToolTip(btnBlank, "Solution (F2)");
+            toolTip.SetToolTip(btnMeasure, "Sample (F8)");
             lblClock.Text = DateAndTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
             myWindow.Width = picSpectrum.Width;
             myWindow.Height = picSpectrum.Height;
@@ -1003,8 +1003,8 @@ namespace Q6000
             nmcMaxAbsorbance.Value = new decimal(10);
             // The wavelength spinners follow the plotted 210 to 900 nm range. Maximum is raised
             // past the designer's 800 before the value is set.
-            nmcWave.Minimum = (decimal)myWindow.MinWave;
-            nmcWave.Maximum = (decimal)myWindow.MaxWave;
+            nmcWave.Minimum = myWindow.MinWave;
+            nmcWave.Maximum = myWindow.MaxWave;
             nmcWave.Value = new decimal(350);
             nmcBaseline.Minimum = nmcWave.Minimum;
             nmcBaseline.Maximum = nmcWave.Maximum;
@@ -1133,9 +1133,7 @@ namespace Q6000
             gridRecord.Columns[6].Width = 130;
             gridRecord.Columns[7].Width = 130;
             gridRecord.Columns[8].Width = 130;
-            int x;
-            var loopTo = 8;
-            for (x = 0; x <= loopTo; x++)
+            for (int x = 0; x <= 8; x++)
                 gridRecord.Columns[x].SortMode = DataGridViewColumnSortMode.NotSortable;
             gridRecord.Columns[0].Visible = false;
             gridRecord.RowHeadersVisible = false;
@@ -1157,8 +1155,8 @@ namespace Q6000
             {
                 // Files saved in cuvette mode end in c, so the first file decides the mode.
                 // m_numberRecords is still 0 here, so checking the box raises no clear prompt.
-                int n = curveNameList[0].Length;
-                string curveFileType = curveNameList[0].Substring(n - 1);
+                int nameLength = curveNameList[0].Length;
+                string curveFileType = curveNameList[0].Substring(nameLength - 1);
                 if (curveFileType == "c")
                 {
                     chkCuvette.Checked = true;
@@ -1240,23 +1238,23 @@ namespace Q6000
             Application.DoEvents();
             isBlankData = true;
             lblBlank_TimeOut.Visible = false;
-            Functions.Array_CleanUp(18);
+            Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             CleanUp_Spectrum_Data();
-            bool bresult = false;
-            string sresult = string.Empty;
-            bresult = Functions.DataScan_Measure(17, lightIntegrationTime, BOXCAR_WIDTH, SCANS_TO_AVERAGE_MEASURE);
-            if (!bresult)
+            bool isMeasureSuccess = false;
+            string message = string.Empty;
+            isMeasureSuccess = Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, lightIntegrationTime, BOXCAR_WIDTH, SCANS_TO_AVERAGE_MEASURE);
+            if (!isMeasureSuccess)
             {
-                sresult = "Failed on data collection.";
-                sresult = sresult + " (" + archiveCurve.Acquisition_Mod + ")";
-                Functions.LOG(sresult);
-                MessageBox.Show(sresult, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                message = "Failed on data collection.";
+                message = message + " (" + archiveCurve.Acquisition_Mod + ")";
+                Functions.LOG(message);
+                MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
                 // Measure is allowed only after a successful blank on the current path.
-                m_isBlankDone = bresult;
-                btnMeasure.Enabled = bresult;
+                m_isBlankDone = isMeasureSuccess;
+                btnMeasure.Enabled = isMeasureSuccess;
                 m_blankTime = DateAndTime.Now;
                 tmrBlank_TimeOut.Enabled = true;
                 // Each cuvette path and each gap position keeps its own blank flag, time and data.
@@ -1345,23 +1343,22 @@ namespace Q6000
                 return;
             }
             string fileName = string.Empty;
-            ArchiveCurve a;
-            a = new ArchiveCurve();
-            a = curveDictionary[m_numberRecords - selectedIndex];
+            ArchiveCurve curve;
+            curve = curveDictionary[m_numberRecords - selectedIndex];
             if (!Directory.Exists(archiveFolder_Out))
             {
                 Directory.CreateDirectory(archiveFolder_Out);
             }
             // Get a SaveFileDialog.
-            SaveFileDialog result = new SaveFileDialog();
-            result.InitialDirectory = archiveFolder_Out;
-            result.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
-            result.FileName = Text + "_" + a.SampleName + "_" + a.SampleID.ToString() + "_" + a.Acquisition_Date.ToString("yyyyMMddHHmmss");
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.InitialDirectory = archiveFolder_Out;
+            saveDialog.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
+            saveDialog.FileName = Text + "_" + curve.SampleName + "_" + curve.SampleID.ToString() + "_" + curve.Acquisition_Date.ToString("yyyyMMddHHmmss");
             // Get the output csv file name.
-            if (result.ShowDialog() == DialogResult.OK)
+            if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                fileName = result.FileName;
-                Functions.ExportCurve(fileName, a);
+                fileName = saveDialog.FileName;
+                Functions.ExportCurve(fileName, curve);
             }
         }
 
@@ -1372,7 +1369,7 @@ namespace Q6000
 
         private void btnMeasure_Click(object sender, EventArgs e)
         {
-            double MaxValue = 0.0d;
+            double maxAbsorbance = 0.0d;
             // Stored as 0 when Baseline is unchecked, because false converts to 0.
             // nmcWave_ValueChanged reads 0 as baseline off. The value is set again after the scan.
             archiveCurve.Baseline = Convert.ToInt32(nmcBaseline.Value) * Convert.ToInt32(ckBaseline.Checked);
@@ -1412,13 +1409,12 @@ namespace Q6000
             nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
             Functions.LOG(Global.Variables.nameCurrentMethod);
             isBlankData = false;
-            Functions.Array_CleanUp(18);
+            Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             CleanUp_Spectrum_Data();
-            bool bresult = false;
-            // Pixel index of the baseline wavelength. The variable i is reused as the loop counter
-            // below, so the baseline absorbance must be read before the loop starts.
-            int i = Functions.WavelengthToPixel((int)nmcBaseline.Value);
-            string sresult = string.Empty;
+            bool isMeasureSuccess = false;
+            // Pixel index of the baseline wavelength.
+            int baselinePixel = Functions.WavelengthToPixel((int)nmcBaseline.Value);
+            string message = string.Empty;
             archiveCurve.Acquisition_Date = DateAndTime.Now;
             myCurveArray = new double[DataSize];
             lblAction.Text = "Collecting Data ...";
@@ -1426,42 +1422,41 @@ namespace Q6000
             pnlMessage.Visible = true;
             pnlMessage.BringToFront();
             Application.DoEvents();
-            bresult = Functions.DataScan_Measure(18, lightIntegrationTime, BOXCAR_WIDTH, SCANS_TO_AVERAGE_MEASURE);
-            if (!bresult)
+            isMeasureSuccess = Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, lightIntegrationTime, BOXCAR_WIDTH, SCANS_TO_AVERAGE_MEASURE);
+            if (!isMeasureSuccess)
             {
-                sresult = "Failed on data collection.";
-                sresult = sresult + " (" + archiveCurve.Acquisition_Mod + ")";
-                Functions.LOG(sresult);
-                MessageBox.Show(sresult, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                message = "Failed on data collection.";
+                message = message + " (" + archiveCurve.Acquisition_Mod + ")";
+                Functions.LOG(message);
+                MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            if (bresult)
+            if (isMeasureSuccess)
             {
                 // Records are numbered from 1 to m_numberRecords. The new count is passed as this
                 // record's ID to Data_Write and Update_Displaying.
                 m_numberRecords += 1;
                 myCurveArray = new double[DataSize];
-                double newVal = tempDataAbsorbance[i];
+                double baseline = tempDataAbsorbance[baselinePixel];
                 // An unchecked Baseline converts to 0, so no offset is subtracted.
-                newVal *= Convert.ToInt32(ckBaseline.Checked);
+                baseline *= Convert.ToInt32(ckBaseline.Checked);
                 Functions.LOG("_adjustment", m_adjustment.ToString());
                 Functions.LOG("_factor", m_factor.ToString());
-                var loopTo1 = DataSize - 1;
-                for (i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= DataSize - 1; i++)
                 {
                     // Each point is baseline-corrected and scaled to a 10 mm path. m_factor is the
                     // ratio of 10 mm to the path in use, and m_adjustment is that path's CCE
                     // correction. For example, 0.06 at 0.5 mm with an offset of 0.01 and an
                     // adjustment of 1.0 gives (0.06 - 0.01) x 20 = 1.0.
-                    double difVal = tempDataAbsorbance[i] - newVal;
-                    difVal *= m_adjustment * m_factor;
+                    double absorbance = tempDataAbsorbance[i] - baseline;
+                    absorbance *= m_adjustment * m_factor;
                     // Only points between MinWave and MaxWave count toward the axis maximum.
                     // Convert.ToInt32 rounds to the nearest integer, so a peak of 7.3 gives an
                     // axis top of 8 and a peak of 7.6 gives 9.
-                    if (MaxValue < difVal && Functions.PixelToWavelength(i) >= myWindow.MinWave && Functions.PixelToWavelength(i) <= myWindow.MaxWave)
+                    if (maxAbsorbance < absorbance && Functions.PixelToWavelength(i) >= myWindow.MinWave && Functions.PixelToWavelength(i) <= myWindow.MaxWave)
                     {
-                        MaxValue = Convert.ToInt32(difVal) + 1;
+                        maxAbsorbance = Convert.ToInt32(absorbance) + 1;
                     }
-                    myCurveArray[i] = difVal;
+                    myCurveArray[i] = absorbance;
                 }
                 archiveCurve.Data_1 = myCurveArray;
                 // Data_Write stores Data_2 for a Normal UV_Vis curve: the absorbance as read,
@@ -1502,23 +1497,23 @@ namespace Q6000
                 gridRecord.Rows[0].Selected = true;
                 // The new axis top is kept between 5 and the spinner's Maximum, which is 100 after
                 // Load.
-                if (MaxValue > Convert.ToDouble(nmcMaxAbsorbance.Maximum))
+                if (maxAbsorbance > Convert.ToDouble(nmcMaxAbsorbance.Maximum))
                 {
-                    MaxValue = Convert.ToDouble(nmcMaxAbsorbance.Maximum);
+                    maxAbsorbance = Convert.ToDouble(nmcMaxAbsorbance.Maximum);
                 }
-                if (MaxValue < 5.0d)
+                if (maxAbsorbance < 5.0d)
                 {
-                    MaxValue = 5.0d;
+                    maxAbsorbance = 5.0d;
                 }
                 // Assigning an equal Value raises no ValueChanged, so the handler is called
                 // directly to draw the new curve.
-                if (nmcMaxAbsorbance.Value == Convert.ToDecimal(MaxValue))
+                if (nmcMaxAbsorbance.Value == Convert.ToDecimal(maxAbsorbance))
                 {
                     nmcMaxAbsorbance_ValueChanged(sender, e);
                 }
                 else
                 {
-                    nmcMaxAbsorbance.Value = Convert.ToDecimal(MaxValue);
+                    nmcMaxAbsorbance.Value = Convert.ToDecimal(maxAbsorbance);
                 }
                 isGraphicArchived = false;
                 isDataArchived = false;
@@ -1578,25 +1573,25 @@ namespace Q6000
         private void btnSaveGraphic_Click(object sender, EventArgs e)
         {
             nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-            Bitmap MyImage;
-            Graphics Graph;
-            string stPath;
-            MyImage = new Bitmap(Bounds.Width, Bounds.Height, PixelFormat.Format32bppArgb);
-            Graph = Graphics.FromImage(MyImage);
+            Bitmap screenShot;
+            Graphics graphics;
+            string filePath;
+            screenShot = new Bitmap(Bounds.Width, Bounds.Height, PixelFormat.Format32bppArgb);
+            graphics = Graphics.FromImage(screenShot);
             // Copies the screen pixels at the form's bounds, including anything drawn over the
             // form there. The image also goes to the clipboard.
-            Graph.CopyFromScreen(Bounds.X, Bounds.Y, 0, 0, Size, CopyPixelOperation.SourceCopy);
-            Clipboard.SetDataObject(MyImage, true);
-            stPath = Path.Combine(archiveFolder_Out, controlParameter.SystemSerialNumber);
-            if (!Directory.Exists(stPath))
+            graphics.CopyFromScreen(Bounds.X, Bounds.Y, 0, 0, Size, CopyPixelOperation.SourceCopy);
+            Clipboard.SetDataObject(screenShot, true);
+            filePath = Path.Combine(archiveFolder_Out, controlParameter.SystemSerialNumber);
+            if (!Directory.Exists(filePath))
             {
-                Directory.CreateDirectory(stPath);
+                Directory.CreateDirectory(filePath);
             }
-            stPath = Path.Combine(stPath, Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
-            MyImage.Save(stPath, ImageFormat.Png);
-            Process.Start("mspaint.exe", "\"" + stPath + "\"");
-            MyImage.Dispose();
-            Graph.Dispose();
+            filePath = Path.Combine(filePath, Text + "_" + DateAndTime.Now.ToString("yyyyMMddhhmmss") + ".png");
+            screenShot.Save(filePath, ImageFormat.Png);
+            Process.Start("mspaint.exe", "\"" + filePath + "\"");
+            screenShot.Dispose();
+            graphics.Dispose();
         }
 
         private void cboOpticPath_SelectedIndexChanged(object sender, EventArgs e)
@@ -1987,7 +1982,7 @@ namespace Q6000
                 m_ChangeSteps = !m_ChangeSteps;
                 return;
             }
-            decimal decTemp;
+            decimal roundedDown;
             // Step sizes grow with the axis range: 0.5 below 10, 1 up to 30, 2 up to 60, 5 up to
             // 90, 10 up to 200 and 20 above. When the value goes down, the increment is switched
             // to the band the new value falls in.
@@ -2002,9 +1997,9 @@ namespace Q6000
                     }
                     else if (nmcMaxAbsorbance.Value % nmcMaxAbsorbance.Increment > nmcMaxAbsorbance.Value && nmcMaxAbsorbance.Value % nmcMaxAbsorbance.Increment != new decimal(0))
                     {
-                        decTemp = nmcMaxAbsorbance.Value;
-                        decTemp -= nmcMaxAbsorbance.Value % nmcMaxAbsorbance.Increment;
-                        if (decTemp > nmcMaxAbsorbance.Minimum)
+                        roundedDown = nmcMaxAbsorbance.Value;
+                        roundedDown -= nmcMaxAbsorbance.Value % nmcMaxAbsorbance.Increment;
+                        if (roundedDown > nmcMaxAbsorbance.Minimum)
                         {
                             nmcMaxAbsorbance.Value -= nmcMaxAbsorbance.Value % nmcMaxAbsorbance.Increment;
                             nmcMaxAbsorbance.Value += nmcMaxAbsorbance.Increment;
@@ -2271,9 +2266,9 @@ namespace Q6000
         private void optPosition_Click(object sender, EventArgs e)
         {
             nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-            RadioButton xxx1 = (RadioButton)sender;
+            RadioButton clicked = (RadioButton)sender;
             // Clicking the position already in use does nothing: no move and no prompt.
-            if (xxx1.Name == optGoto_005mm.Name && m_currentPosition == "0.05 mm" || (xxx1.Name == optGoto_025mm.Name && m_currentPosition == "0.25 mm" || (xxx1.Name == optGoto_05mm.Name && m_currentPosition == "0.5 mm")))
+            if (clicked.Name == optGoto_005mm.Name && m_currentPosition == "0.05 mm" || (clicked.Name == optGoto_025mm.Name && m_currentPosition == "0.25 mm" || (clicked.Name == optGoto_05mm.Name && m_currentPosition == "0.5 mm")))
             {
                 return;
             }
@@ -2282,7 +2277,7 @@ namespace Q6000
             {
                 // A real position change with records on screen goes through the clear prompt.
                 // Cancel rechecks the old button with m_cancel set.
-                if (xxx1.Name == optGoto_005mm.Name && m_currentPosition != "0.05 mm" || (xxx1.Name == optGoto_025mm.Name && m_currentPosition != "0.25 mm" || (xxx1.Name == optGoto_05mm.Name && m_currentPosition != "0.5 mm")))
+                if (clicked.Name == optGoto_005mm.Name && m_currentPosition != "0.05 mm" || (clicked.Name == optGoto_025mm.Name && m_currentPosition != "0.25 mm" || (clicked.Name == optGoto_05mm.Name && m_currentPosition != "0.5 mm")))
                 {
                     if (m_cancel)
                     {
@@ -2315,7 +2310,7 @@ namespace Q6000
             lblScanType.Visible = false;
             // MoveTo(5) is the 0.05 mm position, MoveTo(1) is 0.25 mm and MoveTo(2) is 0.5 mm.
             // m_atHome records whether closing must move the optic back.
-            if (xxx1.Name == optGoto_005mm.Name)
+            if (clicked.Name == optGoto_005mm.Name)
             {
                 lblAction.Text = "Move to 0.05 mm, Please wait ...";
                 pnlMessage.Visible = true;
@@ -2329,7 +2324,7 @@ namespace Q6000
                 m_blankTime = timeBlankDone_005mm;
                 tempDataBlank = dataBlank_005mm;
             }
-            else if (xxx1.Name == optGoto_025mm.Name)
+            else if (clicked.Name == optGoto_025mm.Name)
             {
                 lblAction.Text = "Move to 0.25 mm, Please wait ...";
                 pnlMessage.Visible = true;
@@ -2457,8 +2452,8 @@ namespace Q6000
 
         private void tmrThermalMonitor_Tick(object sender, EventArgs e)
         {
-            string xxx = Functions.Elapse(m_HeatingTime);
-            lblAction.Text = "Heating cuvette, Please wait ... (" + xxx + ")";
+            string elapsed = Functions.Elapse(m_HeatingTime);
+            lblAction.Text = "Heating cuvette, Please wait ... (" + elapsed + ")";
             pnlMessage.Visible = true;
 
             // When GPIO bit 0 reads 1, the heating wait ends and Blank is enabled again.
@@ -2510,22 +2505,22 @@ namespace Q6000
 
         private void Decimal_TextBox_Leave(object sender, EventArgs e)
         {
-            float fValue;
+            float rate;
             try
             {
-                fValue = Convert.ToSingle(((TextBox)sender).Text);
+                rate = Convert.ToSingle(((TextBox)sender).Text);
                 // Zero, or text that cannot be parsed, becomes 1, so the rate stays usable as a
                 // multiplier.
-                if (fValue == 0.0f)
+                if (rate == 0.0f)
                 {
-                    fValue = 1.0f;
+                    rate = 1.0f;
                 }
             }
             catch (FormatException)
             {
-                fValue = 1.0f;
+                rate = 1.0f;
             }
-            ((TextBox)sender).Text = fValue.ToString();
+            ((TextBox)sender).Text = rate.ToString();
         }
 
         private void formInitialization()

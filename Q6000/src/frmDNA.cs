@@ -1095,7 +1095,7 @@ public class frmDNA : Form
 		    "Exit",
 		    MessageBoxButtons.YesNo,
 		    MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
-			Global.Functions.Array_CleanUp(19);
+			Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
 			e.Cancel = false;
 		} else {
 			// Answering No keeps the form open and skips all clean-up below.
@@ -1223,18 +1223,18 @@ public class frmDNA : Form
 		// two move up into the High Concentration panel's slot.
 		if (!pnlCuvette.Visible) {
 			Point p = chkMultiLine.Location;
-			int tmp = p.Y;
-			tmp -= (pnlCuvette.Location.Y);
-			chkMultiLine.Top -= tmp;
-			btnCurveDataExport.Top -= tmp;
+			int shift = p.Y;
+			shift -= (pnlCuvette.Location.Y);
+			chkMultiLine.Top -= shift;
+			btnCurveDataExport.Top -= shift;
 		} else if (Variables.isWithoutMotor) {
 			Point pnlCuvette_Location = pnlCuvette.Location;
-			int tmp = pnlCuvette_Location.Y;
-			tmp -= (pnlHigh_Concentration.Location.Y);
+			int shift = pnlCuvette_Location.Y;
+			shift -= (pnlHigh_Concentration.Location.Y);
 			
-			pnlCuvette.Top -= tmp;
-			chkMultiLine.Top -= tmp;
-			btnCurveDataExport.Top -= tmp;
+			pnlCuvette.Top -= shift;
+			chkMultiLine.Top -= shift;
+			btnCurveDataExport.Top -= shift;
 		}
 		
 		btnClearData.Enabled = false;
@@ -1365,12 +1365,12 @@ public class frmDNA : Form
 			// anything else is Normal. The mode boxes are then locked. Setting Checked runs the
 			// mode handler while there are still no records, so no clear prompt appears, and
 			// viewHistory keeps it from moving the motor.
-			int tmeLength = Variables.curveNameList[0].Length;
-			string tmpSTR0 = Variables.curveNameList[0].Substring(tmeLength - 1);
-			if (tmpSTR0 == "5") {
+			int nameLength = Variables.curveNameList[0].Length;
+			string modeFlag = Variables.curveNameList[0].Substring(nameLength - 1);
+			if (modeFlag == "5") {
 				chkHigh_Concentration.Checked = true;
 				chkHigh_Concentration.Enabled = false;
-			} else if (tmpSTR0 == "c") {
+			} else if (modeFlag == "c") {
 				chkCuvette.Checked = true;
 				grpCuvette.Enabled = false;
 				chkCuvette.Enabled = false;
@@ -1402,8 +1402,8 @@ public class frmDNA : Form
 			}
 			
 			if (m_numberRecords != 0) {
-				string tmpSTR = Variables.curveDictionary[m_numberRecords].SampleType;
-				cboSampleType.SelectedIndex = cboSampleType.Items.IndexOf(tmpSTR);
+				string sampleType = Variables.curveDictionary[m_numberRecords].SampleType;
+				cboSampleType.SelectedIndex = cboSampleType.Items.IndexOf(sampleType);
 				Prepare_Spectrum_Curve(m_numberRecords);
 			}
 		}
@@ -1467,32 +1467,32 @@ public class frmDNA : Form
 
 		Variables.isBlankData = true;
 		lblBlank_TimeOut.Visible = false;
-		Global.Functions.Array_CleanUp(18);
+		Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 		CleanUp_Spectrum_Data();
 				
 		// Kept so that a later change of sample type can require a new blank.
 		m_sampleType_Blank = cboSampleType.Text;
 		bool isMeasureSuccess = false;
-		string tmpSTR = string.Empty;
+		string message = string.Empty;
 		
-		isMeasureSuccess = Global.Functions.DataScan_Measure(17, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
+		isMeasureSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
 
 		if (!isMeasureSuccess) {
-			tmpSTR = "Failed on data collection.";
-			tmpSTR += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
-			Global.Functions.LOG(tmpSTR);
-			MessageBox.Show(tmpSTR, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			message = "Failed on data collection.";
+			message += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
+			Global.Functions.LOG(message);
+			MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}else if (Variables.controlParameter.isAutoDetectMode && Variables.archiveCurve.Acquisition_Mod == "Normal") {
 			// In auto-detect mode a second blank is taken on the high-concentration path, so
 			// Measure can switch paths without a new blank. Both blanks are kept apart.
 			m_Blank_Normal = Variables.tempDataBlank;
 			Variables.myGPIO.MoveTo(9); //High Concentration Optic Path
-			isMeasureSuccess = Global.Functions.DataScan_Measure(17, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
+			isMeasureSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
 			if (!isMeasureSuccess) {
-				tmpSTR = "Failed on data collection.";
-				tmpSTR += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
-				Global.Functions.LOG(tmpSTR);
-				MessageBox.Show(tmpSTR, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				message = "Failed on data collection.";
+				message += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
+				Global.Functions.LOG(message);
+				MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}else{
 				m_Blank_02mm = Variables.tempDataBlank;
 			}
@@ -1525,12 +1525,12 @@ public class frmDNA : Form
 		int rowIndex = gridRecord.SelectedRows[0].Index;
 		if (rowIndex < 0 || rowIndex >= m_numberRecords) return;
 		
-		string msg = string.Empty;
-		Global.ArchiveCurve tmpRecord = default(Global.ArchiveCurve);
+		string fileName = string.Empty;
+		Global.ArchiveCurve curve = default(Global.ArchiveCurve);
 		// Rows are inserted at the top, so grid row r holds curve number m_numberRecords - r. With
 		// 3 records, row 0 is curve 3 and row 2 is curve 1. Rows at index m_numberRecords or
 		// beyond are empty filler rows.
-		tmpRecord = Variables.curveDictionary[m_numberRecords - rowIndex];
+		curve = Variables.curveDictionary[m_numberRecords - rowIndex];
 		
 		//2. Where is MyData?
 		//---------------------
@@ -1541,11 +1541,11 @@ public class frmDNA : Form
 		SaveFileDialog sfd = new SaveFileDialog();
 		sfd.InitialDirectory = Variables.archiveFolder_Out;
 		sfd.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
-		sfd.FileName = Text + "_" + tmpRecord.SampleType + "_" + tmpRecord.SampleName + "_" + tmpRecord.SampleID + "_" + tmpRecord.Acquisition_Date.ToString("yyyyMMddHHmmss");
+		sfd.FileName = Text + "_" + curve.SampleType + "_" + curve.SampleName + "_" + curve.SampleID + "_" + curve.Acquisition_Date.ToString("yyyyMMddHHmmss");
 		
 		if (sfd.ShowDialog() == DialogResult.OK) {
-			msg = sfd.FileName;
-			Global.Functions.ExportCurve(msg, tmpRecord);
+			fileName = sfd.FileName;
+			Global.Functions.ExportCurve(fileName, curve);
 		}
 	}
 
@@ -1602,18 +1602,18 @@ public class frmDNA : Form
 		Global.Functions.LOG(Global.Variables.nameCurrentMethod);
 
 		Variables.isBlankData = false;
-		Global.Functions.Array_CleanUp(18);
+		Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 		CleanUp_Spectrum_Data();
 
 		bool isMeasureSuccess = false;
 		// I/Sample - I/Blank
-		double tmp_96 = 0;
-		double convertFactor = Variables.controlParameter.CCE05mm;
-		double convertFactor_2 = 2;
-		double intMAX = 0;
-		double srcAbs = 0;
-		int idxPixel = Global.Functions.WavelengthToPixel(System.Convert.ToInt32(nmcBaseline.Value));
-		string tmpSTR = string.Empty;
+		double absorbance = 0;
+		double adjustment = Variables.controlParameter.CCE05mm;
+		double factor = 2;
+		double maxAbsorbance = 0;
+		double baseline = 0;
+		int baselinePixel = Global.Functions.WavelengthToPixel(System.Convert.ToInt32(nmcBaseline.Value));
+		string message = string.Empty;
 		//-----------------------------------------------------------------
 		Variables.archiveCurve.Acquisition_Date = DateTime.Now;
 		Variables.myCurveArray = new double[Variables.DataSize];
@@ -1633,44 +1633,44 @@ public class frmDNA : Form
 			// left the high-concentration blank in tempDataBlank.
 			Variables.tempDataBlank = m_Blank_Normal;
 		}
-		isMeasureSuccess = Global.Functions.DataScan_Measure(18, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
+		isMeasureSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
 		if (!isMeasureSuccess) {
 			
-			tmpSTR = "Failed on data collection.";
-			tmpSTR += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
-			Global.Functions.LOG(tmpSTR);
-			MessageBox.Show(tmpSTR, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			message = "Failed on data collection.";
+			message += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
+			Global.Functions.LOG(message);
+			MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		} else if (Variables.controlParameter.isAutoDetectMode && Variables.archiveCurve.Acquisition_Mod == "Normal") {
 			//Baseline = I[Sample 240] - I[Blank 240]
-			srcAbs = Variables.tempDataAbsorbance[idxPixel]; //baseline Wave = NMC11
+			baseline = Variables.tempDataAbsorbance[baselinePixel]; //baseline Wave = NMC11
 			// The baseline term is multiplied by 0 or 1, so an unticked Baseline subtracts
 			// nothing.
-			srcAbs *= Convert.ToInt32(ckBaseline.Checked);
+			baseline *= Convert.ToInt32(ckBaseline.Checked);
 			//Cal Intensity Abs of 260nm
 			int idx260 = Global.Functions.WavelengthToPixel(260);
-			convertFactor = Variables.controlParameter.CCE05mm;
-			convertFactor_2 = 20;
-			tmp_96 = Variables.tempDataAbsorbance[idx260] - srcAbs;
-			tmp_96 *= convertFactor;
+			adjustment = Variables.controlParameter.CCE05mm;
+			factor = 20;
+			absorbance = Variables.tempDataAbsorbance[idx260] - baseline;
+			absorbance *= adjustment;
 			// The auto-detect decision uses the baseline-corrected 260 nm value times the 0.5 mm
 			// calibration, without the multiplier. At 1 or more the sample is scanned again on the
 			// high-concentration path against the blank taken there. The path is moved back
 			// afterwards whether or not that scan succeeds.
-			if (tmp_96 >= 1) {
+			if (absorbance >= 1) {
 				Variables.myGPIO.MoveTo(9); //High Concentration Optic Path
 				
 				//Applied High blank
 				Variables.tempDataBlank = m_Blank_02mm;
-				convertFactor = Variables.controlParameter.CCE02mm;
-				convertFactor_2 = 40;
+				adjustment = Variables.controlParameter.CCE02mm;
+				factor = 40;
 				
-				isMeasureSuccess = Global.Functions.DataScan_Measure(18, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
+				isMeasureSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Variables.lightIntegrationTime, Variables.BOXCAR_WIDTH, Variables.SCANS_TO_AVERAGE_MEASURE);
 				if (!isMeasureSuccess) {
 					
-					tmpSTR = "Failed on data collection.";
-					tmpSTR += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
-					Global.Functions.LOG(tmpSTR);
-					MessageBox.Show(tmpSTR, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					message = "Failed on data collection.";
+					message += " (" + Variables.archiveCurve.Acquisition_Mod + ")";
+					Global.Functions.LOG(message);
+					MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 				Variables.myGPIO.MoveTo(2); //Normal Optic Path
 			}
@@ -1680,14 +1680,14 @@ public class frmDNA : Form
 		if (isMeasureSuccess) {
 			m_numberRecords += 1;
 			//First, Baseline gets zero
-			srcAbs = Variables.tempDataAbsorbance[idxPixel];
-			srcAbs *= Convert.ToInt32(ckBaseline.Checked);
+			baseline = Variables.tempDataAbsorbance[baselinePixel];
+			baseline *= Convert.ToInt32(ckBaseline.Checked);
 			
 			// In cuvette mode the multiplier is convertTo_10mm, which is 10 mm divided by the
 			// chosen path: 10 mm gives 1, 5 mm gives 2, 2 mm gives 5 and 1 mm gives 10.
 			if (Variables.archiveCurve.Acquisition_Mod == "Cuvette") {
-				convertFactor = Variables.controlParameter.CCECuvette;
-				convertFactor_2 = Variables.convertTo_10mm;
+				adjustment = Variables.controlParameter.CCECuvette;
+				factor = Variables.convertTo_10mm;
 				m_recommendation = "The concentration is reaching to the limited.";
 				Variables.dilutionRate = Convert.ToSingle(txtDilutionRate.Text.Trim());
 			} else if (Variables.archiveCurve.Acquisition_Mod == "Normal" && !Variables.controlParameter.isAutoDetectMode) {
@@ -1695,22 +1695,22 @@ public class frmDNA : Form
 				// exact 0.5 setting. Any other value uses the 0.2 mm pair and arms the advice to
 				// switch to High Concentration.
 				if (Variables.controlParameter.FixedOpticPath == 0.5f) {
-					convertFactor = Variables.controlParameter.CCE05mm;
-					convertFactor_2 = 20;
+					adjustment = Variables.controlParameter.CCE05mm;
+					factor = 20;
 				} else {
-					convertFactor = Variables.controlParameter.CCE02mm;
-					convertFactor_2 = 40;
+					adjustment = Variables.controlParameter.CCE02mm;
+					factor = 40;
 					m_recommendation = "The concentration is reaching to the limited of normal mode, ";
 					m_recommendation += "please select the High Concentration mode and make measurement again.";
 				}
 			} else if (Variables.archiveCurve.Acquisition_Mod == "High Concentration") {
-				convertFactor = Variables.controlParameter.CCE005mm;
-				convertFactor_2 = 200;
+				adjustment = Variables.controlParameter.CCE005mm;
+				factor = 200;
 				m_recommendation = "The concentration is too low.\r\r";
 				m_recommendation += "Please un-check the High Concentration selection and make measurement again.";
 			}
-			Global.Functions.LOG("_adjustment", convertFactor.ToString());
-			Global.Functions.LOG("_factor", convertFactor_2.ToString());
+			Global.Functions.LOG("_adjustment", adjustment.ToString());
+			Global.Functions.LOG("_factor", factor.ToString());
 			//Get SpectTmp(1)=I[Sample 240] - I[Blank 240] (Baseline)
 			//Then, Implement over each wavelength
 			//Spectrum(i)=Abs-SpectTmp(1)=(I[Blank 4096]-I[Sample 4096])/（I[Blank 4096])-SpectTmp(1) :4096 hundreds times
@@ -1720,17 +1720,17 @@ public class frmDNA : Form
 				// calibration and the path multiplier. For example, 0.12 at a pixel with a 0.02
 				// baseline, calibration 1.0 and multiplier 20 gives (0.12 - 0.02) * 1.0 * 20 =
 				// 2.0.
-				tmp_96 = Variables.tempDataAbsorbance[i] - srcAbs;
-				tmp_96 *= convertFactor * convertFactor_2;
-				// intMAX follows the tallest point only inside the drawn 220 to 360 nm window and
-				// rounds it up to the next whole unit, so a peak of 7.3 sets the axis to 8. Points
-				// outside the window never stretch the axis.
-				if (intMAX < tmp_96) {
+				absorbance = Variables.tempDataAbsorbance[i] - baseline;
+				absorbance *= adjustment * factor;
+				// maxAbsorbance follows the tallest point only inside the drawn 220 to 360 nm window
+				// and rounds it up to the next whole unit, so a peak of 7.3 sets the axis to 8.
+				// Points outside the window never stretch the axis.
+				if (maxAbsorbance < absorbance) {
 					if (Global.Functions.PixelToWavelength(i) >= Variables.myWindow.MinWave && Global.Functions.PixelToWavelength(i) <= Variables.myWindow.MaxWave) {
-						intMAX = Convert.ToInt32(tmp_96) + 1;
+						maxAbsorbance = Convert.ToInt32(absorbance) + 1;
 					}
 				}
-				Variables.myCurveArray[i] = tmp_96;
+				Variables.myCurveArray[i] = absorbance;
 			}
 			
 			Variables.archiveCurve.Data_1 = Variables.myCurveArray;
@@ -1764,20 +1764,20 @@ public class frmDNA : Form
 			m_showRecommendation = Update_Displaying(m_numberRecords);
 			gridRecord.Rows[0].Selected = true;
 			//
-			if (intMAX > Convert.ToDouble(nmcMaxAbsorbance.Maximum)) {
-				nmcMaxAbsorbance.Maximum = Convert.ToInt32(intMAX) + 100;
+			if (maxAbsorbance > Convert.ToDouble(nmcMaxAbsorbance.Maximum)) {
+				nmcMaxAbsorbance.Maximum = Convert.ToInt32(maxAbsorbance) + 100;
 			}
 			
-			if (intMAX < 5) {
-				intMAX = 5;
+			if (maxAbsorbance < 5) {
+				maxAbsorbance = 5;
 			}
 			
 			// Setting Value to the value it already has raises no ValueChanged, so the redraw is
 			// called directly.
-			if (nmcMaxAbsorbance.Value == System.Convert.ToDecimal(intMAX)) {
+			if (nmcMaxAbsorbance.Value == System.Convert.ToDecimal(maxAbsorbance)) {
 				nmcMaxAbsorbance_ValueChanged(sender, e);
 			} else {
-				nmcMaxAbsorbance.Value = System.Convert.ToDecimal(intMAX);
+				nmcMaxAbsorbance.Value = System.Convert.ToDecimal(maxAbsorbance);
 			}
 			
 			//
@@ -1817,10 +1817,10 @@ public class frmDNA : Form
 			// Copied back so the next Measure uses the same dilution.
 			txtDilutionRate.Text = txtDilutionRate_New.Text.Trim();
 			Variables.dilutionRate = Convert.ToSingle(txtDilutionRate_New.Text.Trim());
-			double srcAbs = Convert.ToDouble(txtAbsorbance_260.Text);
-			double tmp = srcAbs * Variables.archiveCurve.SampleTypeValue;
-			tmp *= Variables.dilutionRate;
-			txtConcentration.Text = string.Format("{0:F2}", tmp);
+			double abs260 = Convert.ToDouble(txtAbsorbance_260.Text);
+			double concentration = abs260 * Variables.archiveCurve.SampleTypeValue;
+			concentration *= Variables.dilutionRate;
+			txtConcentration.Text = string.Format("{0:F2}", concentration);
 			//Update DataGrid
 			gridRecord.Rows[rowIndex].Cells[12].Value = txtConcentration.Text;
 			gridRecord.Rows[rowIndex].Cells[13].Value = Variables.dilutionRate.ToString();
@@ -2143,8 +2143,8 @@ public class frmDNA : Form
 		} else {
 			Variables.isBlankData = false;
 			if (m_numberRecords > 0 && m_numberRecords > rowIndex) {
-				int lngIndex = m_numberRecords - rowIndex;
-				Prepare_Spectrum_Curve(lngIndex);
+				int curveID = m_numberRecords - rowIndex;
+				Prepare_Spectrum_Curve(curveID);
 				nmcWave_ValueChanged(sender, e);
 			} else {
 				Variables.isBlankData = true;
@@ -2224,7 +2224,7 @@ public class frmDNA : Form
 			return;
 		}
 		int idxSelected = gridRecord.SelectedRows[0].Index;
-		int lngIndex = 0;
+		int curveID = 0;
 		//*******************
 		Variables.isBlankData = false;
 		// A filler row, or an unticked row in multi-line mode, blanks the chart. isBlankData then
@@ -2234,14 +2234,14 @@ public class frmDNA : Form
 			CleanUp_Spectrum_Data();
 		}
 		
-		lngIndex = m_numberRecords - idxSelected;
+		curveID = m_numberRecords - idxSelected;
 		if (chkMultiLine.Checked) {
 			Prepare_Spectrum_Curve(0);
 		}
 		
 		if (idxSelected < m_numberRecords) {
-			Prepare_Spectrum_Curve(lngIndex);
-			Variables.myCurveArray = Variables.curveDictionary[lngIndex].Data_1;
+			Prepare_Spectrum_Curve(curveID);
+			Variables.myCurveArray = Variables.curveDictionary[curveID].Data_1;
 			if (gridRecord.Rows[idxSelected].Cells[6].Value != null) {
 				nmcWave.Value = Convert.ToInt32(gridRecord.Rows[idxSelected].Cells[6].Value);
 			}
@@ -2441,11 +2441,11 @@ public class frmDNA : Form
 		
 		int idxSelected = gridRecord.SelectedRows[0].Index;
 		
-		int lngIndex = 0;
+		int curveID = 0;
 		if (m_numberRecords > 0 && idxSelected < m_numberRecords) { //Note: rows at or beyond m_numberRecords are blank.
-			lngIndex = m_numberRecords - idxSelected;
-			Prepare_Spectrum_Curve(lngIndex);
-			Variables.myCurveArray = Variables.curveDictionary[lngIndex].Data_1;
+			curveID = m_numberRecords - idxSelected;
+			Prepare_Spectrum_Curve(curveID);
+			Variables.myCurveArray = Variables.curveDictionary[curveID].Data_1;
 		}
 		
 		picSpectrum.Refresh();
@@ -2457,16 +2457,16 @@ public class frmDNA : Form
 		if (m_numberRecords > 0 & ! Variables.isBlankData) {
 			int idxSelected = gridRecord.SelectedRows[0].Index;
 			if (m_numberRecords > idxSelected & gridRecord.Rows[idxSelected].Cells[3].Value != null) {
-				int lngIndex = m_numberRecords - idxSelected;
-				int lngBASE = Variables.curveDictionary[lngIndex].Baseline;
-				int lngCURV = Global.Functions.WavelengthToPixel(System.Convert.ToInt32(nmcWave.Value));
+				int curveID = m_numberRecords - idxSelected;
+				int baselineWave = Variables.curveDictionary[curveID].Baseline;
+				int pixel = Global.Functions.WavelengthToPixel(System.Convert.ToInt32(nmcWave.Value));
 				// Read from the stored curve, which is already baseline-corrected and scaled.
-				double srcAbs = Variables.curveDictionary[lngIndex].Data_1[lngCURV];
-				txtAbsorbance.Text = string.Format("{0:F3}", srcAbs);
+				double absorbance = Variables.curveDictionary[curveID].Data_1[pixel];
+				txtAbsorbance.Text = string.Format("{0:F3}", absorbance);
 				txtSampleID.Text = Convert.ToString(gridRecord.Rows[idxSelected].Cells[3].Value);
 				txtIDNumber.Text = Convert.ToString(gridRecord.Rows[idxSelected].Cells[4].Value);
 				cboSampleType.Text = Convert.ToString(gridRecord.Rows[idxSelected].Cells[5].Value);
-				txtSampleTypeValue.Text = Convert.ToString(Variables.curveDictionary[lngIndex].SampleTypeValue);
+				txtSampleTypeValue.Text = Convert.ToString(Variables.curveDictionary[curveID].SampleTypeValue);
 				
 				// The chosen wavelength and its absorbance are written back into the row, so each
 				// row keeps its last SW reading.
@@ -2478,11 +2478,11 @@ public class frmDNA : Form
 				txtAbsorbance_260vs230.Text = Convert.ToString(gridRecord.Rows[idxSelected].Cells[11].Value);
 				txtConcentration.Text = Convert.ToString(gridRecord.Rows[idxSelected].Cells[12].Value);
 				//
-				if (lngBASE == 0) {
+				if (baselineWave == 0) {
 					ckBaseline.Checked = false;
 				} else {
 					ckBaseline.Checked = true;
-					nmcBaseline.Value = lngBASE;
+					nmcBaseline.Value = baselineWave;
 				}
 			}
 		}
@@ -2561,14 +2561,14 @@ public class frmDNA : Form
 
 	private void tmrThermalMonitor_Tick(System.Object sender, System.EventArgs e)
 	{
-		string strTmp = Global.Functions.Elapse(m_HeatingTime);
-		lblAction.Text = "Heating cuvette, Please wait ... (" + strTmp + ")";
+		string elapsed = Global.Functions.Elapse(m_HeatingTime);
+		lblAction.Text = "Heating cuvette, Please wait ... (" + elapsed + ")";
 		pnlMessage.Visible = true;
 		// Polled at the Timer's default interval of 100 ms. Bit 0 reading 1 ends the heating wait
 		// and enables Blank again.
-		int bitPos = Variables.gpioController.getValueBit(0);
+		int bit0 = Variables.gpioController.getValueBit(0);
 		
-		if (bitPos == 1) {
+		if (bit0 == 1) {
 			tmrThermalMonitor.Enabled = false;
 			btnBlank.Enabled = true;
 			pnlMessage.Visible = false;
@@ -2602,21 +2602,21 @@ public class frmDNA : Form
 	{
 		Global.Variables.nameCurrentMethod = System.Reflection.MethodInfo.GetCurrentMethod().Name;
 
-		float cValue;
+		float coefficient;
 		try {
 			// Text that does not parse becomes 0. It is shown with a warning but still kept as the
 			// coefficient.
-			cValue = Convert.ToSingle(((TextBox)sender).Text);
+			coefficient = Convert.ToSingle(((TextBox)sender).Text);
 		} catch (FormatException) {
-			cValue = 0;
+			coefficient = 0;
 		}
 		
-		((TextBox)sender).Text = cValue.ToString();
+		((TextBox)sender).Text = coefficient.ToString();
 		
-		if (cValue == 0) {
+		if (coefficient == 0) {
 			MessageBox.Show("The Sample Type Value should be greater than 0.", "Wrong Sample Type Value !", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
-		Variables.archiveCurve.SampleTypeValue = cValue;
+		Variables.archiveCurve.SampleTypeValue = coefficient;
 		// Convert.ToInt16 throws OverflowException when 60 times the coefficient exceeds 32767,
 		// that is, for a coefficient above about 546.
 		Variables.intRecommention = Convert.ToInt16(60 * Variables.archiveCurve.SampleTypeValue);
@@ -2638,19 +2638,19 @@ public class frmDNA : Form
 	
 	private void Decimal_TextBox_Leave(System.Object sender, System.EventArgs e)
 	{
-		float cValue;
+		float rate;
 		try {
-			cValue = Convert.ToSingle(((TextBox)sender).Text);
+			rate = Convert.ToSingle(((TextBox)sender).Text);
 			// Text that does not parse, or 0, becomes 1, so the dilution box never holds 0 after
 			// losing focus.
-			if (cValue == 0) {
-				cValue = 1;
+			if (rate == 0) {
+				rate = 1;
 			}
 		} catch (FormatException) {
-			cValue = 1;
+			rate = 1;
 		}
 		
-		((TextBox)sender).Text = cValue.ToString();
+		((TextBox)sender).Text = rate.ToString();
 	}
 
 	#endregion
