@@ -970,7 +970,7 @@ namespace Q6000
             // Declining cancels the close, and nothing below runs.
             if (MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                Global.Functions.Array_CleanUp(19);
+                Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
                 e.Cancel = false;
             }
             else
@@ -1158,11 +1158,9 @@ namespace Q6000
             Pen trace = new Pen(System.Drawing.Brushes.Black);
             trace.LineJoin = LineJoin.Round;
 
-            float plus = Global.Variables.proteinWave;
-            float yy = plus;
-            float y = (float)nmcMaxAbsorbance.Value;
-            float xx = 0;
-            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, plus, y, yy, xx);
+            float markerWave = Global.Variables.proteinWave;
+            float markerTop = (float)nmcMaxAbsorbance.Value;
+            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, markerWave, markerTop, markerWave, 0);
             Global.Variables.bgImage_Blank = bmp;
             Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
             picSpectrum.Image = Global.Variables.bgImage_Chart;
@@ -1247,7 +1245,7 @@ namespace Q6000
 
             picSpectrum.Image = Global.Variables.bgImage_Blank;
             Global.Variables.bgImage_Chart = picSpectrum.Image;
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             lblBlank_TimeOut.Visible = false;
             txtAbsorbance.Text = "";
             txtConcentration.Text = "";
@@ -1290,14 +1288,14 @@ namespace Q6000
             pnlMessage.BringToFront();
             System.Windows.Forms.Application.DoEvents();
 
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             lblBlank_TimeOut.Visible = false;
             txtAbsorbance.Text = "";
             txtConcentration.Text = "";
 
             bool isBlanked = false;
 
-            isBlanked = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime,
+            isBlanked = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime,
                 Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
             if (isBlanked == false)
@@ -1312,7 +1310,7 @@ namespace Q6000
                 m_Blank_Normal = Global.Variables.tempDataBlank;
                 Global.Variables.myGPIO.MoveTo((int)(Global.MyEnum.BeamStatus.Normal_1));
 
-                isBlanked = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime,
+                isBlanked = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime,
                 Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
                 if (isBlanked == false)
@@ -1472,7 +1470,7 @@ namespace Q6000
             Global.Functions.LOG(Global.Variables.nameCurrentMethod);
             picSpectrum.Image = Global.Variables.bgImage_Blank;
             Global.Variables.bgImage_Chart = picSpectrum.Image;
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             txtAbsorbance.Text = "";
             txtConcentration.Text = "";
             System.Windows.Forms.Application.DoEvents();
@@ -1481,7 +1479,7 @@ namespace Q6000
             double baseline = 0;
             double multipleAdjustment = Global.Variables.controlParameter.CCE05mm;
             double multipleFactor = 2;
-            double tmpIntensity = 0;
+            double scaledAbsorbance = 0;
             string msg = string.Empty;
 
             Global.Variables.archiveCurve.Acquisition_Date = DateTime.Now;
@@ -1502,7 +1500,7 @@ namespace Q6000
                 // tempDataBlank. The Normal blank is put back before the first measurement scan.
                 Global.Variables.tempDataBlank = m_Blank_Normal;
             }
-            isReady = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime,
+            isReady = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime,
                 Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
             if (isReady == false)
@@ -1535,7 +1533,7 @@ namespace Q6000
 
                     multipleAdjustment = Global.Variables.controlParameter.CCE02mm;
                     multipleFactor = 40;
-                    isReady = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime,
+                    isReady = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime,
                     Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
                     if (isReady == false)
                     {
@@ -1593,20 +1591,20 @@ namespace Q6000
                 for (int i = 0; i < Global.Variables.DataSize; i++)
                 {
 
-                    tmpIntensity = Global.Variables.tempDataAbsorbance[i];
+                    scaledAbsorbance = Global.Variables.tempDataAbsorbance[i];
 
-                    tmpIntensity = tmpIntensity * multipleAdjustment * multipleFactor;
-                    if (baseline < tmpIntensity)
+                    scaledAbsorbance = scaledAbsorbance * multipleAdjustment * multipleFactor;
+                    if (baseline < scaledAbsorbance)
                     {
                         if (Global.Functions.PixelToWavelength(i) >= Global.Variables.myWindow.MinWave && Global.Functions.PixelToWavelength(i) <= Global.Variables.myWindow.MaxWave)
                         {
                             // The peak is rounded to an integer and given one unit of headroom. A
                             // peak of 7.3 gives 7 + 1 = 8, and a peak of 7.6 gives 8 + 1 = 9.
-                            baseline = Convert.ToInt32(tmpIntensity) + 1.0d;
+                            baseline = Convert.ToInt32(scaledAbsorbance) + 1.0d;
                         }
                     }
 
-                    Global.Variables.myCurveArray[i] = tmpIntensity;
+                    Global.Variables.myCurveArray[i] = scaledAbsorbance;
                 }
 
                 Global.Variables.archiveCurve.Data_1 = Global.Variables.myCurveArray;
@@ -1738,7 +1736,7 @@ namespace Q6000
             int i = 0;
             for (; i < cols; i++)
             {
-                ((object[,])Global.Variables.dataForExport)[0, i] = gridStandards.Columns[i].HeaderText;
+                Global.Variables.dataForExport[0, i] = gridStandards.Columns[i].HeaderText;
             }
 
             i = 1;
@@ -1747,7 +1745,7 @@ namespace Q6000
             {
                 for (j = 0; j < cols; j++)
                 {
-                    ((object[,])Global.Variables.dataForExport)[i, j] = gridStandards.Rows[(m_numberRecords - i)].Cells[j].Value;
+                    Global.Variables.dataForExport[i, j] = gridStandards.Rows[(m_numberRecords - i)].Cells[j].Value;
                 }
             }
 
@@ -1761,15 +1759,15 @@ namespace Q6000
             try
             {
                 var EXCEL = new Microsoft.Office.Interop.Excel.Application();
-                object m = System.Reflection.Missing.Value;
+                object missing = System.Reflection.Missing.Value;
 
-                var workbook = EXCEL.Workbooks.Add(m);
+                var workbook = EXCEL.Workbooks.Add(missing);
 
                 for (i = 0; i < rows; i++)
                 {
                     for (j = 0; j < cols; j++)
                     {
-                        EXCEL.Cells[i + 1, j + 1] = ((object[,])Global.Variables.dataForExport)[i, j];
+                        EXCEL.Cells[i + 1, j + 1] = Global.Variables.dataForExport[i, j];
                     }
                 }
                 EXCEL.Visible = true;
@@ -1792,8 +1790,7 @@ namespace Q6000
             }
 
             savingFolder = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
-            string savedFolder = savingFolder;
-            saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
+            saveFile = Path.Combine(savingFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
             try
             {
@@ -1809,7 +1806,7 @@ namespace Q6000
                     str = "";
                     for ( j = 0; j < cols; j++)
                     {
-                        str += ((object[,])Global.Variables.dataForExport)[i, j].ToString() + ",";
+                        str += Global.Variables.dataForExport[i, j].ToString() + ",";
                     }
                     sw.WriteLine(str);
                 }
@@ -1836,7 +1833,7 @@ namespace Q6000
             Graphics graphics;
             string savingFolder;
 
-            MyImage = new Bitmap((int)this.Bounds.Width, (int)this.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            MyImage = new Bitmap(this.Bounds.Width, this.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             graphics = Graphics.FromImage(MyImage);
             // CopyFromScreen copies screen pixels inside the form bounds, so any window lying over
@@ -1849,8 +1846,7 @@ namespace Q6000
                 Directory.CreateDirectory(savingFolder);
             }
 
-            string savedFolder = savingFolder;
-            string saveFile = Path.Combine(savedFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
+            string saveFile = Path.Combine(savingFolder, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
             MyImage.Save(saveFile, ImageFormat.Png);
             System.Diagnostics.Process.Start("mspaint.exe", "\"" + saveFile + "\"");
 
@@ -2116,7 +2112,7 @@ namespace Q6000
                     }
                 }
 
-                Global.Variables.curveType = 2011;
+                Global.Variables.curveType = Global.Variables.FIT_LINEAR;
                 Get_Fittings(Global.Variables.curveType);
                 System.Windows.Forms.MessageBox.Show("Standard Curve has been loaded. Please do One-Point Adjustment.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 
@@ -2139,12 +2135,12 @@ namespace Q6000
                 chkCuvette.Enabled = false;
                 grpCuvette.Enabled = false;
                 chkHigh_Concentration.Enabled = false;
-                int csType = Convert.ToInt32(myVal.GetValue(0, 0));
-                if (csType == 22)
+                int modeCode = Convert.ToInt32(myVal.GetValue(0, 0));
+                if (modeCode == 22)
                 {
                     chkCuvette.Checked = true;
                 }
-                else if (csType == 33)
+                else if (modeCode == 33)
                 {
                     chkHigh_Concentration.Checked = true;
                 }
@@ -2308,11 +2304,9 @@ namespace Q6000
             Pen trace = new Pen(System.Drawing.Brushes.Black);
             trace.LineJoin = LineJoin.Round;
 
-            float plus = Global.Variables.proteinWave;
-            float yy = plus;
-            float y = (float)nmcMaxAbsorbance.Value;
-            float xx = 0;
-            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, plus, y, yy, xx);
+            float markerWave = Global.Variables.proteinWave;
+            float markerTop = (float)nmcMaxAbsorbance.Value;
+            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, markerWave, markerTop, markerWave, 0);
             Global.Variables.bgImage_Blank = bmp;
             Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
             picSpectrum.Image = Global.Variables.bgImage_Chart;
@@ -2427,11 +2421,9 @@ namespace Q6000
             Pen trace = new Pen(System.Drawing.Brushes.Black);
             trace.LineJoin = LineJoin.Round;
 
-            float plus = Global.Variables.proteinWave;
-            float yy = plus;
-            float y = (float)nmcMaxAbsorbance.Value;
-            float xx = 0;
-            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, plus, y, yy, xx);
+            float markerWave = Global.Variables.proteinWave;
+            float markerTop = (float)nmcMaxAbsorbance.Value;
+            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, markerWave, markerTop, markerWave, 0);
             Global.Variables.bgImage_Blank = bmp;
             Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
             picSpectrum.Image = Global.Variables.bgImage_Chart;
@@ -2696,10 +2688,10 @@ namespace Q6000
                 return;
             }
             
-            string IN = gridStandards.Rows[m_cell_rowID].Cells[m_cell_collumnID].Value.ToString();
+            string input = gridStandards.Rows[m_cell_rowID].Cells[m_cell_collumnID].Value.ToString();
             bool IsRepeating = false;
 
-            if (Information.IsNumeric(IN) == true)
+            if (Information.IsNumeric(input) == true)
             {
                 #region regression_Concentration in standard table
 
@@ -2716,7 +2708,7 @@ namespace Q6000
                         // cannot anchor the adjustment. The calibration value is then rolled back
                         // to the one saved in CellValueChanged, or to 0 if nothing has been
                         // measured on row 8 yet.
-                        if (Global.Variables.regression_Concentration[i] == Convert.ToDouble(IN) && (0 != Global.Variables.regression_Concentration[i])
+                        if (Global.Variables.regression_Concentration[i] == Convert.ToDouble(input) && (0 != Global.Variables.regression_Concentration[i])
                             && (0 == Convert.ToDouble(gridStandards.Rows[i].Cells[3].Value)))
                         {
                             System.Windows.Forms.MessageBox.Show("Please enter a concentration that it is with a valid absorbance.", "Enter Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -2737,7 +2729,7 @@ namespace Q6000
                     }
                     if (Global.Variables.useArchivedCurve)
                     {
-                        IsRepeating = Enumerable.Contains(regressionC, Convert.ToDouble(IN));
+                        IsRepeating = Enumerable.Contains(regressionC, Convert.ToDouble(input));
                         if (IsRepeating == false)
                         {
                             System.Windows.Forms.MessageBox.Show("Please enter a concentration that it is with a valid absorbance.", "Enter Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -2759,21 +2751,21 @@ namespace Q6000
                         // absorbances unchanged.
                         if (Convert.ToInt32(gridStandards.Rows[8].Cells[2].Value) == 0)
                         {
-                            int test = 0;
-                            for (test = 0; test <= 7; test++)
+                            int standard = 0;
+                            for (standard = 0; standard <= 7; standard++)
                             {
-                                gridStandards.Rows[test].Cells[3].Value = Global.Variables.regression_OpticalDensity_Load[test,0];
+                                gridStandards.Rows[standard].Cells[3].Value = Global.Variables.regression_OpticalDensity_Load[standard,0];
                             }
                             return;
                         }
                         else
                         {
                             double[,] regressionOD = new double[9, 6];
-                            for (int i1 = 0; i1 <= 8; i1++)
+                            for (int row = 0; row <= 8; row++)
                             {
-                                for (int J1 = 0; J1 <= 5; J1++)
+                                for (int slot = 0; slot <= 5; slot++)
                                 {
-                                    regressionOD[i1, J1] = Global.Variables.regression_OpticalDensity_Load[i1, J1];
+                                    regressionOD[row, slot] = Global.Variables.regression_OpticalDensity_Load[row, slot];
                                 }
                             }
 
@@ -2832,37 +2824,37 @@ namespace Q6000
 
                 // The accepted number is tidied before it is written back: ".5" becomes "0.5",
                 // "5." becomes "5", "007" becomes "7" and "1.500" becomes "1.5".
-                int num = 0;
-                if ("" == IN)
+                int dotIndex = 0;
+                if ("" == input)
                 {
-                    IN = "0";
+                    input = "0";
                 }
-                num = IN.IndexOf(".");
-                if ((num == 0))
+                dotIndex = input.IndexOf(".");
+                if ((dotIndex == 0))
                 {
-                    IN = '0' + IN;
+                    input = '0' + input;
                 }
-                else if ((num == (IN.Length - 1)))
+                else if ((dotIndex == (input.Length - 1)))
                 {
-                    IN = IN.Substring(0, num);
+                    input = input.Substring(0, dotIndex);
                 }
 
                 // Leading zeros are dropped, but a zero directly before the decimal point is kept,
                 // so "00.5" ends as "0.5".
-                while (("0" == IN.Substring(0, 1)) && (IN.Length > 1 && (1 != IN.IndexOf("."))))
+                while (("0" == input.Substring(0, 1)) && (input.Length > 1 && (1 != input.IndexOf("."))))
                 {
-                    IN = IN.Substring(1);
+                    input = input.Substring(1);
                 }
 
-                num = IN.IndexOf(".");
-                while ((0 < num) && (num < (IN.Length - 1)) && (("0" == IN.Substring(IN.Length - 1, 1))
-                    || ("." == IN.Substring(IN.Length - 1, 1))))
+                dotIndex = input.IndexOf(".");
+                while ((0 < dotIndex) && (dotIndex < (input.Length - 1)) && (("0" == input.Substring(input.Length - 1, 1))
+                    || ("." == input.Substring(input.Length - 1, 1))))
                 {
-                    IN = IN.Substring(0, IN.Length - 1);
+                    input = input.Substring(0, input.Length - 1);
                 }
 
-                gridStandards.Rows[m_cell_rowID].Cells[m_cell_collumnID].Value = IN;
-                txtConcentration.Text = IN;
+                gridStandards.Rows[m_cell_rowID].Cells[m_cell_collumnID].Value = input;
+                txtConcentration.Text = input;
             }
             else
             {
@@ -3111,11 +3103,9 @@ namespace Q6000
             Pen trace = new Pen(System.Drawing.Brushes.Black);
             trace.LineJoin = LineJoin.Round;
 
-            float plus = Global.Variables.proteinWave;
-            float yy = plus;
-            float y = (float)nmcMaxAbsorbance.Value;
-            float xx = 0;
-            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, plus, y, yy, xx);
+            float markerWave = Global.Variables.proteinWave;
+            float markerTop = (float)nmcMaxAbsorbance.Value;
+            Global.Functions.Draw_Line(ref graph, (float)nmcMaxAbsorbance.Value, ref trace, markerWave, markerTop, markerWave, 0);
             Global.Variables.bgImage_Blank = bmp;
             Global.Variables.bgImage_Chart = Global.Variables.bgImage_Blank;
             picSpectrum.Image = Global.Variables.bgImage_Chart;
@@ -3219,16 +3209,16 @@ namespace Q6000
                         }
                         gridStandards.Rows[8].Cells[2].Value = Convert.ToInt32(gridStandards.Rows[8].Cells[2].Value) + 1;
                     }
-                    double tmpOD = Global.Variables.regression_OpticalDensity[8, 0];
+                    double calibrationOD = Global.Variables.regression_OpticalDensity[8, 0];
                     // A calibration average flagged as excluded is shown as 0.
-                    tmpOD = tmpOD * (1 - Global.Variables.regression_availableOD[8, 0]);
-                    if (tmpOD == 0)
+                    calibrationOD = calibrationOD * (1 - Global.Variables.regression_availableOD[8, 0]);
+                    if (calibrationOD == 0)
                     {
                         gridStandards.Rows[8].Cells[3].Value = "0";
                     }
                     else
                     {
-                        gridStandards.Rows[8].Cells[3].Value = tmpOD.ToString("0.000");
+                        gridStandards.Rows[8].Cells[3].Value = calibrationOD.ToString("0.000");
                     }
                 }
 
@@ -3400,7 +3390,7 @@ namespace Q6000
 
             txtIDNumber.Text = "0";
             m_numberRecords = 0;
-            Global.Functions.Array_CleanUp(18);
+            Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
             
             Global.Variables.dataForExport = null;
 
@@ -3520,9 +3510,9 @@ namespace Q6000
             // The concentration comes from inverting the linear fit A = slope * C + intercept. For
             // A 0.650, intercept 0.050 and slope 0.002, the result is 300.
             double valueA = System.Math.Round(Global.Variables.curveDictionary[m_numberRecords].Data_1[m_pixelValue],3);
-            double y = valueA - Global.Variables.regressionIntercept;
+            double concentration = valueA - Global.Variables.regressionIntercept;
 
-            y = y/ Global.Variables.regressionSlope;
+            concentration = concentration/ Global.Variables.regressionSlope;
             string strID = txtSampleID.Text + " -" + txtIDNumber.Text;
 
             // The newest sample is inserted at the top. The oldest record therefore sits at index
@@ -3530,7 +3520,7 @@ namespace Q6000
             gridStandards.Rows.Insert(0, new object[] { });
             gridStandards.Enabled = true;
             gridStandards.Rows[0].Cells[0].Value = strID;
-            gridStandards.Rows[0].Cells[1].Value = System.Math.Round(y, 3);
+            gridStandards.Rows[0].Cells[1].Value = System.Math.Round(concentration, 3);
             gridStandards.Rows[0].Cells[2].Value = m_numberRecords;
             gridStandards.Rows[0].Cells[3].Value = valueA;
             gridStandards.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -3564,9 +3554,9 @@ namespace Q6000
 
             // The reading at the assay wavelength pixel is stored in slot iCount. Its exclusion
             // flag is reset so the new reading always counts.
-            double tmpD = System.Math.Round(Global.Variables.myCurveArray[m_pixelValue], 3);
+            double sum = System.Math.Round(Global.Variables.myCurveArray[m_pixelValue], 3);
 
-            Global.Variables.regression_OpticalDensity[selectedRow, iCount] = tmpD;
+            Global.Variables.regression_OpticalDensity[selectedRow, iCount] = sum;
             Global.Variables.regression_availableOD[selectedRow, iCount] = 0;
             
             // The average covers every reading from 1 to iCount whose flag is 0, where a flag of 1
@@ -3575,7 +3565,7 @@ namespace Q6000
             int i = 1;
             for (; i < iCount; i++)
             {
-                tmpD += Global.Variables.regression_OpticalDensity[selectedRow, i] * (1 - Global.Variables.regression_availableOD[selectedRow, i]);
+                sum += Global.Variables.regression_OpticalDensity[selectedRow, i] * (1 - Global.Variables.regression_availableOD[selectedRow, i]);
             }
 
             i = 1;
@@ -3586,10 +3576,10 @@ namespace Q6000
 
             // Slot 0 holds the average that Get_Fittings and the table use. A new reading
             // therefore changes the fit at once.
-            Global.Variables.regression_OpticalDensity[selectedRow, 0] = tmpD / i;
+            Global.Variables.regression_OpticalDensity[selectedRow, 0] = sum / i;
 
             gridStandards.Rows[selectedRow].Cells[2].Value = iCount;
-            gridStandards.Rows[selectedRow].Cells[3].Value = System.Math.Round(tmpD / i, 3);
+            gridStandards.Rows[selectedRow].Cells[3].Value = System.Math.Round(sum / i, 3);
 
             Get_Fittings(Global.Variables.curveType);
             lblRsquared.Text = Global.Variables.regressionCoefficient.ToString("0.000");

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using ie = Microsoft.Office.Interop.Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 using System.Reflection;
 using System.IO;
 using Microsoft.VisualBasic;
@@ -180,7 +180,7 @@ namespace Q6000
 					}
 					else if (Global.Variables.regression_OpticalDensity[x, 0] >= System.Convert.ToDouble(nmcMaxAbsorbance.Maximum))
 					{
-						nmcMaxAbsorbance.Value = System.Convert.ToDecimal(nmcMaxAbsorbance.Maximum);
+						nmcMaxAbsorbance.Value = nmcMaxAbsorbance.Maximum;
 					}
 				}
 			}
@@ -442,8 +442,8 @@ namespace Q6000
 
 			try
 			{
-				ie.Application excelApp = new ie.ApplicationClass();
-				ie.Workbook wBook = excelApp.Workbooks.Add(System.Reflection.Missing.Value);
+				Excel.Application excelApp = new Excel.ApplicationClass();
+				Excel.Workbook wBook = excelApp.Workbooks.Add(System.Reflection.Missing.Value);
 
 				// '''Put Name>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>
 				excelApp.Cells[1, 1] = "R-squared";
@@ -480,7 +480,7 @@ namespace Q6000
 
 				excelApp.Visible = true;
 				
-				wBook.SaveAs(fileName, ie.XlFileFormat.xlWorkbookNormal, System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, false, ie.XlSaveAsAccessMode.xlShared, false, false, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+				wBook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, false, Excel.XlSaveAsAccessMode.xlShared, false, false, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 
 				excelApp = null;
 
@@ -501,8 +501,7 @@ namespace Q6000
 			//' ' Save as text>>>>>>>>>>>>>>>>>>>>>>>>
 
 			fileName = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
-			string fileName1 = fileName;
-			fileName = Path.Combine(fileName1, Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
+			fileName = Path.Combine(fileName, Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
 			try
 			{
@@ -696,15 +695,15 @@ namespace Q6000
 			{
 
 				string fileName = string.Empty;
-				if ((Global.Variables.proteinType == 1011))
+				if ((Global.Variables.proteinType == Global.Variables.PROTEIN_BCA))
 				{
 					fileName = "_BCA";
 				}
-				else if ((Global.Variables.proteinType == 1022))
+				else if ((Global.Variables.proteinType == Global.Variables.PROTEIN_BRADFORD))
 				{
 					fileName = "_Bradford";
 				}
-				else if ((Global.Variables.proteinType == 1033))
+				else if ((Global.Variables.proteinType == Global.Variables.PROTEIN_LOWRY))
 				{
 					fileName = "_Lowry";
 				}
@@ -712,27 +711,25 @@ namespace Q6000
 				// ".std" or ".txt" extension sits.
 				if ((!(saveFileDialog1.FileName.Contains(fileName))))
 				{
-					int x;
-					x = saveFileDialog1.FileName.Length - 4;
-					fileName = saveFileDialog1.FileName.Insert(x, fileName);
+					fileName = saveFileDialog1.FileName.Insert(saveFileDialog1.FileName.Length - 4, fileName);
 				}
 				else
 				{
 					fileName = saveFileDialog1.FileName;
 				}
 
-				int tmpMod = 11;
+				int modeCode = 11;
 				if ((Global.Variables.archiveCurve.Acquisition_Mod == "Normal"))
 				{
-					tmpMod = 11;
+					modeCode = 11;
 				}
 				else if ((Global.Variables.archiveCurve.Acquisition_Mod == "Cuvette"))
 				{
-					tmpMod = 22;
+					modeCode = 22;
 				}
 				else if ((Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration"))
 				{
-					tmpMod = 33;
+					modeCode = 33;
 				}
 
 				if (System.IO.File.Exists(fileName))
@@ -752,33 +749,33 @@ namespace Q6000
 					// Layout of the file: [0,0] mode code (11, 22 or 33), [0,1] protein type,
 					// [1,1] curve type, [1,0] left at 0. Rows 2 to 9 hold the concentration and
 					// average of standards 0 to 7, and an ignored standard keeps zeros.
-					float[,] tmpStd = new float[10,2];
+					float[,] curveData = new float[10,2];
 
-					tmpStd[0,0] = tmpMod;
-					tmpStd[0,1] = System.Convert.ToSingle(Global.Variables.proteinType);
-					tmpStd[1, 1] = System.Convert.ToSingle(Global.Variables.curveType);
+					curveData[0,0] = modeCode;
+					curveData[0,1] = System.Convert.ToSingle(Global.Variables.proteinType);
+					curveData[1, 1] = System.Convert.ToSingle(Global.Variables.curveType);
 
 					int i;
 					for (i = 0; i < 8; i++)
 					{
 						if (Global.Variables.regression_availableOD[i, 0] == 0)
 						{
-							tmpStd[i + 2,0] = System.Convert.ToSingle(Global.Variables.regression_Concentration[i]);
-							tmpStd[i + 2,1] = System.Convert.ToSingle(Global.Variables.regression_OpticalDensity[i, 0]);
+							curveData[i + 2,0] = System.Convert.ToSingle(Global.Variables.regression_Concentration[i]);
+							curveData[i + 2,1] = System.Convert.ToSingle(Global.Variables.regression_OpticalDensity[i, 0]);
 						}
 					}
 
-					//' 'Push array(tmpStd) into a file>>>>>>>>>>>>>>>
+					//' 'Push array(curveData) into a file>>>>>>>>>>>>>>>
 
-					int tmpFile = FileSystem.FreeFile();
+					int fileNumber = FileSystem.FreeFile();
 
 					// The array is written as raw binary, so any reader must use the same 10 x 2
 					// float layout.
-					FileSystem.FileOpen(tmpFile, fileName, OpenMode.Binary, OpenAccess.Write, OpenShare.LockRead, 1);
-					FileSystem.FilePut(tmpFile, tmpStd, -1, false, false);
+					FileSystem.FileOpen(fileNumber, fileName, OpenMode.Binary, OpenAccess.Write, OpenShare.LockRead, 1);
+					FileSystem.FilePut(fileNumber, curveData, -1, false, false);
 					FileSystem.FileClose();
 
-					//' 'Push array(tmpStd) into a file<<<<<<<<<<<<<<<
+					//' 'Push array(curveData) into a file<<<<<<<<<<<<<<<
 
 				}
 				catch (FieldAccessException ex)
@@ -910,19 +907,19 @@ namespace Q6000
 			if ((e.RowIndex >= 0) && (e.RowIndex < 9))
 			{
 				// 'To ignored cells' Back color
-				bool blnSelected = false;
+				bool isIgnored = false;
 				// The name column stands for the whole standard, so it uses the row flag in slot
 				// 0. Readings columns use their own slot flag.
 				if ((e.ColumnIndex > 3) && Global.Variables.regression_availableOD[e.RowIndex,e.ColumnIndex - 3] == 1)
 				{
-					blnSelected = true;
+					isIgnored = true;
 				}
 				else if ((e.ColumnIndex == 1) && Global.Variables.regression_availableOD[e.RowIndex,e.ColumnIndex - 1] == 1)
 				{
-					blnSelected = true;
+					isIgnored = true;
 				}
 
-				if (blnSelected == true)
+				if (isIgnored == true)
 				{
 
 					Rectangle newRect = new Rectangle(e.CellBounds.X - 1, e.CellBounds.Y - 1, e.CellBounds.Width, e.CellBounds.Height);
@@ -957,10 +954,7 @@ namespace Q6000
 						{
 							PointF pt = new PointF();
 
-							{
-								Rectangle withBlock = e.CellBounds;
-								pt.X = withBlock.Width;
-							}
+							pt.X = e.CellBounds.Width;
 
 							// The text is centred by hand. Half the free width and height is added
 							// to the cell's top-left corner, less one pixel to match the shifted
@@ -969,10 +963,7 @@ namespace Q6000
 							pt.X /= 2;
 							pt.X += (e.CellBounds.X - 1);
 
-							{
-								Rectangle withBlock1 = e.CellBounds;
-								pt.Y = withBlock1.Height;
-							}
+							pt.Y = e.CellBounds.Height;
 
 							pt.Y -= e.Graphics.MeasureString(e.Value.ToString(), e.CellStyle.Font).Height;
 							pt.Y /= 2;
@@ -1111,7 +1102,7 @@ namespace Q6000
 				}
 			}
 
-			picRegressionCurve.Image = (Image)bm;
+			picRegressionCurve.Image = bm;
 			m_bgImage_Chart = picRegressionCurve.Image;
 		}
 
@@ -1152,8 +1143,8 @@ namespace Q6000
 			gg.ScaleTransform(0.001F, 0.001F);
 			// '''Set up the ViewPort coordinates<<<<<<<<<<<<<<<<<<<<
 
-			Pen bluePen = new Pen(Brushes.YellowGreen);
-			bluePen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
+			Pen linePen = new Pen(Brushes.YellowGreen);
+			linePen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
 
 			// The line starts at concentration 0 and ends at MaxWave (200, set in Load). Each end
 			// that falls outside 0 to the axis maximum is pulled onto that edge, and its
@@ -1186,9 +1177,9 @@ namespace Q6000
 				x2 = System.Convert.ToSingle((y2 - Global.Variables.regressionIntercept) / Global.Variables.regressionSlope);
 			}
 
-			Global.Functions.Draw_Line(ref gg, System.Convert.ToSingle(nmcMaxAbsorbance.Value), ref bluePen, x1, y1, x2, y2);
+			Global.Functions.Draw_Line(ref gg, System.Convert.ToSingle(nmcMaxAbsorbance.Value), ref linePen, x1, y1, x2, y2);
 
-			picRegressionCurve.Image = (Image)bm;
+			picRegressionCurve.Image = bm;
 		}
 
 		/// <summary>
@@ -1293,7 +1284,7 @@ namespace Q6000
 
 		/// <summary>
 		/// Collects each standard that has a nonzero average and is not ignored, packed from index
-		/// 0 so the fitter sees index1 points with no gaps. With no such standard it returns early,
+		/// 0 so the fitter sees pointCount points with no gaps. With no such standard it returns early,
 		/// and regressionPoints, slope and intercept keep their previous values.
 		/// </summary>
 		private void Get_Fittings(int fit)
@@ -1303,26 +1294,26 @@ namespace Q6000
 			double[] x = new double[8];
 			double[] y = new double[8];
 
-			int index1 = 0;
+			int pointCount = 0;
 
 			for (int index = 0; index < 8; index++)
 			{
 				if (Global.Variables.regression_OpticalDensity[index, 0] != 0 && Global.Variables.regression_availableOD[index, 0] != 1)
 				{
-					x[index1] = Global.Variables.regression_Concentration[index];
-					y[index1] = Global.Variables.regression_OpticalDensity[index, 0];
-					index1 += 1;
+					x[pointCount] = Global.Variables.regression_Concentration[index];
+					y[pointCount] = Global.Variables.regression_OpticalDensity[index, 0];
+					pointCount += 1;
 				}
 			}
 
-			if ((index1 == 0))
+			if ((pointCount == 0))
 			{
 				return;
 			}
 
 			// The fitter's return value becomes the active point count that Chart_Plot uses to
 			// decide what to draw.
-			Global.Variables.regressionPoints = Global.Variables.myFitting.Fitting_Contents(fit, index1, x, y, ref Global.Variables.regressionIntercept, ref Global.Variables.regressionSlope, ref Global.Variables.regressionCoefficient);
+			Global.Variables.regressionPoints = Global.Variables.myFitting.Fitting_Contents(fit, pointCount, x, y, ref Global.Variables.regressionIntercept, ref Global.Variables.regressionSlope, ref Global.Variables.regressionCoefficient);
 
 		}
 

@@ -143,7 +143,7 @@ namespace Q6000
 
             m_curvePen.Width = 1;
             m_curvePen.LineJoin = LineJoin.Round;
-            Variables.lightIntegrationTime = (int)Variables.controlParameter.IntegrationTime850;   // Fixed 850 nm
+            Variables.lightIntegrationTime = Variables.controlParameter.IntegrationTime850;   // Fixed 850 nm
 
             Variables.archiveCurve.Acquisition_Mod = "Cuvette";
             Variables.archiveCurve.Acquisition_Module = this.Text;
@@ -213,7 +213,7 @@ namespace Q6000
             // Detector settings for channel 0 are the fixed integration time, boxcar 10 and 10
             // scans averaged, with dark and nonlinearity correction. The blank and every record
             // are read with these.
-            Variables.wrapper.setIntegrationTime(0, (int)Variables.controlParameter.IntegrationTime850);
+            Variables.wrapper.setIntegrationTime(0, Variables.controlParameter.IntegrationTime850);
             Variables.wrapper.setBoxcarWidth(0, 10);
             Variables.wrapper.setScansToAverage(0, 10);
             Variables.wrapper.setCorrectForElectricalDark(0, 1);
@@ -283,13 +283,13 @@ namespace Q6000
                 string strMessage = "The data collection is in processing. ";
                 strMessage += "Close window will stop current collection.";
 
-                System.Windows.Forms.DialogResult kq = System.Windows.Forms.DialogResult.No;
+                System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.No;
 
                 strMessage += "\r\n\r";
                 strMessage += "Would you like to continue?";
-                kq = MessageBox.Show(strMessage, "In Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                answer = MessageBox.Show(strMessage, "In Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                if (kq == System.Windows.Forms.DialogResult.No) { e.Cancel = true; return; }
+                if (answer == System.Windows.Forms.DialogResult.No) { e.Cancel = true; return; }
 
                 m_isScanCanceled = true;
             }
@@ -304,7 +304,7 @@ namespace Q6000
 
             if (m_isScanCanceled || MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Functions.Array_CleanUp(19);
+                Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
                 e.Cancel = false;
             }
             else
@@ -599,11 +599,11 @@ namespace Q6000
             {
                 string strMessage = "Are you sure to STOP this data collection ?";
 
-                System.Windows.Forms.DialogResult kq = System.Windows.Forms.DialogResult.No;
+                System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.No;
 
-                kq = MessageBox.Show(strMessage, "Stop  Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                answer = MessageBox.Show(strMessage, "Stop  Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                if (kq == System.Windows.Forms.DialogResult.Yes)
+                if (answer == System.Windows.Forms.DialogResult.Yes)
                 {
                     m_isScanCanceled = true;
                     btnMeasure.Text = "Measure";
@@ -652,7 +652,7 @@ namespace Q6000
             m_bgGraphic_Monitor_Curve.ScaleTransform(0.001f, 0.001f);
 
             grpCuvette.Enabled = false;
-            Functions.Array_CleanUp(18);
+            Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 
             System.Windows.Forms.Application.DoEvents();
 
@@ -679,29 +679,29 @@ namespace Q6000
                 string strMessage = "The data collection is in processing. ";
                 strMessage += "Open a procedure will stop current collection.";
 
-                System.Windows.Forms.DialogResult kq = System.Windows.Forms.DialogResult.No;
+                System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.No;
 
                 strMessage += "\r\n\r";
                 strMessage += "Would you like to continue?";
-                kq = MessageBox.Show(strMessage, "In Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                answer = MessageBox.Show(strMessage, "In Processing!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                if (kq == System.Windows.Forms.DialogResult.No) return;
+                if (answer == System.Windows.Forms.DialogResult.No) return;
             }
 
-            OpenFileDialog o = new OpenFileDialog();
-            o.Filter = "Kinetics Protocols (*.ksp)|*.ksp";
-            o.Title = "Select a Kinetics File";
-            o.RestoreDirectory = true;
-            o.FilterIndex = 1;
-            o.InitialDirectory = Variables.archiveFolder_Procedure;
-            o.DefaultExt = "ksp";
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Filter = "Kinetics Protocols (*.ksp)|*.ksp";
+            openDialog.Title = "Select a Kinetics File";
+            openDialog.RestoreDirectory = true;
+            openDialog.FilterIndex = 1;
+            openDialog.InitialDirectory = Variables.archiveFolder_Procedure;
+            openDialog.DefaultExt = "ksp";
 
-            if (o.ShowDialog() == DialogResult.OK)
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
                 // Setting cancel before the wait lets a running worker leave its wait loop. The
                 // wait then pumps messages so the worker's Invoke calls can finish.
                 m_isScanCanceled = true;
-                FileStream fs = new FileStream(o.FileName, FileMode.Open);
+                FileStream fs = new FileStream(openDialog.FileName, FileMode.Open);
                 // Deserialize replaces Variables.kineticsProcedure only when the whole file reads.
                 // On failure the old procedure stays, but m_isValidedKSP turns false and
                 // formInitialization disables the controls.
@@ -716,7 +716,7 @@ namespace Q6000
                 // new procedure.
                 Get_ScanDuration();
 
-                Variables.kspPath = o.FileName;
+                Variables.kspPath = openDialog.FileName;
                 Variables.kspPath_Current = Variables.kspPath;
                 this.txtProcedure.Text = Path.GetFileNameWithoutExtension(Variables.kspPath_Current);
 
@@ -813,17 +813,17 @@ namespace Q6000
         {
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
-            Bitmap b;
+            Bitmap screenshot;
             Graphics g;
             string pathName;
 
-            b = new Bitmap(this.Bounds.Width, this.Bounds.Height, PixelFormat.Format32bppArgb);
-            g = Graphics.FromImage(b);
+            screenshot = new Bitmap(this.Bounds.Width, this.Bounds.Height, PixelFormat.Format32bppArgb);
+            g = Graphics.FromImage(screenshot);
             // Copies the screen area under the form, so anything on top of the form is captured
             // too.
             g.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, CopyPixelOperation.SourceCopy);
 
-            System.Windows.Forms.Clipboard.SetDataObject(b, true);
+            System.Windows.Forms.Clipboard.SetDataObject(screenshot, true);
 
             pathName = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
             if (!Directory.Exists(pathName))
@@ -831,10 +831,10 @@ namespace Q6000
                 Directory.CreateDirectory(pathName);
             }
             pathName = Path.Combine(pathName, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
-            b.Save(pathName, ImageFormat.Png);
+            screenshot.Save(pathName, ImageFormat.Png);
             Process.Start("mspaint.exe", "\"" + pathName + "\"");
 
-            b.Dispose();
+            screenshot.Dispose();
             g.Dispose();
         }
 
@@ -1376,9 +1376,9 @@ namespace Q6000
         //-- - - - - - [ 2013-04-02 ] - - - - -/
         private void tmrThermalMonitor_Tick(object sender, EventArgs e)
         {
-            string tempString;
-            tempString = Functions.Elapse(m_HeatingTime);
-            lblAction.Text = "Heating cuvette, Please wait ... (" + tempString + ")";
+            string elapsedTime;
+            elapsedTime = Functions.Elapse(m_HeatingTime);
+            lblAction.Text = "Heating cuvette, Please wait ... (" + elapsedTime + ")";
             pnlMessage.Visible = true;
 
             // Bit 0 at 1 ends the heating wait.
@@ -1426,7 +1426,7 @@ namespace Q6000
             Point stringLocation = new Point();
 
             strWave = "(" + wave.ToString("0") + " nm )";
-            coord_X1 = (float)(wave - Variables.myWindow.MinWave);
+            coord_X1 = wave - Variables.myWindow.MinWave;
             coord_X1 *= m_converterX_Abs;
             coord_X1 += m_frameEdge + m_marginLeft;
             coord_X1 *= 1000;
@@ -1509,7 +1509,7 @@ namespace Q6000
             }
             /**************************************************************/
 
-            string Str = "0.0";
+            string label = "0.0";
             Font labelFont = new Font("Gulim", 8, FontStyle.Regular);
             Point stringLocation = new Point();
             Pen pen = new Pen(Brushes.DeepSkyBlue);
@@ -1539,27 +1539,26 @@ namespace Q6000
 
                 if (count == 0)
                 {
-                    Str = count.ToString();
+                    label = count.ToString();
                 }
                 else if (sngMaxAbsorbance >= 0.2)
                 {
-                    float zz = count * gap_abs;
-                    Str = zz.ToString("#0.0");
+                    label = (count * gap_abs).ToString("#0.0");
                 }
                 else
                 {
-                    Str = (count * gap_abs).ToString("#0.00");
+                    label = (count * gap_abs).ToString("#0.00");
                 }
                 stringLocation.X = m_frameEdge + m_marginLeft - 8;
-                stringLocation.X -= (int)graphics.MeasureString(Str, labelFont).Width;
+                stringLocation.X -= (int)graphics.MeasureString(label, labelFont).Width;
                 stringLocation.Y = (int)(coord_Y1 / scaling - 5);
-                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
                 count++;
             }
 
             // Adds a tick at the maximum itself when it lies more than 0.08 (gap / 2.5) above the
             // last labelled tick.
-            if (((count - 1) * gap_abs < sngMaxAbsorbance && sngMaxAbsorbance - System.Convert.ToSingle(Str) > gap_abs / 2.5) || count * gap_abs < sngMaxAbsorbance)
+            if (((count - 1) * gap_abs < sngMaxAbsorbance && sngMaxAbsorbance - System.Convert.ToSingle(label) > gap_abs / 2.5) || count * gap_abs < sngMaxAbsorbance)
             {
                 coord_X1 = (m_frameEdge + m_marginLeft - 5) * scaling;
                 coord_Y1 = sngMaxAbsorbance * convertY;
@@ -1571,24 +1570,24 @@ namespace Q6000
                 pen.Width = 2 * scaling;
                 graphics.DrawLine(pen, coord_X1, coord_Y1, coord_X2, coord_Y2);
 
-                Str = sngMaxAbsorbance.ToString("#0.0");
+                label = sngMaxAbsorbance.ToString("#0.0");
                 stringLocation.X = m_frameEdge + m_marginLeft - 8;
-                stringLocation.X = stringLocation.X - (int)graphics.MeasureString(Str, labelFont).Width;
+                stringLocation.X = stringLocation.X - (int)graphics.MeasureString(label, labelFont).Width;
                 stringLocation.Y = (int)(coord_Y1 / scaling - 5);
-                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
             }
 
             //'Draw and label on X axis of coordinate with propoer interval.
-            float spin;
+            float step;
             // The X step is the smallest multiple of 10 that leaves at most 10 steps up to
             // Endding, so 800 gives 80. The step comes from Endding alone, so the 200 to 800 nm
             // axis gets ticks 200, 280 and so on up to 760.
             int multi = 1;
-            spin = 10;
-            while ((Endding / spin) > 10.0)
+            step = 10;
+            while ((Endding / step) > 10.0)
             {
                 multi = multi + 1;
-                spin = 10 * multi;
+                step = 10 * multi;
             }
             coord_X1 = (m_frameEdge + m_marginLeft) * scaling;
             coord_X2 = coord_X1;
@@ -1598,19 +1597,19 @@ namespace Q6000
             pen.Width = 2 * scaling;
             graphics.DrawLine(pen, coord_X1, coord_Y1, coord_X2, coord_Y2);
             //For Get width of string
-            Str = Begining.ToString();
+            label = Begining.ToString();
             stringLocation.X = (int)(coord_X1 / scaling);
-            stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
+            stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(label, labelFont).Width / 2);
             stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-            Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+            Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
 
             int begin = Begining;
             count = 0;
 
             coord_Y2 = (coord_Y1 / scaling - 5) * scaling;
-            while (!(spin * count + begin > Endding))
+            while (!(step * count + begin > Endding))
             {
-                coord_X1 = begin + spin * count;
+                coord_X1 = begin + step * count;
                 // Tick positions are stretched by 1.0025, the same factor the plotting methods
                 // apply.
                 coord_X1 *= scale;
@@ -1619,18 +1618,18 @@ namespace Q6000
                 pen.Color = Color.SkyBlue;
                 pen.DashStyle = DashStyle.Solid;
                 graphics.DrawLine(pen, coord_X1, coord_Y1, coord_X2, coord_Y2);
-                Str = System.Convert.ToString(begin + count * spin);
+                label = System.Convert.ToString(begin + count * step);
 
                 stringLocation.X = (int)(coord_X1 / scaling);
-                stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
+                stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(label, labelFont).Width / 2);
                 stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
                 count++;
             }
 
             // Adds a tick at Endding when the last regular tick stops at least half a step short.
             // From 760 to 800 is 40, half of 80, so 800 is labelled.
-            if (!(spin * (count - 1) + begin == Endding) && spin / 2 <= (Endding - (spin * (count - 1) + begin)))
+            if (!(step * (count - 1) + begin == Endding) && step / 2 <= (Endding - (step * (count - 1) + begin)))
             {
                 coord_X1 = Endding * scale;
                 coord_X1 -= Begining;
@@ -1640,37 +1639,37 @@ namespace Q6000
                 coord_X2 = coord_X1;
                 pen.Width = 2 * scaling;
                 graphics.DrawLine(pen, coord_X1, coord_Y1, coord_X2, coord_Y2);
-                Str = Endding.ToString();
+                label = Endding.ToString();
                 stringLocation.X = (int)(coord_X1 / scaling);
-                stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(Str, labelFont).Width / 2);
+                stringLocation.X = stringLocation.X - (int)(graphics.MeasureString(label, labelFont).Width / 2);
                 stringLocation.Y = (int)(coord_Y1 / scaling + 5);
-                Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+                Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
             }
             //'Put title on X and Y axises 
             if (Begining == 0)
             {
-                Str = "Time (seconds)";
+                label = "Time (seconds)";
             }
             else
             {
-                Str = "Wavelength (nm)";
+                label = "Wavelength (nm)";
             }
 
             stringLocation.X = (Variables.myWindow.Width / 2) - m_frameEdge;
             stringLocation.Y = (int)(Variables.myWindow.Height * 0.96);
-            Functions.DrawText(graphics, Str, labelFont, stringLocation, Color.Black);
+            Functions.DrawText(graphics, label, labelFont, stringLocation, Color.Black);
 
-            Str = "Absorbance (" + cboOpticPath.Text + ")";
+            label = "Absorbance (" + cboOpticPath.Text + ")";
 
             coord_X1 = 5;
-            coord_Y1 = Variables.myWindow.Height / 2 - graphics.MeasureString(Str, labelFont).Width / 2f ; 
+            coord_Y1 = Variables.myWindow.Height / 2 - graphics.MeasureString(label, labelFont).Width / 2f ; 
             StringFormat drawFormat = new StringFormat();
             drawFormat.FormatFlags = StringFormatFlags.DirectionVertical;
             SolidBrush drawBrush = new SolidBrush(Color.Black);
             // DrawString here must work in plain pixels, so the transform is reset for the
             // vertical Y title.
             graphics.ResetTransform();      // Without this line, the text will move to a wrong point.
-            graphics.DrawString(Str, labelFont, drawBrush, coord_X1, coord_Y1, drawFormat);
+            graphics.DrawString(label, labelFont, drawBrush, coord_X1, coord_Y1, drawFormat);
 
             pen.Dispose();
             return objImage;
@@ -1899,11 +1898,10 @@ namespace Q6000
                 int MinWavePixel = Functions.WavelengthToPixel(Variables.myWindow.MinWave);
                 coord_X1 = m_frameEdge + m_marginLeft;
                 coord_X1 *= 1000;
-                int k = MinWavePixel;
 
                 // Joins consecutive detector pixels from MinWave to MaxWave, starting at the left
                 // edge of the plot.
-                coord_Y1 = (float)Variables.myCurveArray[k];
+                coord_Y1 = (float)Variables.myCurveArray[MinWavePixel];
                 coord_Y1 *= m_converterY_Abs;
                 coord_Y1 += m_frameEdge + (m_drawingHeight - m_marginBottom);
                 coord_Y1 *= 1000;
@@ -2118,18 +2116,18 @@ namespace Q6000
                 float X;
                 float Y;
 
-                for (int ii = 0; ii < m_waveList.Count; ii++)
+                for (int listIndex = 0; listIndex < m_waveList.Count; listIndex++)
                 {
-                    int element = m_waveList[ii];
-                    int pixel = Functions.WavelengthToPixel(element);
-                    m_waveIndex = m_waveMonitor.IndexOf(element) + 1;      
+                    int wavelength = m_waveList[listIndex];
+                    int pixel = Functions.WavelengthToPixel(wavelength);
+                    m_waveIndex = m_waveMonitor.IndexOf(wavelength) + 1;      
                     m_curvePen.Color = Color.FromArgb((125 * m_waveIndex % 255), (55 * m_waveIndex % 255), (135 * m_waveIndex % 255));
                         
                     X = m_frameEdge + m_marginLeft + 5;
-                    Y = m_frameEdge + m_marginTop + ii * 20;
+                    Y = m_frameEdge + m_marginTop + listIndex * 20;
                     Font stringFont = new Font("Gulim", 12, FontStyle.Regular);
                     Point stringLocation = new Point((int)X,(int)Y);
-                    string strWave = element.ToString() + " (nm)";
+                    string strWave = wavelength.ToString() + " (nm)";
                     // The label text is drawn in plain pixels, so the 0.001 scale is removed first
                     // and restored afterwards for the marker.
                     graphics.ResetTransform();      // Without this line, the text will move to a wrong point.
@@ -2144,14 +2142,14 @@ namespace Q6000
                     X *= 1000;
 
                     // The marker Y is multiplied by 500 under a 0.001 scale, so it lands at half
-                    // of (label top + 50 + 20·ii). With frame edge 30 and top margin 5 that is
-                    // 42.5 + 20·ii px, against a label top of 35 + 20·ii px.
-                    Y += 50 + ii * 20;
+                    // of (label top + 50 + 20·listIndex). With frame edge 30 and top margin 5 that is
+                    // 42.5 + 20·listIndex px, against a label top of 35 + 20·listIndex px.
+                    Y += 50 + listIndex * 20;
                     Y *= 500;
                     graphics.ResetTransform();
                     graphics.ScaleTransform(0.001f, 0.001f);
 
-                    Drow_Shape(graphics, ii, X, Y);
+                    Drow_Shape(graphics, listIndex, X, Y);
 
                 }
                 m_bgImage_Monitor_Wave = bitmap;
@@ -2361,7 +2359,7 @@ namespace Q6000
             curkineticsProcedure.wavelength = new List<int>();
             try
             {
-                int ret02 = objReader.ReadInt32();
+                objReader.ReadInt32();
                 curkineticsProcedure.name = objReader.ReadString();
                 curkineticsProcedure.description = objReader.ReadString();
                 string strInterval = objReader.ReadString();
