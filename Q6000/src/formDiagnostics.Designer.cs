@@ -872,7 +872,7 @@ namespace Q6000
 			Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
 			if (MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == 
 				System.Windows.Forms.DialogResult.Yes) {
-				Global.Functions.Array_CleanUp(19);
+				Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
 				e.Cancel = false;
 			} else {
 				e.Cancel = true;
@@ -1231,9 +1231,9 @@ namespace Q6000
 			m_drawingWidth = Variables.myWindow.Width - (2 * m_frameEdge);
 			m_drawingHeight = Variables.myWindow.Height - (2 * m_frameEdge);
 
-			m_converterX = (float)(m_drawingWidth - m_marginLeft - m_marginRight);
+			m_converterX = m_drawingWidth - m_marginLeft - m_marginRight;
 			m_converterX /= ((float)Variables.myWindow.MaxWave - Variables.myWindow.MinWave);
-			m_converterY = (float)(m_drawingHeight - m_marginBottom - m_marginTop);
+			m_converterY = m_drawingHeight - m_marginBottom - m_marginTop;
 			m_converterY /= ((float)m_maxAbsorbance);
 
 			gridRecord_SelectionChanged(sender, e);
@@ -1263,52 +1263,52 @@ namespace Q6000
 			}
 			System.Windows.Forms.Application.DoEvents();
 
-			int intWave = 0;
-			double sngAbsorbance260 = 0, sngAbsorbance280 = 0, sngAbsorbance350 = 0, sngRatio = 0, sngErr = 0, sngMax = 0;
+			int intPixel = 0;
+			double dblAbsorbance260 = 0, dblAbsorbance280 = 0, dblAbsorbance350 = 0, dblRatio = 0, dblTolerance = 0, dblDeviation = 0;
 
-			intWave = Global.Functions.WavelengthToPixel(350);
-			sngAbsorbance350 = Global.Variables.tempDataAbsorbance[intWave];
-			intWave = Global.Functions.WavelengthToPixel(260);
-			sngAbsorbance260 = Global.Variables.tempDataAbsorbance[intWave];
-			intWave = Global.Functions.WavelengthToPixel(280);
-			sngAbsorbance280 = Global.Variables.tempDataAbsorbance[intWave];
+			intPixel = Global.Functions.WavelengthToPixel(350);
+			dblAbsorbance350 = Global.Variables.tempDataAbsorbance[intPixel];
+			intPixel = Global.Functions.WavelengthToPixel(260);
+			dblAbsorbance260 = Global.Variables.tempDataAbsorbance[intPixel];
+			intPixel = Global.Functions.WavelengthToPixel(280);
+			dblAbsorbance280 = Global.Variables.tempDataAbsorbance[intPixel];
 
-			if (sngAbsorbance280 != 0) {
-				sngRatio = sngAbsorbance260 / sngAbsorbance280;
+			if (dblAbsorbance280 != 0) {
+				dblRatio = dblAbsorbance260 / dblAbsorbance280;
 			}
 
 			this.gridRecord.Rows.Insert(0);
 			this.gridRecord.Rows[0].Cells[0].Value = m_numberRecords;
 			if (Global.Variables.archiveCurve.Acquisition_Mod == "Normal") {
 				if (this.optBlankCycle.Checked) {
-					sngMax = sngAbsorbance350;
-					sngErr = 0.004;
+					dblDeviation = dblAbsorbance350;
+					dblTolerance = 0.004;
 				} else {
-					sngMax = Math.Abs(sngAbsorbance350 - m_Target) / m_Target;
-					sngErr = 0.02;
+					dblDeviation = Math.Abs(dblAbsorbance350 - m_Target) / m_Target;
+					dblTolerance = 0.02;
 				}
 			} else if (Global.Variables.archiveCurve.Acquisition_Mod == "High Concentration") {
 				if (this.optBlankCycle.Checked) {
-					sngMax = sngAbsorbance350;
-					sngErr = 0.004;
+					dblDeviation = dblAbsorbance350;
+					dblTolerance = 0.004;
 				} else {
-					sngMax = Math.Abs(sngAbsorbance350 - m_Target) / m_Target;
-					sngErr = 0.1;
+					dblDeviation = Math.Abs(dblAbsorbance350 - m_Target) / m_Target;
+					dblTolerance = 0.1;
 				}
 			}
 
-			if (sngErr > Math.Abs(sngMax)) {
+			if (dblTolerance > Math.Abs(dblDeviation)) {
 				this.gridRecord.Rows[0].Cells[1].Value = "Pass";
 				this.gridRecord.Rows[0].Cells[1].Style.BackColor = Color.LightGreen;
 			} else {
 				this.gridRecord.Rows[0].Cells[1].Value = "Fail";
 				this.gridRecord.Rows[0].Cells[1].Style.BackColor = Color.Red;
 			}
-			this.gridRecord.Rows[0].Cells[2].Value = sngMax.ToString("0.000");
-			this.gridRecord.Rows[0].Cells[3].Value = sngAbsorbance350.ToString("0.000");
-			this.gridRecord.Rows[0].Cells[4].Value = sngAbsorbance260.ToString("0.000");
-			this.gridRecord.Rows[0].Cells[5].Value = sngAbsorbance280.ToString("0.000");
-			this.gridRecord.Rows[0].Cells[6].Value = sngRatio.ToString("0.000");
+			this.gridRecord.Rows[0].Cells[2].Value = dblDeviation.ToString("0.000");
+			this.gridRecord.Rows[0].Cells[3].Value = dblAbsorbance350.ToString("0.000");
+			this.gridRecord.Rows[0].Cells[4].Value = dblAbsorbance260.ToString("0.000");
+			this.gridRecord.Rows[0].Cells[5].Value = dblAbsorbance280.ToString("0.000");
+			this.gridRecord.Rows[0].Cells[6].Value = dblRatio.ToString("0.000");
 		}
 
 		private void bgwRepeatScan_RunWorkerCompleted(System.Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -1352,18 +1352,18 @@ namespace Q6000
 			this.pnlMessage.BringToFront();
 			System.Windows.Forms.Application.DoEvents();
 
-			Global.Functions.Array_CleanUp(18);
-			bool blnFlag = false;
+			Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
+			bool isScanned = false;
 			string strErr = string.Empty;
-			blnFlag = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-			if (!blnFlag) {
+			isScanned = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+			if (!isScanned) {
 				strErr = "Failed on data collection.";
 				strErr = strErr + " (" + Variables.archiveCurve.Acquisition_Mod + ")";
 				Functions.LOG(strErr);
 				MessageBox.Show(strErr, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 
-			m_isBlankDone = blnFlag;
+			m_isBlankDone = isScanned;
 
 			this.btnMeasure.Enabled = m_isBlankDone;
 
@@ -1381,7 +1381,7 @@ namespace Q6000
 			if (m_numberRecords == 0)
 				return;
 
-			bool blnFlag = false;
+			bool isConfirmed = false;
 			string strPrompt = "All data in the table will be removed.";
 			string strMessage = "Measured data have not been archived.";
 			strMessage += "\r\n";
@@ -1391,27 +1391,27 @@ namespace Q6000
 			if (Variables.isDataArchived & !Variables.isGraphicArchived) {
 				m_dialogResult = MessageBox.Show(strPrompt, "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 				if (m_dialogResult == System.Windows.Forms.DialogResult.OK) {
-					blnFlag = true;
+					isConfirmed = true;
 				}
 			} else {
 				m_dialogResult = MessageBox.Show(strMessage, "Warning", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
 				switch (m_dialogResult) {
 					case System.Windows.Forms.DialogResult.Yes:
 						this.btnReport_Click(sender, e);
-						blnFlag = true;
+						isConfirmed = true;
 						break;
 
 					case System.Windows.Forms.DialogResult.No:
-						blnFlag = true;
+						isConfirmed = true;
 						break;
 
 					case System.Windows.Forms.DialogResult.Cancel:
-						blnFlag = false;
+						isConfirmed = false;
 						break;
 				}
 			}
 
-			if (blnFlag) {
+			if (isConfirmed) {
 				formInitialization();
 				this.gridRecord.Rows.Add();
 				this.gridRecord.Rows.Add();
@@ -1422,7 +1422,7 @@ namespace Q6000
 				SummaryTable_Initialize();
 				this.pictureChart.Image = m_bgImage_Layout_Chart;
 				this.pictureVariation10mm.Image = m_bgImage_Layout_Variation;
-				blnFlag = false;
+				isConfirmed = false;
 			}
 		}
 		private void btnExit_Click(System.Object sender, System.EventArgs e)
@@ -1469,11 +1469,11 @@ namespace Q6000
 					return;
 				}
 
-				string strText1 = "A group of 10 measurements are complated.";
-				strText1 += "\r\n";
-				strText1 += "Please do clear data first.";
+				string strGroupFull = "A group of 10 measurements are complated.";
+				strGroupFull += "\r\n";
+				strGroupFull += "Please do clear data first.";
 				if (m_numberRecords == 10) {
-					MessageBox.Show(strText1, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(strGroupFull, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				} else {
 					this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 					Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
@@ -1484,10 +1484,10 @@ namespace Q6000
 					m_bgImage_Curve_Chart = m_bgImage_Layout_Chart;
 					this.pictureChart.Image = m_bgImage_Curve_Chart;
 
-					Global.Functions.Array_CleanUp(18);
-					bool blnFlag = false;
-					double sngAbs = 0, sngAbsBaseline = 0;
-					int Pixel1 = Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcBaseline.Value));
+					Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
+					bool isScanned = false;
+					double dblAbsorbance = 0, dblBaseline = 0;
+					int baselinePixel = Global.Functions.WavelengthToPixel(Convert.ToInt32(this.nmcBaseline.Value));
 					string strErr = string.Empty;
 					Variables.myCurveArray = new double[Variables.DataSize];
 
@@ -1499,23 +1499,23 @@ namespace Q6000
 					this.pnlMessage.BringToFront();
 					System.Windows.Forms.Application.DoEvents();
 
-					blnFlag = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
-					if (!blnFlag) {
+					isScanned = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+					if (!isScanned) {
 						strErr = "Failed on data collection.";
 						strErr = strErr + " (" + Variables.archiveCurve.Acquisition_Mod + ")";
 						Functions.LOG(strErr);
 						MessageBox.Show(strErr, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
-					if (blnFlag) {
+					if (isScanned) {
 						m_numberRecords += 1;
 						Global.Functions.LOG(Variables.nameCurrentClass, "m_numberRecords = " + m_numberRecords.ToString());
 
-						sngAbsBaseline = Global.Variables.tempDataAbsorbance[Pixel1];
-						sngAbsBaseline *= Convert.ToInt32(this.ckBaseline.Checked);
+						dblBaseline = Global.Variables.tempDataAbsorbance[baselinePixel];
+						dblBaseline *= Convert.ToInt32(this.ckBaseline.Checked);
 
 						for (int i = 0; i <= Variables.DataSize - 1; i++) {
-							sngAbs = Variables.tempDataAbsorbance[i] - sngAbsBaseline;
-							m_Absorbance[m_numberRecords, i] = sngAbs * m_Adjust;
+							dblAbsorbance = Variables.tempDataAbsorbance[i] - dblBaseline;
+							m_Absorbance[m_numberRecords, i] = dblAbsorbance * m_Adjust;
 						}
 
 						this.gridRecord.Rows.Insert(0);
@@ -1559,17 +1559,17 @@ namespace Q6000
 
 			this.Enabled = false;
 
-			int x = this.gridRecord.Columns.Count;
-			int y = m_numberRecords + 1;
+			int columnCount = this.gridRecord.Columns.Count;
+			int rowCount = m_numberRecords + 1;
 			string strDirectory = Path.Combine(Variables.archiveFolder_Out, Variables.controlParameter.SystemSerialNumber);
-			Variables.dataForExport = new object[y, x];
+			Variables.dataForExport = new object[rowCount, columnCount];
 
-			for (int i = 0; i <= x - 1; i++) {
+			for (int i = 0; i <= columnCount - 1; i++) {
 				((object[,])Variables.dataForExport)[0, i] = this.gridRecord.Columns[i].HeaderText;
 			}
 
 			for (int i = 1; i <= m_numberRecords; i++) {
-				for (int j = 0; j <= x - 1; j++) {
+				for (int j = 0; j <= columnCount - 1; j++) {
 					((object[,])Variables.dataForExport)[i, j] = this.gridRecord.Rows[m_numberRecords - i].Cells[j].Value;
 				}
 			}
@@ -1579,24 +1579,24 @@ namespace Q6000
 			}
 
 			string strFilePath = Path.Combine(Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
-			string strAppPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
+			string strExportPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls");
 			bool isExported = false;
 
 			try {
 				Excel.Application objExcelApp = new Excel.ApplicationClass();
-				object Nothing = System.Reflection.Missing.Value;
-				Excel.Workbook objWorkbook = objExcelApp.Workbooks.Add(Nothing);
-				for (int i = 0; i <= y - 1; i++) {
-					for (int j = 0; j <= x - 1; j++) {
+				object missing = System.Reflection.Missing.Value;
+				Excel.Workbook objWorkbook = objExcelApp.Workbooks.Add(missing);
+				for (int i = 0; i <= rowCount - 1; i++) {
+					for (int j = 0; j <= columnCount - 1; j++) {
 						objExcelApp.Cells[i + 1, j + 1] = ((object[,])Variables.dataForExport)[i, j];
 					}
 				}
 
 				objExcelApp.Visible = true;
-				objWorkbook.SaveAs(strAppPath, Excel.XlFileFormat.xlWorkbookNormal, System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, false, Excel.XlSaveAsAccessMode.xlShared, false, false, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+				objWorkbook.SaveAs(strExportPath, Excel.XlFileFormat.xlWorkbookNormal, System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, false, Excel.XlSaveAsAccessMode.xlShared, false, false, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 				objExcelApp = null;
 
-				Global.Functions.LOG(System.Reflection.MethodBase.GetCurrentMethod().Name, strAppPath);
+				Global.Functions.LOG(System.Reflection.MethodBase.GetCurrentMethod().Name, strExportPath);
 
 				Variables.isDataArchived = true;
 				isExported = true;
@@ -1610,25 +1610,25 @@ namespace Q6000
 			}
 
 			strFilePath = Path.Combine(Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
-			strAppPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
+			strExportPath = Path.Combine(strFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt");
 
 			try
 			{
-				var sr = File.Open(strAppPath, FileMode.CreateNew);
-				var sw = new StreamWriter(sr);
+				var stream = File.Open(strExportPath, FileMode.CreateNew);
+				var writer = new StreamWriter(stream);
 
-				for (int i = 0; i <= y - 1; i++) {
-					string str = "";
-					for (int j = 0; j <= x - 1; j++) {
-						str = str + ((object[,])Variables.dataForExport)[i, j] + ",";
+				for (int i = 0; i <= rowCount - 1; i++) {
+					string line = "";
+					for (int j = 0; j <= columnCount - 1; j++) {
+						line = line + ((object[,])Variables.dataForExport)[i, j] + ",";
 					}
-					sw.WriteLine(str);
+					writer.WriteLine(line);
 				}
-				sw.Close();
-				sw.Dispose();
+				writer.Close();
+				writer.Dispose();
 
-				Global.Functions.LOG(Variables.nameCurrentMethod, strAppPath);
-				Process.Start("notepad.exe", strAppPath);
+				Global.Functions.LOG(Variables.nameCurrentMethod, strExportPath);
+				Process.Start("notepad.exe", strExportPath);
 
 			} catch (Exception ex) {
 				Global.Functions.LOG(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message + "\n\r" + ex.StackTrace);
@@ -1686,7 +1686,7 @@ namespace Q6000
 			if (this.chkRepeatableMeasurement.Checked) {
 				this.spcRecord.SplitterDistance = this.spcRecord.Height - 300;
 				this.formInitialization();
-				Global.Functions.Array_CleanUp(18);
+				Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 				this.lblAction.Text = "Repeating Measure";
 				this.lblScanType.Visible = false;
 			} else {
@@ -2245,7 +2245,7 @@ namespace Q6000
 				step++;
 			}
 
-			y2 = (float)(y1 / scale - 5f) * scale;
+			y2 = (y1 / scale - 5f) * scale;
 			for (step = 0; stepWave * step + firstWave <= Variables.myWindow.MaxWave; step++) {
 				x1 = firstWave + stepWave * step;
 				if (x1 == 250f) {
@@ -2314,7 +2314,7 @@ namespace Q6000
 			return bgImage;
 		}
 
-		private void Cross_Indication(Graphics objImage, float waveIndication)
+		private void Cross_Indication(Graphics objGraphics, float waveIndication)
 		{
 			Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
 			float x1, y1, x2, y2;
@@ -2330,9 +2330,9 @@ namespace Q6000
 				dblAbsorbance = Variables.myCurveArray[intPixel];
 			}
 
-			objImage.ResetTransform();
-			objImage.PageUnit = GraphicsUnit.Pixel;
-			objImage.ScaleTransform(0.001f, 0.001f);
+			objGraphics.ResetTransform();
+			objGraphics.PageUnit = GraphicsUnit.Pixel;
+			objGraphics.ScaleTransform(0.001f, 0.001f);
 
 			Pen penCross = new Pen(Brushes.Black);
 			penCross.Width = 1f;
@@ -2354,9 +2354,9 @@ namespace Q6000
 			y2 *= m_converterY;
 			y2 += m_frameEdge + m_drawingHeight - m_marginBottom - 5;
 			y2 *= 1000f;
-			objImage.DrawLine(penCross, x1, y1, x2, y2);
+			objGraphics.DrawLine(penCross, x1, y1, x2, y2);
 
-			pointLabel.X = (int)objImage.MeasureString(strLabel, fontLabel).Width;
+			pointLabel.X = (int)objGraphics.MeasureString(strLabel, fontLabel).Width;
 			if (x1 / 1000f < Variables.myWindow.Width - m_marginRight - pointLabel.X - 10) {
 				pointLabel.X = (int)(x1 / 1000f + 10f);
 			} else {
@@ -2374,14 +2374,14 @@ namespace Q6000
 			x2 = m_frameEdge + m_drawingWidth - 3;
 			x2 *= 1000f;
 			y2 = y1;
-			objImage.DrawLine(penCross, x1, y1, x2, y2);
+			objGraphics.DrawLine(penCross, x1, y1, x2, y2);
 
 			if (y1 / 1000f < Variables.myWindow.Height - m_marginBottom - 60) {
 				pointLabel.Y = (int)(y1 / 1000f + 10f);
 			} else {
 				pointLabel.Y = (int)(y1 / 1000f - 25f);
 			}
-			Global.Functions.DrawText(objImage, strLabel, fontLabel, pointLabel, Color.Black);
+			Global.Functions.DrawText(objGraphics, strLabel, fontLabel, pointLabel, Color.Black);
 		}
 
 		private void Data_Analysis()
@@ -2424,11 +2424,11 @@ namespace Q6000
 			m_standardDeviation = Math.Sqrt(m_standardDeviation / m_numberRecords);
 		}
 
-		private void Draw_Curve_Absorbance(Graphics objImage, float sngMaxAbsorbance, Pen myPan)
+		private void Draw_Curve_Absorbance(Graphics objGraphics, float sngMaxAbsorbance, Pen myPen)
 		{
 			Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
 			try {
-				objImage.SmoothingMode = SmoothingMode.HighQuality;
+				objGraphics.SmoothingMode = SmoothingMode.HighQuality;
 				float x1, y1, x2, y2;
 				int pixelMax = Global.Functions.WavelengthToPixel(Variables.myWindow.MaxWave);
 				int pixelMin = Global.Functions.WavelengthToPixel(Variables.myWindow.MinWave);
@@ -2448,7 +2448,7 @@ namespace Q6000
 					x2 *= 1000f;
 					y2 = Convert.ToSingle(Variables.myCurveArray[i]);
 					y2 = (m_frameEdge + (m_drawingHeight - m_marginBottom) + y2 * m_converterY) * 1000f;
-					objImage.DrawLine(myPan, x1, y1, x2, y2);
+					objGraphics.DrawLine(myPen, x1, y1, x2, y2);
 				}
 			} catch (Exception ex) {
 				string strMessage = "Draw_Curve - " + ex.Message;
@@ -2486,7 +2486,7 @@ namespace Q6000
 		private void Form_Cleaning()
 		{
 			formInitialization();
-			Global.Functions.Array_CleanUp(18);
+			Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 			this.gridRecord.Rows.Add();
 			this.gridRecord.Rows.Add();
 			this.gridRecord.Rows.Add();
@@ -2525,7 +2525,7 @@ namespace Q6000
 			float sngWave = mouse.X - m_frameEdge - m_marginLeft;
 			sngWave /= m_converterX;
 			sngWave += Variables.myWindow.MinWave;
-			sngWave = (float)Math.Round((double)sngWave, 2);
+			sngWave = (float)Math.Round(sngWave, 2);
 			if (Variables.myWindow.MinWave > sngWave) {
 				sngWave = Variables.myWindow.MinWave;
 			} else if (Variables.myWindow.MaxWave < sngWave) {
@@ -2534,7 +2534,7 @@ namespace Q6000
 			return sngWave;
 		}
 
-		private void Indication(ref Graphics objImage, int intWave, Pen myPen)
+		private void Indication(ref Graphics objGraphics, int intWave, Pen myPen)
 		{
 			float x1 = (intWave - Variables.myWindow.MinWave) * m_converterX;
 			x1 += m_frameEdge + m_marginLeft;
@@ -2542,7 +2542,7 @@ namespace Q6000
 			float x2 = x1;
 			float y1 = m_frameEdge * 1000;
 			float y2 = (m_frameEdge + (m_drawingHeight - m_marginBottom)) * 1000;
-			objImage.DrawLine(myPen, x1, y1, x2, y2);
+			objGraphics.DrawLine(myPen, x1, y1, x2, y2);
 		}
 
 		private bool IsMouseOnIndication(Point mouse, float indication)
@@ -2564,7 +2564,7 @@ namespace Q6000
 			sngWave *= Variables.myWindow.MaxWave - Variables.myWindow.MinWave;
 			sngWave /= m_drawingWidth - m_marginLeft - m_marginRight;
 			sngWave += Variables.myWindow.MinWave;
-			sngWave = (float)Math.Round((double)sngWave, 2);
+			sngWave = (float)Math.Round(sngWave, 2);
 			if (Variables.myWindow.MinWave > sngWave) {
 				sngWave = Variables.myWindow.MinWave;
 			} else if (Variables.myWindow.MaxWave < sngWave) {
@@ -2664,49 +2664,49 @@ namespace Q6000
 				return;
 			}
 
-			int intWave = 0;
-			double sngAbsorbance350 = 0, sngAbsorbance260 = 0, sngAbsorbance280 = 0, sngRatio = 0, sngMax = 0, sngErr = 0;
+			int intPixel = 0;
+			double dblAbsorbance350 = 0, dblAbsorbance260 = 0, dblAbsorbance280 = 0, dblRatio = 0, dblDeviation = 0, dblTolerance = 0;
 
-			intWave = Global.Functions.WavelengthToPixel(350);
-			sngAbsorbance350 = Math.Round(m_Absorbance[m_numberRecords, intWave], 4);
-			intWave = Global.Functions.WavelengthToPixel(260);
-			sngAbsorbance260 = Math.Round(m_Absorbance[m_numberRecords, intWave], 4);
-			intWave = Global.Functions.WavelengthToPixel(280);
-			sngAbsorbance280 = Math.Round(m_Absorbance[m_numberRecords, intWave], 4);
+			intPixel = Global.Functions.WavelengthToPixel(350);
+			dblAbsorbance350 = Math.Round(m_Absorbance[m_numberRecords, intPixel], 4);
+			intPixel = Global.Functions.WavelengthToPixel(260);
+			dblAbsorbance260 = Math.Round(m_Absorbance[m_numberRecords, intPixel], 4);
+			intPixel = Global.Functions.WavelengthToPixel(280);
+			dblAbsorbance280 = Math.Round(m_Absorbance[m_numberRecords, intPixel], 4);
 
-			if (sngAbsorbance280 != 0) {
-				sngRatio = sngAbsorbance260 / sngAbsorbance280;
+			if (dblAbsorbance280 != 0) {
+				dblRatio = dblAbsorbance260 / dblAbsorbance280;
 			}
 
-			m_350absorbance[m_numberRecords] = sngAbsorbance350;
+			m_350absorbance[m_numberRecords] = dblAbsorbance350;
 			this.gridRecord.Rows[0].Cells[0].Value = m_numberRecords;
 
 			if (this.optBlankCycle.Checked) {
-				sngMax = sngAbsorbance350;
-				sngErr = 0.004;
+				dblDeviation = dblAbsorbance350;
+				dblTolerance = 0.004;
 			} else if (this.optGoto_05mm.Checked) {
-				sngMax = Math.Abs(sngAbsorbance350 - m_Target) / m_Target;
-				sngErr = 0.03;
+				dblDeviation = Math.Abs(dblAbsorbance350 - m_Target) / m_Target;
+				dblTolerance = 0.03;
 			} else if (this.optGoto_02mm.Checked) {
-				sngMax = Math.Abs(sngAbsorbance350 - m_Target) / m_Target;
-				sngErr = 0.06;
+				dblDeviation = Math.Abs(dblAbsorbance350 - m_Target) / m_Target;
+				dblTolerance = 0.06;
 			} else if (this.optGoto_005mm.Checked) {
-				sngMax = Math.Abs(sngAbsorbance350 - m_Target) / m_Target;
-				sngErr = 0.2;
+				dblDeviation = Math.Abs(dblAbsorbance350 - m_Target) / m_Target;
+				dblTolerance = 0.2;
 			}
 
-			if (sngErr > Math.Abs(sngMax)) {
+			if (dblTolerance > Math.Abs(dblDeviation)) {
 				this.gridRecord.Rows[0].Cells[1].Value = "Pass";
 				this.gridRecord.Rows[0].Cells[1].Style.BackColor = Color.LightGreen;
 			} else {
 				this.gridRecord.Rows[0].Cells[1].Value = "Fail";
 				this.gridRecord.Rows[0].Cells[1].Style.BackColor = Color.Red;
 			}
-			this.gridRecord.Rows[0].Cells[2].Value = sngMax.ToString("0.0000");
-			this.gridRecord.Rows[0].Cells[3].Value = sngAbsorbance350.ToString("0.0000");
-			this.gridRecord.Rows[0].Cells[4].Value = sngAbsorbance260.ToString("0.0000");
-			this.gridRecord.Rows[0].Cells[5].Value = sngAbsorbance280.ToString("0.0000");
-			this.gridRecord.Rows[0].Cells[6].Value = sngRatio.ToString("0.0000");
+			this.gridRecord.Rows[0].Cells[2].Value = dblDeviation.ToString("0.0000");
+			this.gridRecord.Rows[0].Cells[3].Value = dblAbsorbance350.ToString("0.0000");
+			this.gridRecord.Rows[0].Cells[4].Value = dblAbsorbance260.ToString("0.0000");
+			this.gridRecord.Rows[0].Cells[5].Value = dblAbsorbance280.ToString("0.0000");
+			this.gridRecord.Rows[0].Cells[6].Value = dblRatio.ToString("0.0000");
 
 			if (m_numberRecords <= 4) {
 				while (this.gridRecord.RowCount > 4) {
@@ -2717,7 +2717,7 @@ namespace Q6000
 			Data_Analysis();
 			Update_SummaryTable();
 			Bitmap bgImage = new Bitmap(this.pictureVariation10mm.Image);
-			this.pictureVariation10mm.Image = Global.Functions.Variation_Show((float)sngAbsorbance350, m_numberRecords, "+", (float)m_Target, bgImage);
+			this.pictureVariation10mm.Image = Global.Functions.Variation_Show((float)dblAbsorbance350, m_numberRecords, "+", (float)m_Target, bgImage);
 		}
 
 		private void Update_SummaryTable()

@@ -338,8 +338,8 @@ namespace Q6000
 
         void formHistoryCurves_Load(object sender, System.EventArgs e)
         {
-            string dicName;
-            string chkDicName;
+            string archiveFolder;
+            string folderName;
             string[] subDirs;
 
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
@@ -353,11 +353,11 @@ namespace Q6000
             gridList_FileNames.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             gridList_FileNames.Font = new Font("Serif", 9.75F);
 
-            DataGridViewCheckBoxColumn chk = new DataGridViewCheckBoxColumn();
-            chk.FlatStyle = FlatStyle.Standard;
-            chk.ReadOnly = true;
+            DataGridViewCheckBoxColumn checkColumn = new DataGridViewCheckBoxColumn();
+            checkColumn.FlatStyle = FlatStyle.Standard;
+            checkColumn.ReadOnly = true;
 
-            gridList_FileNames.Columns.Add(chk);
+            gridList_FileNames.Columns.Add(checkColumn);
             gridList_FileNames.Columns.Add("abc0", "Date Time");
             gridList_FileNames.Columns.Add("abc1", "File Name");
 
@@ -388,26 +388,26 @@ namespace Q6000
             dtpBegin.MaxDate = dtpEnd.Value;
             dtpEnd.MinDate = dtpBegin.Value;
 
-            dicName = Variables.archiveFolder_Data;
-            chkDicName = string.Empty;
+            archiveFolder = Variables.archiveFolder_Data;
+            folderName = string.Empty;
 
-            subDirs = Directory.GetDirectories(dicName);
+            subDirs = Directory.GetDirectories(archiveFolder);
 
-            foreach (string s in subDirs)
+            foreach (string subDir in subDirs)
             {
-                chkDicName = Path.GetFileName(s);
+                folderName = Path.GetFileName(subDir);
 
 
                 // The folder named after this instrument's serial number is marked and moved to
                 // the top, so it is selected first.
-                if (chkDicName == Variables.controlParameter.SystemSerialNumber)
+                if (folderName == Variables.controlParameter.SystemSerialNumber)
                 {
-                    chkDicName += " (Current)";
-                    cboUSB_List.Items.Insert(0, chkDicName);
+                    folderName += " (Current)";
+                    cboUSB_List.Items.Insert(0, folderName);
                 }
                 else
                 {
-                    cboUSB_List.Items.Add(chkDicName);
+                    cboUSB_List.Items.Add(folderName);
                 }
 
             }
@@ -551,7 +551,7 @@ namespace Q6000
 
                 case "Protein BCA":
                     {
-                        Variables.proteinType = 1011;
+                        Variables.proteinType = Variables.PROTEIN_BCA;
                         Variables.frmMyForm = new formProteinAssay();
                         Variables.frmMyForm.Text = "Protein BCA Assay";
                         Variables.frmMyForm.Show();
@@ -560,7 +560,7 @@ namespace Q6000
 
                 case "Protein Loway":
                     {
-                        Variables.proteinType = 1033;
+                        Variables.proteinType = Variables.PROTEIN_LOWRY;
                         Variables.frmMyForm = new formProteinAssay();
                         Variables.frmMyForm.Text = "Protein Lowry Assay";
                         Variables.frmMyForm.Show();
@@ -569,7 +569,7 @@ namespace Q6000
 
                 case "Protein Bradford":
                     {
-                        Variables.proteinType = 1022;
+                        Variables.proteinType = Variables.PROTEIN_BRADFORD;
                         Variables.frmMyForm = new formProteinAssay();
                         Variables.frmMyForm.Text = "Protein Bradford Assay";
                         Variables.frmMyForm.Show();
@@ -603,26 +603,26 @@ namespace Q6000
             lblSelectedFiles.Text = "0";
 
             string location = Path.Combine(Variables.archiveFolder_Data, cboUSB_List.Text);
-            int idx;
+            int suffixIndex;
 
             // The " (Current)" suffix added in the Load handler must be stripped to get the real
             // folder name.
             if (location.Contains(" (Current)"))
             {
-                idx = location.IndexOf(" (Current)");
-                location = location.Remove(idx);
+                suffixIndex = location.IndexOf(" (Current)");
+                location = location.Remove(suffixIndex);
             }
 
             string[] files = Directory.GetFiles(location);
 
             string extension;
-            string fn;
-            DateTime dd;
+            string fileName;
+            DateTime fileDate;
 
-            foreach (string s in files)
+            foreach (string file in files)
             {
-                extension = Path.GetExtension(s);
-                fn = Path.GetFileName(s);
+                extension = Path.GetExtension(file);
+                fileName = Path.GetFileName(file);
                 m_extension = Get_Basic_Extension();
 
                 // When no application is selected, this returns with the grid already cleared and
@@ -634,7 +634,7 @@ namespace Q6000
 
                 // Every file in the folder must have a name of at least 15 characters, or
                 // Substring throws. Only names whose 15th character is "6" are listed.
-                if (extension.Contains(m_extension) && fn.Substring(14, 1) == "6")
+                if (extension.Contains(m_extension) && fileName.Substring(14, 1) == "6")
                 {
                     if (cboMethods.Text == "MicroVol")
                     {
@@ -645,14 +645,14 @@ namespace Q6000
                         // tails without a C, and Cuvette lists only tails with one. Contains on
                         // the line above guarantees the extension is long enough for this
                         // Substring.
-                        if (extension.Substring(m_extension.Length - 1).ToUpper().Contains("C") == false && Compare_Date(fn, out dd))
+                        if (extension.Substring(m_extension.Length - 1).ToUpper().Contains("C") == false && Compare_Date(fileName, out fileDate))
                         {
                             // Each match is inserted at the top, so the grid shows files in the
                             // reverse of Directory.GetFiles order.
                             gridList_FileNames.Rows.Insert(0);
 
-                            gridList_FileNames.Rows[0].Cells[1].Value = dd.ToString();
-                            gridList_FileNames.Rows[0].Cells[2].Value = s;
+                            gridList_FileNames.Rows[0].Cells[1].Value = fileDate.ToString();
+                            gridList_FileNames.Rows[0].Cells[2].Value = file;
                         }
 
                     }
@@ -660,12 +660,12 @@ namespace Q6000
                     {
                         Variables.archiveCurve.Acquisition_Mod = "Cuvette";
 
-                        if (extension.Substring(m_extension.Length - 1).ToUpper().Contains("C") == true && Compare_Date(fn, out dd))
+                        if (extension.Substring(m_extension.Length - 1).ToUpper().Contains("C") == true && Compare_Date(fileName, out fileDate))
                         {
                             gridList_FileNames.Rows.Insert(0);
 
-                            gridList_FileNames.Rows[0].Cells[1].Value = dd.ToString();
-                            gridList_FileNames.Rows[0].Cells[2].Value = s;
+                            gridList_FileNames.Rows[0].Cells[1].Value = fileDate.ToString();
+                            gridList_FileNames.Rows[0].Cells[2].Value = file;
                         }
                     }
                 }
@@ -733,17 +733,17 @@ namespace Q6000
             }
         }
 
-        bool Compare_Date(string sDate, out DateTime tDate)
+        bool Compare_Date(string fileName, out DateTime fileDate)
         {
             Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
-            string dd = string.Empty;
+            string dateText = string.Empty;
 
             // The first 14 characters of the file name are read as yyyyMMddHHmmss. For example,
             // "20110315142530" becomes "03/15/2011 14:25:30". ParseExact throws if those
             // characters are not a valid date.
-            dd = sDate.Substring(4, 2) + "/" + sDate.Substring(6, 2) + "/" + sDate.Substring(0, 4) + " "
-                + sDate.Substring(8, 2) + ":" + sDate.Substring(10, 2) + ":" + sDate.Substring(12, 2);
-            tDate = DateTime.ParseExact(dd, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture.DateTimeFormat);
+            dateText = fileName.Substring(4, 2) + "/" + fileName.Substring(6, 2) + "/" + fileName.Substring(0, 4) + " "
+                + fileName.Substring(8, 2) + ":" + fileName.Substring(10, 2) + ":" + fileName.Substring(12, 2);
+            fileDate = DateTime.ParseExact(dateText, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture.DateTimeFormat);
 
 
             DateTime beginDate = dtpBegin.Value;
@@ -751,14 +751,14 @@ namespace Q6000
 
             // A file is kept only when begin <= file time <= end. Both bounds are inclusive, and
             // the picker values are compared with their time of day included.
-            int i = DateTime.Compare(beginDate, tDate);
-            if (i == 1)
+            int comparison = DateTime.Compare(beginDate, fileDate);
+            if (comparison == 1)
             {
                 return false;
             }
 
-            i = DateTime.Compare(endDate, tDate);
-            if (i == -1)
+            comparison = DateTime.Compare(endDate, fileDate);
+            if (comparison == -1)
             {
                 return false;
             }

@@ -79,7 +79,7 @@ namespace Q6000
 			if (MessageBox.Show("Are you sure to exit " + this.Text + " application?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				//Clean the variables in array.
-				Global.Functions.Array_CleanUp(19);
+				Global.Functions.Array_CleanUp(Global.Variables.MODULE_CLOSE);
 				e.Cancel = false;
 			}
 			else
@@ -174,9 +174,9 @@ namespace Q6000
 			this.KeyPreview = true;
 			this.KeyDown += new KeyEventHandler(formLabeledProteins_KeyDown);
 
-			ToolTip toolTip1 = new ToolTip();
-			toolTip1.SetToolTip(btnBlank, "Solution (F2)");
-			toolTip1.SetToolTip(btnMeasure, "Sample (F8)");
+			ToolTip toolTip = new ToolTip();
+			toolTip.SetToolTip(btnBlank, "Solution (F2)");
+			toolTip.SetToolTip(btnMeasure, "Sample (F8)");
 
 			//Show current time.
 			lblClock.Text = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -218,20 +218,20 @@ namespace Q6000
 			//Twice adjust if there is not a cuvette
 			if (Global.Variables.isWithoutCuvette)
 			{
-				int I = this.chkMultiLine.Location.Y;
+				int offsetY = this.chkMultiLine.Location.Y;
 				
 				//If motor is not detected too.
 				if (Global.Variables.isWithoutMotor)
 				{
-					I = I - this.pnlHigh_Concentration.Location.Y;
+					offsetY = offsetY - this.pnlHigh_Concentration.Location.Y;
 				}
 				else
 				{
-					I = I - this.pnlCuvette.Location.Y;
+					offsetY = offsetY - this.pnlCuvette.Location.Y;
 				}
 
-				this.chkMultiLine.Top = this.chkMultiLine.Top - I;
-				this.btnCurveDataExport.Top = this.btnCurveDataExport.Top - I;
+				this.chkMultiLine.Top = this.chkMultiLine.Top - offsetY;
+				this.btnCurveDataExport.Top = this.btnCurveDataExport.Top - offsetY;
 			}
 			else if (Global.Variables.isWithoutMotor)
 			{
@@ -380,15 +380,15 @@ namespace Q6000
 			cboDye1.Items.Clear();
 			cboDye2.Items.Clear();
 
-			int I2 = 0;
+			int dyeIndex = 0;
 			do
 			{
-				if (Global.Variables.strDyeArray[I2].name != null)
+				if (Global.Variables.strDyeArray[dyeIndex].name != null)
 				{
-					cboDye1.Items.Add(Global.Variables.strDyeArray[I2].name);
-					cboDye2.Items.Add(Global.Variables.strDyeArray[I2].name);
+					cboDye1.Items.Add(Global.Variables.strDyeArray[dyeIndex].name);
+					cboDye2.Items.Add(Global.Variables.strDyeArray[dyeIndex].name);
 
-					I2++;
+					dyeIndex++;
 				}
 				else //If reached the last one
 				{
@@ -401,7 +401,7 @@ namespace Q6000
 					txtWave_Dye1.Text = Global.Variables.strDyeArray[cboDye1.SelectedIndex].wave.ToString();
 					m_nameDye1 = Global.Variables.strDyeArray[cboDye1.SelectedIndex].name;
 
-					if (I2 > 1)
+					if (dyeIndex > 1)
 					{
 						cboDye2.SelectedIndex = 1;
 						m_indexDye2 = cboDye2.SelectedIndex;
@@ -410,18 +410,18 @@ namespace Q6000
 					}
 
 					//Using this form to break dowhile
-					I2 = -1;
+					dyeIndex = -1;
 				}
 
-			} while (I2 != -1);
+			} while (dyeIndex != -1);
 
 			//---------------------Data Reading (After Every Parameters have be initialized)----------------------
 			//Options that leads to enter view history module.
 			if (Global.Variables.viewHistory)
 			{
 				//Some display adjustments while in view history module.
-				int I = Global.Variables.curveNameList[0].Length;
-				string strMark = Global.Variables.curveNameList[0].Substring(I - 1);
+				int nameLength = Global.Variables.curveNameList[0].Length;
+				string strMark = Global.Variables.curveNameList[0].Substring(nameLength - 1);
 				if (strMark == "5")
 				{
 					chkHigh_Concentration.Checked = true;
@@ -538,7 +538,7 @@ namespace Q6000
 			lblBlank_TimeOut.Visible = false;
 
 			//To make sure every variable for collecting data is putting into default
-			Global.Functions.Array_CleanUp(18);
+			Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 
 			CleanUp_Spectrum_Data();
 
@@ -548,7 +548,7 @@ namespace Q6000
 			string strErrMsg = string.Empty;
 
 			//counts if failed
-			bSuccess = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+			bSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
 			//failed
 			if (!bSuccess)
@@ -571,7 +571,7 @@ namespace Q6000
 					Global.Variables.myGPIO.MoveTo(9);
 
 					//Collect blank data
-					bSuccess = Global.Functions.DataScan_Measure(17, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+					bSuccess = Global.Functions.DataScan_Measure(Global.Variables.BLANK_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
 					//failed
 					if (!bSuccess)
@@ -647,15 +647,15 @@ namespace Q6000
 				Directory.CreateDirectory(Global.Variables.archiveFolder_Out);
 			}
 
-			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-			saveFileDialog1.InitialDirectory = Global.Variables.archiveFolder_Out;
-			saveFileDialog1.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
-			saveFileDialog1.FileName = this.Text + "_" + curveToExport.SampleType + "_" + curveToExport.SampleName + "_" + curveToExport.SampleID.ToString() + "_" + curveToExport.Acquisition_Date.ToString("yyyyMMddHHmmss");
+			SaveFileDialog saveDialog = new SaveFileDialog();
+			saveDialog.InitialDirectory = Global.Variables.archiveFolder_Out;
+			saveDialog.Filter = "*.csv|*.csv|*.txt|*.txt|all(*.*)|*.*";
+			saveDialog.FileName = this.Text + "_" + curveToExport.SampleType + "_" + curveToExport.SampleName + "_" + curveToExport.SampleID.ToString() + "_" + curveToExport.Acquisition_Date.ToString("yyyyMMddHHmmss");
 
 			//Collect Data
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			if (saveDialog.ShowDialog() == DialogResult.OK)
 			{
-				strFilePath = saveFileDialog1.FileName;
+				strFilePath = saveDialog.FileName;
 				//Call export curve to ascii function
 				Global.Functions.ExportCurve(strFilePath, curveToExport);
 			}
@@ -708,7 +708,7 @@ namespace Q6000
 			Global.Variables.isBlankData = false;
 
 			//To make sure every variable for collecting data is putting into default.
-			Global.Functions.Array_CleanUp(18);
+			Global.Functions.Array_CleanUp(Global.Variables.MEASURE_SCAN);
 
 			CleanUp_Spectrum_Data();
 
@@ -739,7 +739,7 @@ namespace Q6000
 			}
 	
 			//counts if failed
-			bSuccess = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+			bSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
 			//andling failed
 			if (!bSuccess)
@@ -755,12 +755,12 @@ namespace Q6000
 				//Only applation on the normal mesuring light path automation.
 				if (Global.Variables.controlParameter.isAutoDetectMode && Global.Variables.archiveCurve.Acquisition_Mod == "Normal")
 				{
-					int WPosition = Global.Functions.WavelengthToPixel(280);//280 nm
+					int iPixel280 = Global.Functions.WavelengthToPixel(280);//280 nm
 					dataFactor = Global.Variables.controlParameter.CCE05mm; //10 mm / 0.5 mm
 					logFactor = 20;//Use this divide the factor to enlarger value out of Log()'s criticle point.
 
 					//Convert the current Absorbance value into 10 mm light path.
-					dblValue = Global.Variables.tempDataAbsorbance[WPosition];
+					dblValue = Global.Variables.tempDataAbsorbance[iPixel280];
 					dblValue = dblValue * dataFactor;
 
 					//This is a detection of actimeter overlimited
@@ -776,7 +776,7 @@ namespace Q6000
 						Global.Variables.tempDataBlank = m_Blank_02mm;
 
 						//Collect data.
-						bSuccess = Global.Functions.DataScan_Measure(18, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
+						bSuccess = Global.Functions.DataScan_Measure(Global.Variables.MEASURE_SCAN, Global.Variables.lightIntegrationTime, Global.Variables.BOXCAR_WIDTH, Global.Variables.SCANS_TO_AVERAGE_MEASURE);
 
 						//Handling failed
 						if (!bSuccess)
@@ -978,9 +978,9 @@ namespace Q6000
 
 				//Update The Conc. value
 				double dOD280 = Convert.ToDouble(txtAbsorbance_280.Text);
-				double X = dOD280 * Global.Variables.archiveCurve.SampleTypeValue;
-				X = X * Global.Variables.dilutionRate;
-				txtConcentration.Text = String.Format("{0:F2}", X);
+				double concentration = dOD280 * Global.Variables.archiveCurve.SampleTypeValue;
+				concentration = concentration * Global.Variables.dilutionRate;
+				txtConcentration.Text = String.Format("{0:F2}", concentration);
 
 				//Also update the Conc. and Dilution Rate value on the gridRecord
 				//index 11 is the column of Conc of the mode sample
@@ -1007,20 +1007,20 @@ namespace Q6000
 		{
 			Global.Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
 
-			Bitmap bitmap1;
+			Bitmap formImage;
 			Graphics formGraphics;
 			string saveFilePath;
 
 			//Build bitmap size to the form size
-			bitmap1 = new Bitmap(this.Bounds.Width, this.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			formImage = new Bitmap(this.Bounds.Width, this.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
 			//Link graphicform with this bitmap
-			formGraphics = Graphics.FromImage(bitmap1);
+			formGraphics = Graphics.FromImage(formImage);
 
 			//Copy the screen area of the form into the bitmap
 			formGraphics.CopyFromScreen(this.Bounds.X, this.Bounds.Y, 0, 0, this.Size, CopyPixelOperation.SourceCopy);
 		
-			Clipboard.SetDataObject(bitmap1, true);
+			Clipboard.SetDataObject(formImage, true);
 
 			saveFilePath = Path.Combine(Global.Variables.archiveFolder_Out, Global.Variables.controlParameter.SystemSerialNumber);
 			if (!(Directory.Exists(saveFilePath)))
@@ -1029,10 +1029,10 @@ namespace Q6000
 			}
 
 			saveFilePath = Path.Combine(saveFilePath, this.Text + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".png");
-			bitmap1.Save(saveFilePath, ImageFormat.Png);
+			formImage.Save(saveFilePath, ImageFormat.Png);
 			System.Diagnostics.Process.Start("mspaint.exe", "\"" + saveFilePath + "\"");
 
-			bitmap1.Dispose();
+			formImage.Dispose();
 			formGraphics.Dispose();
 		}
 
@@ -1061,8 +1061,8 @@ namespace Q6000
 				else
 				{
 					int iWaveLength = Convert.ToInt32(txtWave_Dye1.Text);
-                    int iWave = Global.Functions.WavelengthToPixel(iWaveLength);
-					double dMeasurValue = Global.Variables.myCurveArray[iWave];
+                    int iPixel = Global.Functions.WavelengthToPixel(iWaveLength);
+					double dMeasurValue = Global.Variables.myCurveArray[iPixel];
 					txtAbsorbance_Dye1.Text = String.Format("{0:F3}", dMeasurValue);
 
 					long extinction = Global.Variables.strDyeArray[cboDye1.SelectedIndex].extinction;
@@ -1105,8 +1105,8 @@ namespace Q6000
 				{
 				
 					int iWaveLength = Convert.ToInt32(txtWave_Dye2.Text);
-	                int iWave = Global.Functions.WavelengthToPixel(iWaveLength);
-					double dMeasurValue = Global.Variables.myCurveArray[iWave];
+	                int iPixel = Global.Functions.WavelengthToPixel(iWaveLength);
+					double dMeasurValue = Global.Variables.myCurveArray[iPixel];
 					txtAbsorbance_Dye2.Text = String.Format("{0:F3}", dMeasurValue);
 
 					long extinction = Global.Variables.strDyeArray[cboDye2.SelectedIndex].extinction;
@@ -1901,11 +1901,11 @@ namespace Q6000
 					//Using the prepared chart array
 					int iSelectedCurveIndex = m_numberRecords - iSelectedRow;
 					int BaseLine = Global.Variables.curveDictionary[iSelectedCurveIndex].Baseline;
-					int WPosition = Global.Functions.WavelengthToPixel(Convert.ToInt32(nmcWave.Value));
-					double dataNeedToDo = Global.Variables.curveDictionary[iSelectedCurveIndex].Data_1[WPosition];
+					int iPixel = Global.Functions.WavelengthToPixel(Convert.ToInt32(nmcWave.Value));
+					double dAbsorbance = Global.Variables.curveDictionary[iSelectedCurveIndex].Data_1[iPixel];
 
 					//Update the value to text box
-					txtAbsorbance.Text = String.Format("{0:F3}", dataNeedToDo);
+					txtAbsorbance.Text = String.Format("{0:F3}", dAbsorbance);
 
 					//And update the table too
 					txtSampleID.Text = gridRecord.Rows[iSelectedRow].Cells[3].Value.ToString();
@@ -1971,8 +1971,8 @@ namespace Q6000
 			}
 			else
 			{
-				float W = Global.Functions.Get_Wavelength(p);
-				nmcWave.Value =(decimal)W;
+				float wave = Global.Functions.Get_Wavelength(p);
+				nmcWave.Value =(decimal)wave;
 
 			}
 
