@@ -44,7 +44,7 @@ namespace Global
             objImage.PageUnit = GraphicsUnit.Pixel;
             objImage.ScaleTransform(0.001f, 0.001f);
 
-            float f1, f2, f3, f4;
+            float x1, x2, y1, y2;
             int intOffset;
             string strLabel;
             Font fontIndicator;
@@ -63,8 +63,8 @@ namespace Global
                 Variables.myWindow.DrawingWidth = Variables.myWindow.Width - 2 * Variables.myWindow.FrameEdge;
                 Variables.myWindow.DrawingHeight = Variables.myWindow.Height - 2 * Variables.myWindow.FrameEdge;
 
-                if ((float)0 == sngMaxAbsorbance)
-                    sngMaxAbsorbance = (float)1;
+                if (0 == sngMaxAbsorbance)
+                    sngMaxAbsorbance = 1;
 
                 intOffset = 1000;
                 Variables.myWindow.ConverterX = (float)(Variables.myWindow.DrawingWidth - Variables.myWindow.MarginLeft - Variables.myWindow.MarginRight);
@@ -81,96 +81,96 @@ namespace Global
 
                 fltDelta = 0;
 
-                if ((double)sngMaxAbsorbance < 0.2)
+                if (sngMaxAbsorbance < 0.2)
                     fltDelta = 0.01f;
-                else if ((double)sngMaxAbsorbance <= 1)
+                else if (sngMaxAbsorbance <= 1)
                     fltDelta = 0.1f;
-                else if ((double)sngMaxAbsorbance > 1 && sngMaxAbsorbance <= 2)
+                else if (sngMaxAbsorbance > 1 && sngMaxAbsorbance <= 2)
                     fltDelta = 0.2f;
-                else if ((double)sngMaxAbsorbance > 2 && sngMaxAbsorbance <= 3)
+                else if (sngMaxAbsorbance > 2 && sngMaxAbsorbance <= 3)
                     fltDelta = 0.25f;
-                else if ((double)sngMaxAbsorbance > 3 && sngMaxAbsorbance <= 5)
+                else if (sngMaxAbsorbance > 3 && sngMaxAbsorbance <= 5)
                     fltDelta = 0.5f;
-                else if ((double)sngMaxAbsorbance > 5 && sngMaxAbsorbance <= 15)
+                else if (sngMaxAbsorbance > 5 && sngMaxAbsorbance <= 15)
                     fltDelta = 1;
-                else if ((double)sngMaxAbsorbance > 15 && sngMaxAbsorbance <= 30)
+                else if (sngMaxAbsorbance > 15 && sngMaxAbsorbance <= 30)
                     fltDelta = 2;
-                else if ((double)sngMaxAbsorbance > 30 && sngMaxAbsorbance <= 45)
+                else if (sngMaxAbsorbance > 30 && sngMaxAbsorbance <= 45)
                     fltDelta = 3;
-                else if ((double)sngMaxAbsorbance > 45 && sngMaxAbsorbance <= 60)
+                else if (sngMaxAbsorbance > 45 && sngMaxAbsorbance <= 60)
                     fltDelta = 4;
-                else if ((double)sngMaxAbsorbance > 60 && sngMaxAbsorbance <= 75)
+                else if (sngMaxAbsorbance > 60 && sngMaxAbsorbance <= 75)
                     fltDelta = 5;
-                else if ((double)sngMaxAbsorbance > 75 && sngMaxAbsorbance <= 100)
+                else if (sngMaxAbsorbance > 75 && sngMaxAbsorbance <= 100)
                     fltDelta = 7.5f;
-                else if ((double)sngMaxAbsorbance > 100 && sngMaxAbsorbance <= 200)
+                else if (sngMaxAbsorbance > 100 && sngMaxAbsorbance <= 200)
                     fltDelta = 15;
-                else if ((double)sngMaxAbsorbance > 200 && sngMaxAbsorbance <= 300)
+                else if (sngMaxAbsorbance > 200 && sngMaxAbsorbance <= 300)
                     fltDelta = 20;
                 else
                     fltDelta = 50;
 
-                for (i = 0; ((float)i * fltDelta) <= sngMaxAbsorbance; i++)
+                for (i = 0; (i * fltDelta) <= sngMaxAbsorbance; i++)
                 {
-                    f1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 5) * intOffset;
-                    f3 = (float)(i * fltDelta) * Variables.myWindow.ConverterY;
-                    f3 = f3 + (float)Variables.myWindow.FrameEdge + (float)Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom;
-                    f3 = f3 * intOffset;
-                    f2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.DrawingWidth) * intOffset;
-                    f4 = f3;
+                    x1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 5) * intOffset;
+                    y1 = (float)(i * fltDelta) * Variables.myWindow.ConverterY;
+                    y1 = y1 + Variables.myWindow.FrameEdge + Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom;
+                    y1 = y1 * intOffset;
+                    x2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.DrawingWidth) * intOffset;
+                    y2 = y1;
 
                     if (i == 0)
                     {
                         myPan.Width = 2 * intOffset;
-                        objImage.DrawLine(myPan, f1, f3, f2, f4);
+                        objImage.DrawLine(myPan, x1, y1, x2, y2);
                     }
                     else
                     {
                         myPan.Width = 0.5f * intOffset;
-                        objImage.DrawLine(myPan, f1, f3, f2, f4);
+                        objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                         myPan.Width = 2 * intOffset;
-                        f2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
-                        objImage.DrawLine(myPan, f1, f3, f2, f4);
+                        x2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
+                        objImage.DrawLine(myPan, x1, y1, x2, y2);
                     }
 
                     if (i == 0)
                         strLabel = i.ToString();
                     else if ((float)0.2 <= sngMaxAbsorbance)
-                        strLabel = ((float)i * fltDelta).ToString("#0.0");
+                        strLabel = (i * fltDelta).ToString("#0.0");
                     else
-                        strLabel = ((float)i * fltDelta).ToString("#0.00");
+                        strLabel = (i * fltDelta).ToString("#0.00");
 
                     txtLocation.X = Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 8;
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width;
-                    txtLocation.Y = (int)(f3 / intOffset - 5);
+                    txtLocation.Y = (int)(y1 / intOffset - 5);
 
                     DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
                 // If sngMaxAbsorbace value does not exceed the last Y-axis value.
-                if (((float)(i - 1) * fltDelta < sngMaxAbsorbance &&
-                        (double)(sngMaxAbsorbance - Convert.ToSingle(strLabel)) > fltDelta / 2.5) ||
-                    ((float)i * fltDelta < sngMaxAbsorbance))
+                if (((i - 1) * fltDelta < sngMaxAbsorbance &&
+                        (sngMaxAbsorbance - Convert.ToSingle(strLabel)) > fltDelta / 2.5) ||
+                    (i * fltDelta < sngMaxAbsorbance))
                 {
-                    f1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 5) * intOffset;
-                    f3 = (float)sngMaxAbsorbance * Variables.myWindow.ConverterY;
-                    f3 = (float)(Variables.myWindow.FrameEdge + (Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom) + f3) * intOffset;
-                    f2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.DrawingWidth) * intOffset;
-                    f4 = f3;
+                    x1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 5) * intOffset;
+                    y1 = sngMaxAbsorbance * Variables.myWindow.ConverterY;
+                    y1 = (float)(Variables.myWindow.FrameEdge + (Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom) + y1) * intOffset;
+                    x2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.DrawingWidth) * intOffset;
+                    y2 = y1;
 
                     myPan.Width = 0.5f * intOffset;
-                    objImage.DrawLine(myPan, f1, f3, f2, f4);
+                    objImage.DrawLine(myPan, x1, y1, x2, y2);
 
-                    f2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
+                    x2 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
                     myPan.Width = 2 * intOffset;
-                    objImage.DrawLine(myPan, f1, f3, f2, f4);
+                    objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                     strLabel = sngMaxAbsorbance.ToString("#0.0");
 
                     txtLocation.X = Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft - 8;
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width;
-                    txtLocation.Y = (int)(f3 / intOffset - 5);
+                    txtLocation.Y = (int)(y1 / intOffset - 5);
 
                     DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
@@ -185,20 +185,20 @@ namespace Global
                     fltDelta_2 = 10 * Convert.ToInt32(fltDelta_2 / 120.0f);
                 }
 
-                f1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
-                f2 = f1;
-                f3 = (float)Variables.myWindow.FrameEdge + (float)Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom + 5;
-                f3 = f3 * intOffset;
-                f4 = (float)Variables.myWindow.FrameEdge * intOffset;
+                x1 = (float)(Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft) * intOffset;
+                x2 = x1;
+                y1 = (float)Variables.myWindow.FrameEdge + (float)Variables.myWindow.DrawingHeight - Variables.myWindow.MarginBottom + 5;
+                y1 = y1 * intOffset;
+                y2 = (float)Variables.myWindow.FrameEdge * intOffset;
 
                 myPan.Width = 2 * intOffset;
-                objImage.DrawLine(myPan, f1, f3, f2, f4);
+                objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                 strLabel = Variables.myWindow.MinWave.ToString();
 
-                txtLocation.X = (int)(f1 / intOffset);
+                txtLocation.X = (int)(x1 / intOffset);
                 txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
-                txtLocation.Y = (int)(f3 / intOffset + 5);
+                txtLocation.Y = (int)(y1 / intOffset + 5);
 
                 DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
 
@@ -211,47 +211,47 @@ namespace Global
                     k++;
                 }
 
-                f4 = (f3 / intOffset - 5) * intOffset;
+                y2 = (y1 / intOffset - 5) * intOffset;
 
-                for (k = 0; ((float)k * fltDelta_2 + j) <= Variables.myWindow.MaxWave; k++)
+                for (k = 0; (k * fltDelta_2 + j) <= Variables.myWindow.MaxWave; k++)
                 {
-                    f1 = (float)(j + fltDelta_2 * k) * m_dringRitoX;
-                    f1 = f1 - Variables.myWindow.MinWave;
-                    f1 = f1 * Variables.myWindow.ConverterX;
-                    f1 = (float)Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft + f1;
-                    f1 = f1 * intOffset;
+                    x1 = (float)(j + fltDelta_2 * k) * m_dringRitoX;
+                    x1 = x1 - Variables.myWindow.MinWave;
+                    x1 = x1 * Variables.myWindow.ConverterX;
+                    x1 = (float)Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft + x1;
+                    x1 = x1 * intOffset;
 
-                    f2 = f1;
+                    x2 = x1;
                     myPan.Width = 2 * intOffset;
-                    objImage.DrawLine(myPan, f1, f3, f2, f4);
+                    objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                     strLabel = Convert.ToString(j + k * fltDelta_2);
 
-                    txtLocation.X = (int)(f1 / intOffset);
+                    txtLocation.X = (int)(x1 / intOffset);
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
-                    txtLocation.Y = (int)(f3 / intOffset + 5);
+                    txtLocation.Y = (int)(y1 / intOffset + 5);
 
                     DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
-                if ((fltDelta_2 * (k - 1) + j != (float)Variables.myWindow.MaxWave) &&
-                    ((fltDelta_2 / 2) <= (float)Variables.myWindow.MaxWave - (fltDelta_2 * (k - 1) + j)))
+                if ((fltDelta_2 * (k - 1) + j != Variables.myWindow.MaxWave) &&
+                    ((fltDelta_2 / 2) <= Variables.myWindow.MaxWave - (fltDelta_2 * (k - 1) + j)))
                 {
-                    f1 = (float)(Variables.myWindow.MaxWave * m_dringRitoX);
-                    f1 = f1 - Variables.myWindow.MinWave;
-                    f1 = f1 * Variables.myWindow.ConverterX;
-                    f1 = (float)Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft + f1;
-                    f1 = f1 * intOffset;
+                    x1 = (float)(Variables.myWindow.MaxWave * m_dringRitoX);
+                    x1 = x1 - Variables.myWindow.MinWave;
+                    x1 = x1 * Variables.myWindow.ConverterX;
+                    x1 = (float)Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft + x1;
+                    x1 = x1 * intOffset;
 
-                    f2 = f1;
+                    x2 = x1;
                     myPan.Width = 2 * intOffset;
-                    objImage.DrawLine(myPan, f1, f3, f2, f4);
+                    objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                     strLabel = Variables.myWindow.MaxWave.ToString();
 
-                    txtLocation.X = (int)(f1 / intOffset);
+                    txtLocation.X = (int)(x1 / intOffset);
                     txtLocation.X = txtLocation.X - (int)objImage.MeasureString(strLabel, fontIndicator).Width / 2;
-                    txtLocation.Y = (int)(f3 / intOffset + 5);
+                    txtLocation.Y = (int)(y1 / intOffset + 5);
 
                     DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
@@ -268,14 +268,14 @@ namespace Global
 
                 strLabel = "Absorbance (" + Variables.opticPath + ")";
 
-                f1 = 5;
-                f3 = Variables.myWindow.Height / 2 - objImage.MeasureString(strLabel, fontIndicator).Width / 2;
+                x1 = 5;
+                y1 = Variables.myWindow.Height / 2 - objImage.MeasureString(strLabel, fontIndicator).Width / 2;
                 m_Format = new StringFormat();
                 m_Format.FormatFlags = StringFormatFlags.DirectionVertical;
                 m_Brush = new SolidBrush(Color.Black);
 
                 objImage.ResetTransform();
-                objImage.DrawString(strLabel, fontIndicator, m_Brush, f1, f3, m_Format);
+                objImage.DrawString(strLabel, fontIndicator, m_Brush, x1, y1, m_Format);
 
                 myPan.Dispose();
             }
@@ -301,7 +301,7 @@ namespace Global
         /// </summary>
         public static Bitmap Variation_Background(PictureBox objPicture, string namePicture)
         {
-            float f1, f2, f3, f4, fltValue;
+            float x1, x2, y1, y2, fltValue;
             float fltGap = 0.01f;
 
             Bitmap bmLocal = new Bitmap(objPicture.Width, objPicture.Height);
@@ -334,16 +334,16 @@ namespace Global
 
             try
             {
-                maxLableWidth = (float)(objImage.MeasureString(strLabel, fontIndicator).Width) + 4;
+                maxLableWidth = objImage.MeasureString(strLabel, fontIndicator).Width + 4;
 
                 for (fltValue = 1; fltValue <= 9; fltValue = fltValue + 2)
                 {
-                    f1 = (float)(maxLableWidth - 3) * intOffset;
-                    f2 = (float)maxLableWidth * intOffset;
-                    f3 = (float)intY * fltValue / 10 * intOffset;
-                    f4 = f3;
+                    x1 = (float)(maxLableWidth - 3) * intOffset;
+                    x2 = maxLableWidth * intOffset;
+                    y1 = intY * fltValue / 10 * intOffset;
+                    y2 = y1;
 
-                    objImage.DrawLine(myPan, f1, f3, f2, f4);
+                    objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                     strLabel = ((5.0f - fltValue) * fltGap).ToString();
 
@@ -353,18 +353,18 @@ namespace Global
                     }
 
                     txtLocation.X = (int)(maxLableWidth - objImage.MeasureString(strLabel, fontIndicator).Width - 1);
-                    txtLocation.Y = (int)(f3 / intOffset - objImage.MeasureString(strLabel, fontIndicator).Height * 1 / 3);
+                    txtLocation.Y = (int)(y1 / intOffset - objImage.MeasureString(strLabel, fontIndicator).Height * 1 / 3);
 
                     DrawText(objImage, strLabel, fontIndicator, txtLocation, Color.Black);
                 }
 
-                f1 = (float)maxLableWidth * intOffset;
-                f2 = f1;
+                x1 = maxLableWidth * intOffset;
+                x2 = x1;
 
-                f3 = 0.02f * intY * intOffset;
-                f4 = 0.98f * intY * intOffset;
+                y1 = 0.02f * intY * intOffset;
+                y2 = 0.98f * intY * intOffset;
 
-                objImage.DrawLine(myPan, f1, f3, f2, f4);
+                objImage.DrawLine(myPan, x1, y1, x2, y2);
 
                 myPan.Dispose();
 
@@ -394,7 +394,7 @@ namespace Global
 
         public static Bitmap Variation_Show(float Value, int Index, string Symbol, float Target, Bitmap bmImage)
         {
-            float f1, f2, fltRito, fltBias;
+            float x, y, fltRito, fltBias;
             bool blnIsVariation = false;
 
             Bitmap bmOutput = new Bitmap(bmImage);
@@ -412,14 +412,14 @@ namespace Global
 
             try
             {
-                fltBias = (float)(objImage.MeasureString(strLabel, fontIndicator).Width);
+                fltBias = objImage.MeasureString(strLabel, fontIndicator).Width;
 
                 if (System.Math.Abs(Value - Target) > 0.04f)
                 {
                     blnIsVariation = true;
                 }
 
-                f1 = (fltBias + (bmImage.Width - fltBias) * (Index * 2 - 1) / 20) * 1000;
+                x = (fltBias + (bmImage.Width - fltBias) * (Index * 2 - 1) / 20) * 1000;
 
                 if (blnIsVariation == true)
                 {
@@ -441,26 +441,26 @@ namespace Global
                 }
 
 
-                f2 = (float)bmImage.Height * fltRito * 1000;
+                y = bmImage.Height * fltRito * 1000;
                 strLabel = Symbol;
 
                 if (strLabel == "+")
                 {
                     fontIndicator = new Font("Gulim", 10, FontStyle.Regular);
-                    txtLocation.X = Convert.ToInt32(f1 / 1000 - 3);
-                    txtLocation.Y = Convert.ToInt32(f2 / 1000 - 5);
+                    txtLocation.X = Convert.ToInt32(x / 1000 - 3);
+                    txtLocation.Y = Convert.ToInt32(y / 1000 - 5);
                 }
                 else if (strLabel == "x")
                 {
                     fontIndicator = new Font("Gulim", 8, FontStyle.Regular);
-                    txtLocation.X = Convert.ToInt32(f1 / 1000 - 1);
-                    txtLocation.Y = Convert.ToInt32(f2 / 1000 - 5.5);
+                    txtLocation.X = Convert.ToInt32(x / 1000 - 1);
+                    txtLocation.Y = Convert.ToInt32(y / 1000 - 5.5);
                 }
                 else if (strLabel == "*")
                 {
                     fontIndicator = new Font("Gulim", 14, FontStyle.Regular);
-                    txtLocation.X = Convert.ToInt32(f1 / 1000 - 4);
-                    txtLocation.Y = Convert.ToInt32(f2 / 1000 - 8);
+                    txtLocation.X = Convert.ToInt32(x / 1000 - 4);
+                    txtLocation.Y = Convert.ToInt32(y / 1000 - 8);
                 }
 
                 DrawText(objImage, strLabel, fontIndicator, txtLocation, myPan.Color);
@@ -606,7 +606,7 @@ namespace Global
                 wave = wave * (Variables.myWindow.MaxWave - Variables.myWindow.MinWave);
                 wave = wave / (Variables.myWindow.DrawingWidth - Variables.myWindow.MarginLeft - Variables.myWindow.MarginRight);
                 wave = wave + Variables.myWindow.MinWave;
-                wave = (float)Math.Round((double)wave, 2);
+                wave = (float)Math.Round(wave, 2);
 
                 if (Variables.myWindow.MinWave > wave)
                 {

@@ -41,7 +41,7 @@ namespace Global
             LOG("Functions", Variables.nameCurrentMethod);
 
             // Skipping 18 here is what lets a new sample reuse the existing blank.
-            if (18 != intType &&
+            if (Variables.MEASURE_SCAN != intType &&
                 Variables.tempDataBlank != null)
             {
                 Array.Clear(Variables.tempDataBlank, 0, Variables.tempDataBlank.Length);
@@ -52,7 +52,7 @@ namespace Global
 
             // Only a full reset clears the stored blanks and marks every path as needing a new
             // blank.
-            if (19 == intType)
+            if (Variables.MODULE_CLOSE == intType)
             {
                 if (Variables.dataBlank_05mm != null)
                     Array.Clear(Variables.dataBlank_05mm, 0, Variables.dataBlank_05mm.Length);
@@ -125,8 +125,8 @@ namespace Global
             // gives 260.1 nm, 260 maps to 11. A wavelength below pixel 0 returns 0, and one above
             // the last pixel returns DataSize - 1. Each call costs up to DataSize + 1 evaluations.
             int i = 0;
-            double sngPrevious = 0;
-            double sngCurrent = 0;
+            double wavePrevious = 0;
+            double waveCurrent = 0;
             int intLastOne = 0;
             bool isFound = false;
 
@@ -137,21 +137,21 @@ namespace Global
                     // Uses the same cubic as PixelToWavelength, Intercept + c1*i + c2*i^2 +
                     // c3*i^3, taken from archiveCurve. Apply_Control_Parameters or a loaded curve
                     // must have set the coefficients first.
-                    sngCurrent = Variables.archiveCurve.Intercept;
-                    sngCurrent += Variables.archiveCurve.Coefficient_1 * i;
-                    sngCurrent += Variables.archiveCurve.Coefficient_2 * Math.Pow(i, 2);
-                    sngCurrent += Variables.archiveCurve.Coefficient_3 * Math.Pow(i, 3);
+                    waveCurrent = Variables.archiveCurve.Intercept;
+                    waveCurrent += Variables.archiveCurve.Coefficient_1 * i;
+                    waveCurrent += Variables.archiveCurve.Coefficient_2 * Math.Pow(i, 2);
+                    waveCurrent += Variables.archiveCurve.Coefficient_3 * Math.Pow(i, 3);
 
-                    if (sngCurrent < iWavelength)
+                    if (waveCurrent < iWavelength)
                     {
-                        sngPrevious = sngCurrent;
+                        wavePrevious = waveCurrent;
                         intLastOne = i;
                     }
                     else
                     {
-                        // intLastOne holds the last pixel still below the target. sngPrevious
+                        // intLastOne holds the last pixel still below the target. wavePrevious
                         // stays 0 until such a pixel exists, so a match at pixel 0 keeps i at 0.
-                        if (Math.Abs(iWavelength - sngCurrent) > Math.Abs(iWavelength - sngPrevious))
+                        if (Math.Abs(iWavelength - waveCurrent) > Math.Abs(iWavelength - wavePrevious))
                         {
                             i = intLastOne;
                         }
@@ -216,7 +216,7 @@ namespace Global
             Variables.nameCurrentMethod = MethodInfo.GetCurrentMethod().Name;
             LOG("Functions", Variables.nameCurrentMethod);
 
-            int maxIntergrationTime = 0;
+            int maxIntegrationTime = 0;
             int minIntegrationTime = 0;
             string strWarning = "Check USB connection, restart program again.";
 
@@ -224,10 +224,10 @@ namespace Global
             // must equal engineerData.usbSerialNumber. Either mismatch logs, warns and calls
             // Application.Exit.
             minIntegrationTime = Variables.wrapper.getMinimumIntegrationTime(0);
-            maxIntergrationTime = Variables.wrapper.getMaximumIntegrationTime(0);
+            maxIntegrationTime = Variables.wrapper.getMaximumIntegrationTime(0);
 
             if (integrationTimeMicroseconds < minIntegrationTime ||
-                integrationTimeMicroseconds > maxIntergrationTime)
+                integrationTimeMicroseconds > maxIntegrationTime)
             {
                 LOG("Err", strWarning);
 
@@ -291,7 +291,7 @@ namespace Global
                 intPoint_1 = WavelengthToPixel(Variables.myWindow.MaxWave);
                 intPoint_2 = WavelengthToPixel(Variables.myWindow.MinWave);
 
-                x1 = (float)(Variables.myWindow.MinWave);
+                x1 = Variables.myWindow.MinWave;
                 x1 = x1 - Variables.myWindow.MinWave;
                 x1 = x1 * Variables.myWindow.ConverterX * m_dringRitoX;
                 x1 = x1 + Variables.myWindow.FrameEdge + Variables.myWindow.MarginLeft;
@@ -519,7 +519,6 @@ namespace Global
             ArchiveCurve aCurve = new ArchiveCurve();
 
             int i;
-            int cntx;
 
             for (i = 1; i < Variables.numberOfCurves; i++)
             {
@@ -531,7 +530,7 @@ namespace Global
             {
                 // This consumes the duplicated count that SerializeB writes; the value is not
                 // used.
-                cntx = reader.ReadInt32();
+                reader.ReadInt32();
 
                 aCurve.Acquisition_Date = Convert.ToDateTime(reader.ReadString());
                 aCurve.Acquisition_Mod = reader.ReadString();
@@ -716,7 +715,7 @@ namespace Global
             LOG("Functions", Variables.nameCurrentMethod);
 
             string readFile;
-            string 輸出;
+            string line;
             int i;
             int intPixel;
 
@@ -727,19 +726,19 @@ namespace Global
 
             StreamWriter writer;
             writer = new StreamWriter(sFileName);
-            輸出 = "WaveLength" + '\t' + "Absorbance";
-            writer.WriteLine(輸出);
+            line = "WaveLength" + '\t' + "Absorbance";
+            writer.WriteLine(line);
 
             // Writes one row per whole nanometre in the window, using the nearest pixel.
             for (i = Variables.myWindow.MinWave; i <= Variables.myWindow.MaxWave; i++)
             {
                 intPixel = Functions.WavelengthToPixel(i);
 
-                輸出 =
+                line =
                     i.ToString() + '\t' + '\t' +
                     Variables.curveDictionary[iIndex].Data_1[intPixel].ToString();
 
-                writer.WriteLine(輸出);
+                writer.WriteLine(line);
             }
 
             writer.Close();
@@ -824,7 +823,7 @@ namespace Global
             // CCE
             float source05mm = 0f;
             float source025mm = 0f;
-            float source005nn = 0f;
+            float source005mm = 0f;
 
             // Each load creates a fresh report object, so values from an earlier sheet never carry
             // over. Fields for paths that intReportType does not select stay at their defaults.
@@ -838,7 +837,7 @@ namespace Global
             Variables.myReportData.acceptableStdDeviation005mm = Variables.mySystemInfo.SpecValue.acceptableStdDev005mm;
 
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-            Microsoft.Office.Interop.Excel.Workbook war;
+            Microsoft.Office.Interop.Excel.Workbook workbook;
             Microsoft.Office.Interop.Excel.Worksheet sheet;
 
             object miss = System.Reflection.Missing.Value;
@@ -847,15 +846,14 @@ namespace Global
 
             // The workbook is opened read-only (third argument true). The data must be on a sheet
             // named "Sheet1".
-            war = excelApp.Workbooks.Open(FileName,
+            workbook = excelApp.Workbooks.Open(FileName,
                                     0, true, 5, "", "",
                                     true,
                                     Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t",
                                     false, false, 0, true, 1, 0);
 
-            sheet = (Microsoft.Office.Interop.Excel.Worksheet)war.Worksheets["Sheet1"];
+            sheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Worksheets["Sheet1"];
 
-            string flag = string.Empty;
             string strA;
             string strB;
             string strC;
@@ -864,7 +862,7 @@ namespace Global
             // The scan initially covers rows 1 to 19. A "Replicates" row resets the bound to
             // Replicates + 9, so with 3 replicates only rows 1 to 11 are examined.
             int rows = 20;
-            long temper;
+            long truncated;
             for (i = 1; i < rows; i++)
             {
                 strA = "A" + i.ToString();
@@ -909,11 +907,11 @@ namespace Global
                         // Light values are the integration times in us as Report_Create writes
                         // them, truncated by the cast and left-padded to five digits, as About
                         // shows them. B = 1500 and C = 250 give "01500" + "00250" = "0150000250".
-                        temper = (long)(Convert.ToSingle(sheet.get_Range(strB, strB).Value2));
-                        strA = temper.ToString().PadLeft(5, '0');
+                        truncated = (long)(Convert.ToSingle(sheet.get_Range(strB, strB).Value2));
+                        strA = truncated.ToString().PadLeft(5, '0');
 
-                        temper = (long)(Convert.ToSingle(sheet.get_Range(strC, strC).Value2));
-                        strB = temper.ToString().PadLeft(5, '0');
+                        truncated = (long)(Convert.ToSingle(sheet.get_Range(strC, strC).Value2));
+                        strB = truncated.ToString().PadLeft(5, '0');
 
                         // This row must come before the "CCE" row, which prefixes this value with
                         // the per-path sources and a dash. In the other order the prefix is
@@ -956,46 +954,46 @@ namespace Global
                             case 0:
                                 source05mm = Convert.ToSingle(sheet.get_Range(strB, strB).Value2);
                                 source025mm = Convert.ToSingle(sheet.get_Range(strC, strC).Value2);
-                                source005nn = Convert.ToSingle(sheet.get_Range(strD, strD).Value2);
+                                source005mm = Convert.ToSingle(sheet.get_Range(strD, strD).Value2);
 
                                 // Sources use four digits, so 0.674 becomes "0674". With report
                                 // type 3 and the light part above, CCE becomes "0674-0150000250".
-                                temper = (long)(1000 * source05mm);
-                                strA = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source05mm);
+                                strA = truncated.ToString().PadLeft(4, '0');
 
-                                temper = (long)(1000 * source025mm);
-                                strB = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source025mm);
+                                strB = truncated.ToString().PadLeft(4, '0');
 
-                                temper = (long)(1000 * source005nn);
-                                strC = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source005mm);
+                                strC = truncated.ToString().PadLeft(4, '0');
 
                                 Variables.myReportData.CCE = strA + strB + strC + "-" + Variables.myReportData.CCE;
                                 break;
                             case 1:
                                 source025mm = Convert.ToSingle(sheet.get_Range(strC, strC).Value2);
-                                source005nn = Convert.ToSingle(sheet.get_Range(strD, strD).Value2);
+                                source005mm = Convert.ToSingle(sheet.get_Range(strD, strD).Value2);
 
-                                temper = (long)(1000 * source025mm);
-                                strA = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source025mm);
+                                strA = truncated.ToString().PadLeft(4, '0');
 
-                                temper = (long)(1000 * source005nn);
-                                strB = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source005mm);
+                                strB = truncated.ToString().PadLeft(4, '0');
 
                                 Variables.myReportData.CCE = strA + strB + "-" + Variables.myReportData.CCE;
                                 break;
                             case 2:
                                 source025mm = Convert.ToSingle(sheet.get_Range(strC, strC).Value2);
 
-                                temper = (long)(1000 * source025mm);
-                                strA = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source025mm);
+                                strA = truncated.ToString().PadLeft(4, '0');
 
                                 Variables.myReportData.CCE = strA + "-" + Variables.myReportData.CCE;
                                 break;
                             case 3:
                                 source05mm = Convert.ToSingle(sheet.get_Range(strB, strB).Value2);
 
-                                temper = (long)(1000 * source05mm);
-                                strA = temper.ToString().PadLeft(4, '0');
+                                truncated = (long)(1000 * source05mm);
+                                strA = truncated.ToString().PadLeft(4, '0');
 
                                 Variables.myReportData.CCE = strA + "-" + Variables.myReportData.CCE;
                                 break;
@@ -1061,7 +1059,7 @@ namespace Global
             Diagnostic_Analysis();
 
             //Saves and closes the file.
-            war.Close(true, miss, miss);
+            workbook.Close(true, miss, miss);
 
             // Excel is quit before its reference is released. Release_Object then drops the COM
             // reference and forces a collection.
@@ -1118,18 +1116,18 @@ namespace Global
             // filled, "0" when it is empty. For example, "110" means only D10 is blank. The
             // workbook is opened read-only from "Sheet1".
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-            Microsoft.Office.Interop.Excel.Workbook war;
+            Microsoft.Office.Interop.Excel.Workbook workbook;
             Microsoft.Office.Interop.Excel.Worksheet sheet;
 
             object miss = System.Reflection.Missing.Value;
 
-            war = excelApp.Workbooks.Open(FileName,
+            workbook = excelApp.Workbooks.Open(FileName,
                                     0, true, 5, "", "",
                                     true,
                                     Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t",
                                     false, false, 0, true, 1, 0);
 
-            sheet = (Microsoft.Office.Interop.Excel.Worksheet)war.Worksheets["Sheet1"];
+            sheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Worksheets["Sheet1"];
 
             string result = string.Empty;
 
@@ -1161,7 +1159,7 @@ namespace Global
             }
 
             //Saves and closes the file.
-            war.Close(true, miss, miss);
+            workbook.Close(true, miss, miss);
             excelApp.Quit();
             Release_Object(excelApp);
 
@@ -1274,7 +1272,7 @@ namespace Global
             // sample and needs tempDataBlank from an earlier blank scan, plus tempDataMeasure and
             // tempDataAbsorbance of at least DataSize. A raw blank of 12000, noise of 2000 and a
             // sample of 3000 give nets of 10000 and 1000 and an absorbance of 1.0.
-            if (scanType == 17)
+            if (scanType == Variables.BLANK_SCAN)
             {
                 Variables.tempDataBlank = new double[Variables.DataSize];
 
@@ -1283,7 +1281,7 @@ namespace Global
                     Variables.tempDataBlank[i] = Variables.pixels[i] - Variables.tempDataNoise[i];
                 }
             }
-            else  // tScanType == 18
+            else  // scanType == 18
             {
                 //Computes net data.
                 for (i = 0; i < Variables.DataSize; i++)
@@ -1569,38 +1567,38 @@ namespace Global
         #region Export curve data
         public static bool ExportCurve(string destPath, ArchiveCurve curveInfo)
         {
-            bool bZip = true;
+            bool isExported = true;
             int indexPixel = 0;
             string contentLine = string.Empty;
             // FileMode.Create overwrites any existing file. The writer and stream are closed in
             // finally, so a failure leaves a partial file and returns false.
             FileStream fileStream = new FileStream(destPath, FileMode.Create);
-            StreamWriter logWriter = new StreamWriter(fileStream);
+            StreamWriter writer = new StreamWriter(fileStream);
 
             try
             {
                 LOG("Export Curve", "Writing data to: " + destPath);
 
                 contentLine = "SampleID, " + curveInfo.SampleName + "_" + curveInfo.SampleID.ToString();
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Date, " + curveInfo.Acquisition_Date.ToString();
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Module, " + curveInfo.Acquisition_Module;
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Mod, " + curveInfo.Acquisition_Mod;
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Sample Type, " + curveInfo.SampleType;
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Type Value, " + curveInfo.SampleTypeValue.ToString();
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 contentLine = "Baseline, " + curveInfo.Baseline.ToString();
-                logWriter.WriteLine(contentLine);
+                writer.WriteLine(contentLine);
 
                 // Data rows come from Variables.myCurveArray, not from curveInfo, so the caller
                 // must load the curve there first. There is one row per whole nanometre from
@@ -1609,22 +1607,22 @@ namespace Global
                 {
                     indexPixel = WavelengthToPixel(i);
                     contentLine = i.ToString() + ", " + Variables.myCurveArray[indexPixel];
-                    logWriter.WriteLine(contentLine);
+                    writer.WriteLine(contentLine);
                 }
             }
             catch (Exception ex)
             {
                 LOG("Err: Export Curve", ex.Message + "\r" + ex.StackTrace);
                 MessageBox.Show(ex.Message, "Err: Export Curve", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                bZip = false;
+                isExported = false;
             }
             finally
             {
-                logWriter.Close();
+                writer.Close();
                 fileStream.Close();
             }
 
-            return bZip;
+            return isExported;
         }
         #endregion
 
@@ -1716,16 +1714,16 @@ namespace Global
                 msgBoard.BringToFront();
 
                 // Every control in msgBoard must be a Label, because the foreach casts each one.
-                foreach (Label lable in msgBoard.Controls)
+                foreach (Label label in msgBoard.Controls)
                 {
-                    if (lable.Name == "lblAction")
+                    if (label.Name == "lblAction")
                     {
-                        lable.Text = "Loading curves,  please wait . . .";
+                        label.Text = "Loading curves,  please wait . . .";
                     }
 
-                    if (lable.Name == "lblScanType")
+                    if (label.Name == "lblScanType")
                     {
-                        lable.Visible = false;
+                        label.Visible = false;
                     }
                 }
 
@@ -1871,27 +1869,27 @@ namespace Global
             // Thresholds on convertOD depend on the mode. Cuvette flags at or above 2 ×
             // convertTo_10mm, High Concentration below 60, and Normal at or above 60. Any other
             // mode returns false.
-            bool bFlag = false;
+            bool showRecommendation = false;
 
             if (Variables.archiveCurve.Acquisition_Mod == "Cuvette")
             {
                 if (convertOD >=  2 * Variables.convertTo_10mm)
                 {
-                    bFlag = true;
+                    showRecommendation = true;
                 }
             }
             else if (Variables.archiveCurve.Acquisition_Mod == "High Concentration")
             {
                 if (convertOD < 60)
                 {
-                    bFlag = true;
+                    showRecommendation = true;
                 }
             }
             else if (Variables.archiveCurve.Acquisition_Mod == "Normal")
             {
                 if (convertOD >= 60)
                 {
-                    bFlag = true;
+                    showRecommendation = true;
                 }
             }
 
@@ -1909,65 +1907,65 @@ namespace Global
 
             // Controls are matched by Name. The sample identity boxes are overwritten only when
             // viewing history.
-            foreach (Control crl in pnlData.Controls)
+            foreach (Control control in pnlData.Controls)
             {
-                switch (crl.Name)
+                switch (control.Name)
                 {
                     case "txtAbsorbance":
-                        crl.Text = string.Format("{0:F3}", dA);
+                        control.Text = string.Format("{0:F3}", dA);
                         break;
                     case "txtAbsorbance_230":
-                        crl.Text = string.Format("{0:F3}", dA_230);
+                        control.Text = string.Format("{0:F3}", dA_230);
                         break;
                     case "txtAbsorbance_260":
-                        crl.Text = string.Format("{0:F3}", dA_260);
+                        control.Text = string.Format("{0:F3}", dA_260);
                         break;
                     case "txtAbsorbance_280":
-                        crl.Text = string.Format("{0:F3}", dA_280);
+                        control.Text = string.Format("{0:F3}", dA_280);
                         break;
                     case "txtAbsorbance_350":
-                        crl.Text = string.Format("{0:F3}", dA_350);
+                        control.Text = string.Format("{0:F3}", dA_350);
                         break;
                     case "txtAbsorbance_600":
-                        crl.Text = string.Format("{0:F3}", dA_600);
+                        control.Text = string.Format("{0:F3}", dA_600);
                         break;
                     case "txtAbsorbance_260vs230":
-                        crl.Text = string.Format("{0:F3}", dRatio1);
+                        control.Text = string.Format("{0:F3}", dRatio1);
                         break;
                     case "txtAbsorbance_260vs280":
-                        crl.Text = string.Format("{0:F3}", dRatio2);
+                        control.Text = string.Format("{0:F3}", dRatio2);
                         break;
                     case "txtConcentration":
-                        crl.Text = string.Format("{0:F3}", dConcentration);
+                        control.Text = string.Format("{0:F3}", dConcentration);
                         break;
                     case "txtAbsorbance_Dye1":
-                        crl.Text = string.Format("{0:F3}", dAbsDye1);
+                        control.Text = string.Format("{0:F3}", dAbsDye1);
                         break;
                     case "txtConcentration_Dye1":
-                        crl.Text = string.Format("{0:F3}", sngFluorescenceDye1);
+                        control.Text = string.Format("{0:F3}", sngFluorescenceDye1);
                         break;
                     case "txtAbsorbance_Dye2":
-                        crl.Text = string.Format("{0:F3}", dAbsDye2);
+                        control.Text = string.Format("{0:F3}", dAbsDye2);
                         break;
                     case "txtConcentration_Dye2":
-                        crl.Text = string.Format("{0:F3}", sngFluorescenceDye2);
+                        control.Text = string.Format("{0:F3}", sngFluorescenceDye2);
                         break;
                     case "txtSampleID":
                         if (Variables.viewHistory)
                         {
-                            crl.Text = Variables.archiveCurve.SampleName;
+                            control.Text = Variables.archiveCurve.SampleName;
                         }
                         break;
                     case "txtIDNumber":
                         if (Variables.viewHistory)
                         {
-                            crl.Text = Variables.archiveCurve.SampleID.ToString();
+                            control.Text = Variables.archiveCurve.SampleID.ToString();
                         }
                         break;
                     case "cboSampleType":
                         if (Variables.viewHistory)
                         {
-                            crl.Text = Variables.archiveCurve.SampleType;
+                            control.Text = Variables.archiveCurve.SampleType;
                         }
                         break;
                     default:
@@ -2082,7 +2080,7 @@ namespace Global
                 // The screens then select row 0 alone (Mono keeps other selected rows).
                 gridRecord.ClearSelection();
 
-                return bFlag;
+                return showRecommendation;
             }
         }
 
@@ -2119,12 +2117,12 @@ namespace Global
             Variables.isGraphicArchived = true;
             Variables.isDataArchived = true;
 
-            foreach (Control cll in pnlButton.Controls)
+            foreach (Control control in pnlButton.Controls)
             {
-                switch (cll.Name)
+                switch (control.Name)
                 {
                     case "btnClearData":
-                        cll.Enabled = false;
+                        control.Enabled = false;
                         break;
                 }
             }
@@ -2133,11 +2131,11 @@ namespace Global
             
             // Type 18 keeps tempDataBlank, so the next sample can be measured against the existing
             // blank.
-            Array_CleanUp(18);
+            Array_CleanUp(Variables.MEASURE_SCAN);
 
-            foreach (Control crl in pnlData.Controls)
+            foreach (Control control in pnlData.Controls)
             {
-                switch (crl.Name)
+                switch (control.Name)
                 {
                     case "txtAbsorbance":
                     case "txtAbsorbance_230":
@@ -2152,10 +2150,10 @@ namespace Global
                     case "txtConcentration_Dye1":
                     case "txtAbsorbance_Dye2":
                     case "txtConcentration_Dye2":
-                        crl.Text = string.Empty;
+                        control.Text = string.Empty;
                         break;
                     case "txtIDNumber":
-                        crl.Text = "0";
+                        control.Text = "0";
                         break;
                     default:
                         break;
@@ -2187,7 +2185,7 @@ namespace Global
             }
 
             DialogResult dlg = DialogResult.Yes;
-            bool bFlag = false;
+            bool isClearConfirmed = false;
 
             string prompt1 = "Are you sure you want to clear the list?";
             string prompt2 = "The data in the table has not been saved.";
@@ -2206,7 +2204,7 @@ namespace Global
 
                 if (dlg == DialogResult.OK)
                 {
-                    bFlag = true;
+                    isClearConfirmed = true;
                 }
             }
             else
@@ -2216,20 +2214,20 @@ namespace Global
                 switch (dlg)
                 {
                     case DialogResult.Yes:
-                        bFlag = true;
+                        isClearConfirmed = true;
                         break;
                     case DialogResult.No:
-                        bFlag = true;
+                        isClearConfirmed = true;
                         break;
                     case DialogResult.Cancel:
-                        bFlag = false;
+                        isClearConfirmed = false;
                         break;
                     default:
                         break;
                 }
             }
 
-            if (bFlag)
+            if (isClearConfirmed)
             {
                 Functions.DataPresentation_Form_Initialization
                     (ref numberRecords, pnlButton, pnlData,
@@ -2243,21 +2241,21 @@ namespace Global
                 gridData.Rows.Add();
                 gridData.Rows[0].Selected = true;
 
-                foreach (Control cll in pnlButton.Controls)
+                foreach (Control control in pnlButton.Controls)
                 {
-                    switch (cll.Name)
+                    switch (control.Name)
                     {
                         case "btnCurveDataExport":
                         case "btnReport":
-                            cll.Enabled = false;
+                            control.Enabled = false;
                             break;
                         case "btnMeasure":
-                            cll.Enabled = true;
+                            control.Enabled = true;
                             break;
                     }
                 }
                 
-                bFlag = false;
+                isClearConfirmed = false;
                 Variables.myCurveArray = null;
                 Variables.curveDictionary.Clear();
             }
@@ -2339,28 +2337,28 @@ namespace Global
             try
             {
                 FileStream fileStream = File.Open(outputPath, FileMode.CreateNew);
-                StreamWriter logWriter = new StreamWriter(fileStream);
+                StreamWriter writer = new StreamWriter(fileStream);
 
-                string readIn;
+                string line;
 
                 for (i = 0; i < rowCount; i++)
                 {
-                    readIn = "";
+                    line = "";
 
                     // Columns 0 and 1 are left out, and each line ends with a trailing comma.
                     for (j = 2; j < columnCount; j++)
                     {
                         // Every exported cell must hold a value, since ToString on a null cell
                         // throws and sends the export to the catch.
-                        readIn = readIn + Variables.dataForExport[i, j].ToString() + ",";
+                        line = line + Variables.dataForExport[i, j].ToString() + ",";
                     }
 
-                    logWriter.WriteLine(readIn);
+                    writer.WriteLine(line);
                 }
 
                 //  字流关闭
-                logWriter.Close();
-                logWriter.Dispose();
+                writer.Close();
+                writer.Dispose();
 
                 LOG(Variables.nameCurrentMethod, outputPath);
                 // Excel is started by name. If that fails, the exception text is compared exactly

@@ -196,8 +196,8 @@ namespace Global
         public static int intReportType = 0;
         public static PASSWORD strPassword;
         public static DiagnosticInfo myReportData;
-        public static int proteinType = 0x3f3;
-        public static int curveType = 0x7db;
+        public static int proteinType = PROTEIN_BCA;
+        public static int curveType = FIT_LINEAR;
         /// <summary>
         /// 0x232 is 562.
         /// </summary>

@@ -41,10 +41,10 @@ namespace Q6000
             }
             else
             {
-                string m = string.Format("The Program \"{0}\" is already running",
+                string message = string.Format("The Program \"{0}\" is already running",
                     System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
-                Global.Functions.LOG("App", m);
-                MessageBox.Show(m, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Global.Functions.LOG("App", message);
+                MessageBox.Show(message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -62,17 +62,17 @@ namespace Q6000
         /// </summary>
         public static void MainUIThreadExceptionHandler(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            string m = Convert.ToString(sender);
-            m += "\r\n" + e.Exception.StackTrace;
-            Functions.LOG("Err-Kill", m);
-            m = "An unexpected error has occurred";
-            m += ": \r";
-            m += "\r\t" + Global.Variables.nameCurrentClass + " ---- ";
-            m += Global.Variables.nameCurrentMethod + "\r";
-            m += "\rPlease contact your service representative for assistance.";
-            m = e.Exception.StackTrace;
-            Functions.LOG("Err", m);
-            MessageBox.Show(m, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            string message = Convert.ToString(sender);
+            message += "\r\n" + e.Exception.StackTrace;
+            Functions.LOG("Err-Kill", message);
+            message = "An unexpected error has occurred";
+            message += ": \r";
+            message += "\r\t" + Global.Variables.nameCurrentClass + " ---- ";
+            message += Global.Variables.nameCurrentMethod + "\r";
+            message += "\rPlease contact your service representative for assistance.";
+            message = e.Exception.StackTrace;
+            Functions.LOG("Err", message);
+            MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             Functions.LOG("Process", "Killed");
             // Ends the process at once. No further handlers, finally blocks or form closing code
             // run.

@@ -30,8 +30,8 @@ namespace Q6000
 		private void ShowSystermConfiguratin()
 		{
 			string CCEWithType = string.Empty; 
-			char strSoftVersion = Convert.ToChar(".");
-			string[] strSoftwareVersions = Global.Variables.strSoftwareVersion.Split(strSoftVersion);
+			char versionSeparator = Convert.ToChar(".");
+			string[] strSoftwareVersions = Global.Variables.strSoftwareVersion.Split(versionSeparator);
 			labelControlVersion.Text = Convert.ToString(Global.Variables.controlParameter.ControlVersion);
 			lblModelName.Text = Convert.ToString(Global.Variables.controlParameter.SystemModelName);
 			lblModelNumber.Text = Global.Variables.controlParameter.SystemModelNumber;
@@ -50,7 +50,7 @@ namespace Q6000
             }
            else
 	       {
-                 lblSoftwareVersion.Text = strSoftwareVersions[0] + strSoftVersion + strSoftwareVersions[1] + strSoftVersion + strSoftwareVersions[2];
+                 lblSoftwareVersion.Text = strSoftwareVersions[0] + versionSeparator + strSoftwareVersions[1] + versionSeparator + strSoftwareVersions[2];
             }
 
 			// Three decimals, so 0.6361 shows as "0.636".

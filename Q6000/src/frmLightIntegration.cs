@@ -302,8 +302,8 @@ namespace Q6000
                         // The scan minus tempDataNoise, pixel by pixel, is the curve that all
                         // display and grading use. On a failed scan it is set back to null, so
                         // nothing reads a partial curve.
-                        Variables.myCurveArray[i] = (double)Variables.pixels[i] -
-                                                    (double)Variables.tempDataNoise[i];
+                        Variables.myCurveArray[i] = Variables.pixels[i] -
+                                                    Variables.tempDataNoise[i];
                     }
 
                     if (Variables.intOperatingMode == 1) // Engineer Mode
@@ -368,8 +368,8 @@ namespace Q6000
                     Variables.myCurveArray = new double[Variables.DataSize];
                     for (int i = 0; i < Variables.DataSize; i++)
                     {
-                        Variables.myCurveArray[i] = (double)Variables.pixels[i] -
-                                                    (double)Variables.tempDataNoise[i];
+                        Variables.myCurveArray[i] = Variables.pixels[i] -
+                                                    Variables.tempDataNoise[i];
                     }
 
                     if (Variables.intOperatingMode == 1) // Engineer Mode
@@ -412,7 +412,7 @@ namespace Q6000
             int iWave = Functions.WavelengthToPixel(Convert.ToInt32(nmcWave.Value));
             if (Variables.myCurveArray != null)
             {
-                double dIntensity = (double)Variables.myCurveArray[iWave];
+                double dIntensity = Variables.myCurveArray[iWave];
                 txtIntensity.Text = string.Format("{0:F0}", dIntensity);
             }
 
@@ -426,7 +426,7 @@ namespace Q6000
             int iWave = Functions.WavelengthToPixel(Convert.ToInt32(nmcWave.Value));
             if (Variables.myCurveArray != null)
             {
-                double dIntensity = (double)Variables.myCurveArray[iWave];
+                double dIntensity = Variables.myCurveArray[iWave];
                 txtIntensity.Text = string.Format("{0:F0}", dIntensity);
             }
 
@@ -626,7 +626,7 @@ namespace Q6000
             int iWave = Functions.WavelengthToPixel(Convert.ToInt32(nmcWave.Value));
             if (Variables.myCurveArray != null)
             {
-                double dIntensity = (double)Variables.myCurveArray[iWave];
+                double dIntensity = Variables.myCurveArray[iWave];
                 txtIntensity.Text = string.Format("{0:F0}", dIntensity);
             }
         }
@@ -717,7 +717,7 @@ namespace Q6000
             // The X scale is pixels per nm across the plot width inside the frame and margins.
             // With a 468 px picture: 468 - 60 = 408, minus 50 = 358. Over 140 nm on the 220 - 360
             // tab that is about 2.56 px/nm, and over 650 nm on the 200 - 850 tab about 0.55 px/nm.
-            m_drawingWidth = Variables.myWindow.Width - 2 * (int)m_frameEdge;
+            m_drawingWidth = Variables.myWindow.Width - 2 * m_frameEdge;
             m_converterX = m_drawingWidth - m_marginLeft - m_marginRight;
             m_converterX /= (Variables.myWindow.MaxWave - Variables.myWindow.MinWave);
 
@@ -738,7 +738,7 @@ namespace Q6000
                 return;
             }
 
-            double dIntensity = (double)Variables.myCurveArray[iWave];
+            double dIntensity = Variables.myCurveArray[iWave];
             txtIntensity.Text = string.Format("{0:F0}", dIntensity);
         }
         #endregion
@@ -918,7 +918,7 @@ namespace Q6000
             // These scale fields are shared with Draw_StanderdCuver, Draw_Curve, Indication and
             // the mouse handlers. Building a background overwrites them with the current myWindow
             // range.
-            m_drawingWidth = Variables.myWindow.Width - 2 * (int)m_frameEdge;
+            m_drawingWidth = Variables.myWindow.Width - 2 * m_frameEdge;
             m_converterX = m_drawingWidth - m_marginLeft - m_marginRight;
             m_converterX /= (Variables.myWindow.MaxWave - Variables.myWindow.MinWave);
 
@@ -935,14 +935,14 @@ namespace Q6000
             objGraphics.ResetTransform();
             objGraphics.PageUnit = GraphicsUnit.Pixel;
             // Everything below is drawn in thousandths of a pixel. Coordinates and pen widths are
-            // multiplied by lngCounter (1000) and this transform scales them back, so a pen width
+            // multiplied by intScale (1000) and this transform scales them back, so a pen width
             // of 2 * 1000 draws 2 px wide.
             objGraphics.ScaleTransform(0.001f, 0.001f);
 
             // Horizontal Axis lines.
             float sngX1, sngY1, sngX2, sngY2;
-            int lngCounter = 1000;
-            string strBinary = "0.0";
+            int intScale = 1000;
+            string strLabel = "0.0";
             
             Font objFont = new System.Drawing.Font("Gulim", 8, FontStyle.Regular);
             Point objPoint = new Point();
@@ -957,203 +957,203 @@ namespace Q6000
             // tick at the axis.
             for (; iCounter * sngInterval <= sngMaxAbsorbance; iCounter++)
             {
-                sngX1 = (m_frameEdge + m_marginLeft - 7) * lngCounter;
-                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom) + iCounter * sngInterval * m_converterY) * lngCounter;
-                sngX2 = (m_frameEdge + m_drawingWidth) * lngCounter;
+                sngX1 = (m_frameEdge + m_marginLeft - 7) * intScale;
+                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom) + iCounter * sngInterval * m_converterY) * intScale;
+                sngX2 = (m_frameEdge + m_drawingWidth) * intScale;
                 sngY2 = sngY1;
 
                 if (iCounter == 0)
                 {
-                    myPen.Width = 2 * lngCounter;
+                    myPen.Width = 2 * intScale;
                     objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
                 }
                 else
                 {
                     // 薄い譜線
-                    myPen.Width = 0.5f * lngCounter;
+                    myPen.Width = 0.5f * intScale;
                     objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
                     //Benchmark
-                    myPen.Width = (2) * lngCounter;
+                    myPen.Width = (2) * intScale;
 
-                    sngX2 = (m_frameEdge + m_marginLeft) * lngCounter;
+                    sngX2 = (m_frameEdge + m_marginLeft) * intScale;
                     objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
                 }
 
                 //  文字の記入
                 if (iCounter == 0)
                 {
-                    strBinary = iCounter.ToString();
+                    strLabel = iCounter.ToString();
                 }
                 else if (sngMaxAbsorbance >= 0.2)
                 {
                     float x = iCounter * sngInterval;
-                    strBinary = x.ToString("#0.0");
+                    strLabel = x.ToString("#0.0");
                 }
                 else
                 {
-                    strBinary = (iCounter * sngInterval).ToString("#0.00");
+                    strLabel = (iCounter * sngInterval).ToString("#0.00");
                 }
                 // The integer count is the label drawn, replacing the text chosen just above.
-                strBinary = (iCounter * 10000).ToString();
+                strLabel = (iCounter * 10000).ToString();
                 // Labels are right-aligned by hand from their length. Five digits start 39 px left
                 // of the axis, and one digit starts 19.5 px left.
-                if (strBinary.Length == 5)
+                if (strLabel.Length == 5)
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 39;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 39;
                 }
-                else if (strBinary.Length == 3)
+                else if (strLabel.Length == 3)
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 30;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 30;
                 }
-                else if (strBinary.Length == 1)
+                else if (strLabel.Length == 1)
                 {
                     objPoint.X = (int)(m_frameEdge + m_marginLeft - 19.5);
                 }
                 else
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 36;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 36;
                 }
 
-                objPoint.Y = (int)(sngY1 / lngCounter - 5);
-                Functions.DrawText(objGraphics, strBinary, objFont,
+                objPoint.Y = (int)(sngY1 / intScale - 5);
+                Functions.DrawText(objGraphics, strLabel, objFont,
                                       objPoint, Color.Black);
             }
 
             // An extra top line showing the exact maximum is added when the maximum is not a
             // multiple of 10000. With 90000 the loop ends at 10 and neither condition holds.
-            if ((((iCounter - 1) * sngInterval) < sngMaxAbsorbance && sngMaxAbsorbance - Convert.ToSingle(strBinary) > sngInterval / 2.5) |
+            if ((((iCounter - 1) * sngInterval) < sngMaxAbsorbance && sngMaxAbsorbance - Convert.ToSingle(strLabel) > sngInterval / 2.5) |
                     iCounter * sngInterval < sngMaxAbsorbance)
             {
-                sngX1 = (m_frameEdge + (float)(m_marginLeft - 0.01)) * lngCounter;
-                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom) + sngMaxAbsorbance * m_converterY) * lngCounter;
-                sngX2 = (m_frameEdge + m_drawingWidth) * lngCounter;
+                sngX1 = (m_frameEdge + (float)(m_marginLeft - 0.01)) * intScale;
+                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom) + sngMaxAbsorbance * m_converterY) * intScale;
+                sngX2 = (m_frameEdge + m_drawingWidth) * intScale;
                 sngY2 = sngY1;
 
                 // 薄い譜線
-                myPen.Width = 0.5f * lngCounter;
+                myPen.Width = 0.5f * intScale;
                 objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
                 //Benchmark
-                myPen.Width = (2) * lngCounter;
-                sngX2 = (m_frameEdge + 500 * m_marginLeft) * lngCounter;
+                myPen.Width = (2) * intScale;
+                sngX2 = (m_frameEdge + 500 * m_marginLeft) * intScale;
                 objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
-                strBinary = sngMaxAbsorbance.ToString("#0.0");
+                strLabel = sngMaxAbsorbance.ToString("#0.0");
 
-                if (strBinary.Length == 5)
+                if (strLabel.Length == 5)
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 39;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 39;
                 }
-                else if (strBinary.Length == 3)
+                else if (strLabel.Length == 3)
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 30;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 30;
                 }
-                else if (strBinary.Length == 1)
+                else if (strLabel.Length == 1)
                 {
                     objPoint.X = (int)(m_frameEdge + m_marginLeft - 19.5);
                 }
                 else
                 {
-                    objPoint.X = (int)(m_frameEdge + m_marginLeft) - 36;
+                    objPoint.X = (m_frameEdge + m_marginLeft) - 36;
                 }
 
-                objPoint.Y = (int)(sngY1 / lngCounter - 5);
-                Functions.DrawText(objGraphics, strBinary, objFont,
+                objPoint.Y = (int)(sngY1 / intScale - 5);
+                Functions.DrawText(objGraphics, strLabel, objFont,
                                       objPoint, Color.Black);
             }
 
             //-------------
-            float lngHorizontalInterval = 0;
+            float sngHorizontalInterval = 0;
 
-            lngHorizontalInterval = Variables.myWindow.MaxWave - Variables.myWindow.MinWave;
+            sngHorizontalInterval = Variables.myWindow.MaxWave - Variables.myWindow.MinWave;
             // The tick step is the span divided by 120, rounded to a whole number, times 10 nm:
             // 140 nm gives 10 nm and 650 nm gives 50 nm. A span under 60 nm rounds to 0, and the
             // search loop below needs a nonzero step to advance.
-            lngHorizontalInterval = Convert.ToInt32(lngHorizontalInterval / 120f) * 10;
+            sngHorizontalInterval = Convert.ToInt32(sngHorizontalInterval / 120f) * 10;
 
-            int lngPosition = Variables.myWindow.MinWave;
+            int intPosition = Variables.myWindow.MinWave;
             int i = 0;
 
-            sngX1 = (m_frameEdge + m_marginLeft) * lngCounter;
+            sngX1 = (m_frameEdge + m_marginLeft) * intScale;
             sngX2 = sngX1;
-            sngY1 = m_frameEdge * lngCounter;
-            sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * lngCounter;
+            sngY1 = m_frameEdge * intScale;
+            sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * intScale;
 
-            myPen.Width = 2 * lngCounter;
+            myPen.Width = 2 * intScale;
             objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
-            strBinary = Variables.myWindow.MinWave.ToString();
-            if (strBinary.Length == 0)
+            strLabel = Variables.myWindow.MinWave.ToString();
+            if (strLabel.Length == 0)
             {
-                objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
             }
-            else if (strBinary.Length == 1)
+            else if (strLabel.Length == 1)
             {
-                if (strBinary == "0")
+                if (strLabel == "0")
                 {
-                    objPoint.X = (int)(sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(sngX1 / intScale - 5);
                 }
                 else
-                    objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
             }
             else
             {
-                objPoint.X = (int)(sngX1 / lngCounter - 11);
+                objPoint.X = (int)(sngX1 / intScale - 11);
             }
 
             objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-            Functions.DrawText(objGraphics, strBinary, objFont,
+            Functions.DrawText(objGraphics, strLabel, objFont,
                                   objPoint, Color.Black);
 
             // Finds the first multiple of the step above MinWave: 230 on the 220 - 360 tab and 250
             // on the 200 - 850 tab. MinWave itself is labelled separately above.
             i = 1;
-            while (lngPosition <= Variables.myWindow.MinWave)
+            while (intPosition <= Variables.myWindow.MinWave)
             {
-                lngPosition = (int)(i * lngHorizontalInterval);
+                intPosition = (int)(i * sngHorizontalInterval);
                 i = i + 1;
             }
 
             i = 0;
-            while (lngHorizontalInterval * i + lngPosition <= Variables.myWindow.MaxWave)
+            while (sngHorizontalInterval * i + intPosition <= Variables.myWindow.MaxWave)
             {
-                sngX1 = lngPosition + lngHorizontalInterval * i;
+                sngX1 = intPosition + sngHorizontalInterval * i;
                 sngX1 = (sngX1 - Variables.myWindow.MinWave) * m_converterX;
                 sngX1 = sngX1 + m_frameEdge + m_marginLeft;
-                sngX1 = sngX1 * lngCounter;
+                sngX1 = sngX1 * intScale;
                 sngX2 = sngX1;
 
-                if (i == 0 & lngPosition == Variables.myWindow.MinWave)
+                if (i == 0 & intPosition == Variables.myWindow.MinWave)
                 {
-                    sngY1 = m_frameEdge * lngCounter;
+                    sngY1 = m_frameEdge * intScale;
                 }
                 else
                 {
-                    sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom)) * lngCounter;
+                    sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom)) * intScale;
                 }
 
-                sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * lngCounter;
+                sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * intScale;
 
-                myPen.Width = 2 * lngCounter;
+                myPen.Width = 2 * intScale;
                 objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
-                strBinary = Convert.ToString(lngPosition + (i * lngHorizontalInterval));
-                if (strBinary.Length == 0)
+                strLabel = Convert.ToString(intPosition + (i * sngHorizontalInterval));
+                if (strLabel.Length == 0)
                 {
-                    objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
                 }
-                else if (strBinary.Length == 1)
+                else if (strLabel.Length == 1)
                 {
-                    objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
                 }
                 else
                 {
-                    objPoint.X = (int)(sngX1 / lngCounter - 11);
+                    objPoint.X = (int)(sngX1 / intScale - 11);
                 }
 
                 objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-                Functions.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strLabel, objFont,
                                       objPoint, Color.Black);
 
                 i = i + 1;
@@ -1161,48 +1161,48 @@ namespace Q6000
 
             // Adds a closing tick at MaxWave only when the last regular tick falls short of it by
             // at least half a step. With 360 and 850 the last tick already lands on MaxWave.
-            if (lngHorizontalInterval * (i - 1) + lngPosition != Variables.myWindow.MaxWave &&
-                lngHorizontalInterval / 2 <= Variables.myWindow.MaxWave -
-                (lngHorizontalInterval * (i - 1) + lngPosition))
+            if (sngHorizontalInterval * (i - 1) + intPosition != Variables.myWindow.MaxWave &&
+                sngHorizontalInterval / 2 <= Variables.myWindow.MaxWave -
+                (sngHorizontalInterval * (i - 1) + intPosition))
             {
                 sngX1 = Variables.myWindow.MaxWave;
-                sngX1 = (m_frameEdge + m_marginLeft + (sngX1 - Variables.myWindow.MinWave) * m_converterX) * lngCounter;
+                sngX1 = (m_frameEdge + m_marginLeft + (sngX1 - Variables.myWindow.MinWave) * m_converterX) * intScale;
                 sngX2 = sngX1;
-                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom)) * lngCounter;
-                sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * lngCounter;
+                sngY1 = (m_frameEdge + (m_drawingHeight - m_marginBottom)) * intScale;
+                sngY2 = (m_frameEdge + (m_drawingHeight - m_marginBottom + 5)) * intScale;
 
-                myPen.Width = 2 * lngCounter;
+                myPen.Width = 2 * intScale;
                 objGraphics.DrawLine(myPen, sngX1, sngY1, sngX2, sngY2);
 
-                strBinary = Variables.myWindow.MaxWave.ToString();
-                if (strBinary.Length == 0)
+                strLabel = Variables.myWindow.MaxWave.ToString();
+                if (strLabel.Length == 0)
                 {
-                    objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
                 }
-                else if (strBinary.Length == 1)
+                else if (strLabel.Length == 1)
                 {
-                    objPoint.X = (int)(m_frameEdge + sngX1 / lngCounter - 5);
+                    objPoint.X = (int)(m_frameEdge + sngX1 / intScale - 5);
                 }
                 else
                 {
-                    objPoint.X = (int)(sngX1 / lngCounter - 11);
+                    objPoint.X = (int)(sngX1 / intScale - 11);
                 }
 
                 objPoint.Y = (int)(m_frameEdge + (m_drawingHeight - m_marginBottom) + 12.55);
-                Functions.DrawText(objGraphics, strBinary, objFont,
+                Functions.DrawText(objGraphics, strLabel, objFont,
                                       objPoint, Color.Black);
             }
 
             if (Variables.myWindow.MaxWave < 360)
             {
-                strBinary = "Concentration (ug/ml)";
+                strLabel = "Concentration (ug/ml)";
             }
             else
             {
-                strBinary = "Wavelength (nm)";
+                strLabel = "Wavelength (nm)";
             }
 
-            objPoint.X = Variables.myWindow.Width / 2 - (int)m_frameEdge;
+            objPoint.X = Variables.myWindow.Width / 2 - m_frameEdge;
             objPoint.Y = (int)(Variables.myWindow.Height * 0.96);
             
             myPen.Dispose();
@@ -1352,7 +1352,7 @@ namespace Q6000
             // Height - frameEdge - marginBottom equals the zero-intensity baseline, because
             // drawing height is Height - 2 * frameEdge. So the marker runs from the top of the
             // picture down to the baseline.
-            y2 = (float)(Variables.myWindow.Height - m_frameEdge - m_marginBottom);
+            y2 = Variables.myWindow.Height - m_frameEdge - m_marginBottom;
             y2 = y2 * 1000;
             objImage.DrawLine(new Pen(Brushes.Black), x1, y1, x2, y2);
 
@@ -1413,7 +1413,7 @@ namespace Q6000
             // filled before this is called.
             Variables.nameCurrentMethod = System.Reflection.MethodBase.GetCurrentMethod().Name;
 
-            int intMininum, intMaximum;
+            int intMinimum, intMaximum;
             float sngDifference = 0;
             int i230, i260, i280, i340, i350, i550;
             double d230, d260, d280, d340, d350, d550;
@@ -1437,7 +1437,7 @@ namespace Q6000
             // New rows go on top, so row 0 is always the latest scan. btnReport_Click reverses
             // this order to export the oldest first.
             gridRecord.Rows.Insert(0);
-            double dAbsorbance;
+            double dIntensity;
             // Tab 0 grades the 260 nm value against 10000 - 50000, and tab 1 grades the 550 nm
             // value against 3000 - 50000. Values equal to either limit pass.
             if (intTabPagesIndex == 0)
@@ -1458,10 +1458,10 @@ namespace Q6000
                 lblIntensity5.Text = (d350).ToString("0");
                 //===
 
-                dAbsorbance = d260;
+                dIntensity = d260;
 
-                intMininum = 10000;
-                intMaximum = 50000;
+                intMinimum = Variables.INTENSITY_MINIMUM_260;
+                intMaximum = Variables.INTENSITY_MAXIMUM_260;
             }
             else
             {
@@ -1478,10 +1478,10 @@ namespace Q6000
                 lblIntensity5.Text = (d550).ToString("0");
                 //===
 
-                dAbsorbance = d550;
+                dIntensity = d550;
 
-                intMininum = 3000;
-                intMaximum = 50000;
+                intMinimum = Variables.INTENSITY_MINIMUM_550;
+                intMaximum = Variables.INTENSITY_MAXIMUM_550;
             }
 
             // compare the absorbance and calculate the repeatability
@@ -1490,23 +1490,23 @@ namespace Q6000
                 // intNumberOfMeasurement still holds the count from before this scan, because
                 // btnCheck_Click increments it only after this method returns. A zero count makes
                 // this scan seed both extremes.
-                maxIntensity = Convert.ToSingle(dAbsorbance);
-                minIntensity = Convert.ToSingle(dAbsorbance);
+                maxIntensity = Convert.ToSingle(dIntensity);
+                minIntensity = Convert.ToSingle(dIntensity);
             }
             else
             {
-                if (dAbsorbance > maxIntensity)
+                if (dIntensity > maxIntensity)
                 {
-                    maxIntensity = Convert.ToSingle(dAbsorbance);
+                    maxIntensity = Convert.ToSingle(dIntensity);
                 }
-                if (dAbsorbance < minIntensity)
+                if (dIntensity < minIntensity)
                 {
-                    minIntensity = Convert.ToSingle(dAbsorbance);
+                    minIntensity = Convert.ToSingle(dIntensity);
                 }
             }
 
             // Intensity
-            if (dAbsorbance > intMaximum || dAbsorbance < intMininum)
+            if (dIntensity > intMaximum || dIntensity < intMinimum)
             {
                 textboxIntensity.Text = "Fail";
                 textboxIntensity.BackColor = System.Drawing.Color.Red;
@@ -1531,7 +1531,7 @@ namespace Q6000
                 sngDifference = 0;
             }
 
-            if (sngDifference > 0.2f) // IC indicates 0.20
+            if (sngDifference > Variables.VARIATION_INTENSITY) // IC indicates 0.20
             {
                 textboxReproducibility.Text = "Fail";
                 textboxReproducibility.BackColor = System.Drawing.Color.Red;

@@ -369,13 +369,13 @@ namespace Q6000
                 Global.Variables.controlParameter.PCBVersion = Convert.ToInt32(Global.Variables.memoryUSB[41]);
 
                 //Firmware Version (3bytes): 0x002A - 0x002C = 42, 43, 44
-                int iTemp = 0;
-                iTemp = Convert.ToInt32(Global.Variables.memoryUSB[42]);
-                Global.Variables.controlParameter.FirmwareVersion = iTemp.ToString();
-                iTemp = Convert.ToInt32(Global.Variables.memoryUSB[43]);
-                Global.Variables.controlParameter.FirmwareVersion += "." + iTemp.ToString();
-                iTemp = Convert.ToInt32(Global.Variables.memoryUSB[44]);
-                Global.Variables.controlParameter.FirmwareVersion += "." + iTemp.ToString();
+                int versionPart = 0;
+                versionPart = Convert.ToInt32(Global.Variables.memoryUSB[42]);
+                Global.Variables.controlParameter.FirmwareVersion = versionPart.ToString();
+                versionPart = Convert.ToInt32(Global.Variables.memoryUSB[43]);
+                Global.Variables.controlParameter.FirmwareVersion += "." + versionPart.ToString();
+                versionPart = Convert.ToInt32(Global.Variables.memoryUSB[44]);
+                Global.Variables.controlParameter.FirmwareVersion += "." + versionPart.ToString();
 
                 //Manufactured Date (3bytes): 0x002D - 0x002F = 45, 46, 47
                 int yy = (int)Global.Variables.memoryUSB[45];
