@@ -95,6 +95,14 @@ namespace Q6000.Tests
                 Assert.Equal(0.0088, Variables.regressionSlope, 9);
                 Assert.Equal(0.2066666667 - 0.0088 * 12.5, Variables.regressionIntercept, 9);
                 Assert.Equal("0.997", Start.Field<Label>(f, "lblRsquared").Text);
+
+                // A header click does nothing; High Concentration offers the reset also from a row not measured yet.
+                Start.Call(f, "gridStandards_CellClick", Grid(f), new DataGridViewCellEventArgs(1, -1));
+                Start.Call(f, "gridStandards_CellClick", Grid(f), new DataGridViewCellEventArgs(1, 3));
+                CheckBox high = Start.Field<CheckBox>(f, "chkHigh_Concentration");
+                Assert.Equal(new[] { "Are you sure to do this clean?" }, Start.Modal(() => high.Checked = true, "No"));
+                Assert.False(high.Checked);
+                Assert.Equal(3, Variables.regressionPoints);
             });
         }
 
@@ -109,6 +117,8 @@ namespace Q6000.Tests
                 Assert.Equal(Math.Round((0.252 - Variables.regressionIntercept) / Variables.regressionSlope, 3), Convert.ToDouble(Grid(f).Rows[0].Cells[1].Value));
                 Assert.EndsWith("6.bca", Variables.curveNameList.Last());
                 Assert.True(File.Exists(Variables.curveNameList.Last()));
+                // A new blank over the fit, with the sample table not full, is confirmed twice.
+                Start.Modal(() => Start.Call(f, "btnBlank_Click", f, EventArgs.Empty), "Yes", "Yes");
             });
             Assert.True(Start.Program().Visible);
             Assert.Equal(0, Variables.regressionPoints);
@@ -157,6 +167,9 @@ namespace Q6000.Tests
             Assay("Protein BCA", f =>
             {
                 Standards(f);
+                // A file that can't be written (a folder has its name) is reported, and not as archived.
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "folder_BCA.std")).FullName;
+                View(f, r => Assert.NotEqual("Standard Curve has been archived.", Start.Modal(() => Start.Call(r, "btnStandard_Archive_Click", r, EventArgs.Empty), folder.Replace("_BCA", ""), "OK").Single()));
                 View(f, r => Assert.Equal("Standard Curve has been archived.", Start.Modal(() => Start.Call(r, "btnStandard_Archive_Click", r, EventArgs.Empty), std, "OK").Single()));
                 first = Sample(f, 0.0126);
             });
@@ -173,6 +186,7 @@ namespace Q6000.Tests
                 Standard(f, 8, "12.5", 0.011);
                 View(f, r =>
                 {
+                    Start.Call(r, "gridAbaorbance_CellClick", Start.Field<DataGridView>(r, "gridAbaorbance"), new DataGridViewCellEventArgs(0, -1));
                     Select(r, 8, 0);
                     Start.Call(r, "btnIgnoreSelected_Click", r, EventArgs.Empty);
                     Start.Call(r, "btnIgnoreSelected_Click", r, EventArgs.Empty);
@@ -184,24 +198,40 @@ namespace Q6000.Tests
             });
         }
 
-        [Fact]
-        public void BCA_refuses_a_Bradford_curve()
+        /// <summary>Writes a standard curve file of this mode code and assay, 0 and 25 ug/mL read as 0.1 and 0.3.</summary>
+        private static string CurveFile(string name, float mode, int assay)
         {
-            string file = Path.Combine(Path.GetTempPath(), "bradford.std");
+            string file = Path.Combine(Path.GetTempPath(), name);
             float[,] curve = new float[10, 2];
-            curve[0, 0] = 11;
-            curve[0, 1] = Variables.PROTEIN_BRADFORD;
+            curve[0, 0] = mode;
+            curve[0, 1] = assay;
+            curve[2, 1] = 0.1f;
+            curve[3, 0] = 25;
+            curve[3, 1] = 0.3f;
             File.Delete(file);
             int number = FileSystem.FreeFile();
             FileSystem.FileOpen(number, file, OpenMode.Binary, OpenAccess.Write, OpenShare.LockRead, 1);
             FileSystem.FilePut(number, curve, -1, false, false);
             FileSystem.FileClose(number);
+            return file;
+        }
+
+        [Fact]
+        public void BCA_refuses_a_Bradford_curve_and_loads_a_cuvette_curve_in_cuvette_mode()
+        {
+            string file = CurveFile("bradford.std", 11, Variables.PROTEIN_BRADFORD);
             Assay("Protein BCA", f =>
             {
                 string message = Start.Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), file, "OK").Single();
                 Assert.Equal("This standard file (bradford.std) is not for Protein_BCA.\r\n\nIt is for Protein_Bradford.", message);
                 Assert.Equal(8, Grid(f).RowCount);
                 Assert.False(Variables.useArchivedCurve);
+
+                // The load sets the cuvette box without offering to reset the curve it loaded.
+                Start.Modal(() => Start.Call(f, "btnStandard_Loading_Click", f, EventArgs.Empty), CurveFile("cuvette.std", 22, Variables.PROTEIN_BCA), "OK");
+                Assert.True(Start.Field<CheckBox>(f, "chkCuvette").Checked);
+                Assert.Equal(0.008, Variables.regressionSlope, 9);
+                Assert.Equal(9, Grid(f).RowCount);
             });
         }
 
@@ -216,6 +246,14 @@ namespace Q6000.Tests
                 Sample(f, 0.0126);
                 Start.Call(f, "btnReport_Click", f, EventArgs.Empty);
                 Start.Call(f, "btnSaveGraphic_Click", f, EventArgs.Empty);
+                // Nine samples cleared without saving leave the eight rows empty.
+                for (int i = 0; i < 8; i++)
+                {
+                    Start.Call(f, "btnMeasure_Click", f, EventArgs.Empty);
+                }
+                Start.Modal(() => Start.Call(f, "btnClearData_Click", f, EventArgs.Empty), "No");
+                Assert.Equal(8, Grid(f).RowCount);
+                Assert.All(Grid(f).Rows.Cast<DataGridViewRow>(), row => Assert.Equal("", row.Cells[0].Value));
             });
             string[] files = Directory.GetFiles(output).OrderBy(File.GetLastWriteTime).ToArray();
             Assert.StartsWith("R-squared\t0.997\nIntercept\t0.097\nSlope \t0.009\nConcentration\t0\t12.5\t25\n", File.ReadAllText(files.Last(x => x.Contains("formRegressionCurve_"))));

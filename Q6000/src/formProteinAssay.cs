@@ -1262,7 +1262,7 @@ namespace Q6000
                     string[] stdConcentration = new string[8];
                     for (int i = 0; i < 8; i++)
                     {
-                        stdConcentration[i] = gridStandards.Rows[i].Cells[1].Value.ToString();
+                        stdConcentration[i] = Convert.ToString(gridStandards.Rows[i].Cells[1].Value);
                     }
                     // btnResetAll_Click asks the user again. Answering No there keeps the table,
                     // but the blank scan still goes ahead.
@@ -1376,8 +1376,8 @@ namespace Q6000
             {
                 formInitialization();
 
-                // The table returns to its empty size, 8 rows or 9 with a loaded curve. Extra
-                // sample rows are removed from the top after every cell has been blanked.
+                // The table returns to its empty size, 8 rows or 9 with a loaded curve. The top rows
+                // are blanked, and the older sample rows below them are removed.
                 int rows = 8 + Convert.ToInt32(Global.Variables.useArchivedCurve);
                 for (int i = 0; i < rows; i++)
                 {
@@ -1389,7 +1389,7 @@ namespace Q6000
 
                 while (rows < gridStandards.RowCount)
                 {
-                    gridStandards.Rows.RemoveAt(0);
+                    gridStandards.Rows.RemoveAt(rows);
                 }
                 btnMeasure.Enabled = true;
 
@@ -2329,8 +2329,9 @@ namespace Q6000
             Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
             // Changing the mode invalidates existing standards, so the reset is offered first.
-            // Answering No puts the checkbox back.
-            if (Global.Variables.regressionPoints != 0)
+            // Answering No puts the checkbox back. A loaded curve sets the box while it is locked,
+            // and its standards stay.
+            if (Global.Variables.regressionPoints != 0 && chkCuvette.Enabled)
             {
                 if (m_cancel)
                 {
@@ -2436,9 +2437,9 @@ namespace Q6000
         {
             Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
 
-            // This handler offers the reset only when records exist in the current table. The
-            // cuvette handler checks regression points instead.
-            if (m_numberRecords != 0)
+            // As in the cuvette handler, the reset is offered when standards have been measured,
+            // unless a loaded curve sets the box while it is locked.
+            if (Global.Variables.regressionPoints != 0 && chkHigh_Concentration.Enabled)
             {
                 if (m_cancel)
                 {
@@ -2566,7 +2567,8 @@ namespace Q6000
             // concentration column of a row that may be measured.
             gridStandards.EditMode = DataGridViewEditMode.EditProgrammatically;
 
-            if (optSample.Checked)
+            // A RowIndex of -1 is the header row.
+            if (optSample.Checked || e.RowIndex == -1)
             {
                 return;
             }

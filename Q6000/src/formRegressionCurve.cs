@@ -777,14 +777,11 @@ namespace Q6000
 
 					//' 'Push array(curveData) into a file<<<<<<<<<<<<<<<
 
+					System.Windows.Forms.MessageBox.Show("Standard Curve has been archived.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
-				catch (FieldAccessException ex)
+				catch (Exception ex)
 				{
 					System.Windows.Forms.MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				}
-				finally
-				{
-					System.Windows.Forms.MessageBox.Show("Standard Curve has been archived.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
 		}
@@ -794,6 +791,12 @@ namespace Q6000
 		private void gridAbaorbance_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
 			Global.Variables.nameCurrentMethod = MethodBase.GetCurrentMethod().Name;
+
+			// A RowIndex of -1 is the header row.
+			if (e.RowIndex == -1)
+			{
+				return;
+			}
 
 			// In archived mode only the calibration row can be edited, and only once it has a
 			// concentration. Clicks on other rows clear their check box and do nothing more.
