@@ -12,7 +12,7 @@ namespace Q6000.Tests
 {
     /// <summary>
     /// The measuring screens' jobs through their own handlers, and the rules they rest on.
-    /// Message boxes (empty Sample ID, Clear's and Exit's questions) and save dialogs are left out.
+    /// Message boxes (empty Sample ID, Exit's question) and save dialogs are left out.
     /// </summary>
     public class MeasuringTests
     {
@@ -103,12 +103,11 @@ namespace Q6000.Tests
             string png = Handed("mspaint.exe");
             Assert.Equal(outFolder, Path.GetDirectoryName(png));
             Assert.True(File.Exists(png));
-            Click(form, "btnReport_Click");
+            // Clear Data Table's Yes exports (Report) and then clears.
+            Start.Modal(() => Click(form, "btnClearData_Click"), "Yes");
             string csv = Handed("excel.exe");
             Assert.Equal(outFolder, Path.GetDirectoryName(csv));
             Assert.Equal(3, File.ReadAllLines(csv).Length);
-
-            // What Clear Data Table does once its question is answered.
             Start.Call(form, "formInitialization");
             Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
             Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[2].Value != null);

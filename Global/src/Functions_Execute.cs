@@ -2196,8 +2196,8 @@ namespace Global
                         "   Cancel = no action.";
             prompt2 += "\r";
 
-            // Saved data gets an OK/Cancel prompt and unsaved data a Yes/No/Cancel one. In this
-            // method Yes and No both clear, and only Cancel keeps the data.
+            // Saved data gets an OK/Cancel prompt and unsaved data a Yes/No/Cancel one. Yes exports
+            // through the screen's Report button before clearing, No clears, and Cancel keeps the data.
             if (Variables.isDataArchived)
             {
                 dlg = MessageBox.Show(prompt1, "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
@@ -2214,6 +2214,7 @@ namespace Global
                 switch (dlg)
                 {
                     case DialogResult.Yes:
+                        ((Button)pnlButton.Controls["btnReport"]).PerformClick();
                         isClearConfirmed = true;
                         break;
                     case DialogResult.No:
