@@ -148,7 +148,25 @@ namespace Q6000.Tests
             Start.Field<TextBox>(form, "textbox360").Text = "";
             string refused = Start.Modal(() => Start.Call(form, "btnCheck_Click", form, EventArgs.Empty), "OK")[0];
             bool enabled = form.Enabled;
+
+            // Shift+E leaves engineer mode, and again with the engineer password enters it.
+            System.Diagnostics.Process.Start("xdotool", "keydown shift").WaitForExit();
+            bool left;
+            try
+            {
+                Application.DoEvents();
+                Start.Call(form, "mixControl_KeyDown", form, new KeyEventArgs(Keys.Shift | Keys.E));
+                left = !Variables.isEngineerMode;
+                Start.Modal(() => Start.Call(form, "mixControl_KeyDown", form, new KeyEventArgs(Keys.Shift | Keys.E)),
+                    (Action<Form>)(d => { ((dlgPassword)d).MaskedTextBox1.Text = "<ENGINEER_PASSWORD>"; Start.Field<Button>(d, "btnOK").PerformClick(); }));
+            }
+            finally
+            {
+                System.Diagnostics.Process.Start("xdotool", "keyup shift").WaitForExit();
+            }
+            bool entered = Variables.isEngineerMode;
             Leave(form);
+            Assert.True(left && entered, left + " " + entered);
             Assert.StartsWith("NEW Integration Value is out of range.", refused);
             Assert.True(enabled);
             Assert.Equal("Pass Pass", first);

@@ -790,6 +790,7 @@ namespace Q6000
 
                         if (objDialog == DialogResult.OK)
                         {
+                            strPassword = ((dlgPassword)objPassword).MaskedTextBox1.Text;
                             if (strPassword == "<ENGINEER_PASSWORD>")
                             {
                                 Variables.isEngineerMode = !Variables.isEngineerMode;
