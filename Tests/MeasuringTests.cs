@@ -108,7 +108,6 @@ namespace Q6000.Tests
             string csv = Handed("excel.exe");
             Assert.Equal(outFolder, Path.GetDirectoryName(csv));
             Assert.Equal(3, File.ReadAllLines(csv).Length);
-            Start.Call(form, "formInitialization");
             Assert.Equal(0, Start.Field<int>(form, "m_numberRecords"));
             Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[2].Value != null);
             Assert.Equal("0", Start.Field<TextBox>(form, "txtIDNumber").Text);
